@@ -1,0 +1,65 @@
+using System;
+using System.Windows;
+using System.IO;
+using PresenterCore;
+
+namespace Presenter
+{
+	/// <summary>
+	/// Interaction logic for App.xaml
+	/// </summary>
+	public partial class App : Application
+	{
+		#region Variables
+		private string _presentationPath;
+		#endregion
+
+		#region Methods
+		private void Application_Startup(object sender, StartupEventArgs e)
+		{
+			ParseCommandLineArguments();
+
+            int h = Screens.PrimaryScreenWidth;
+            int c = Screens.Count;
+
+            // One monitor gets the primary view alone. Two or more get MainWindow.
+            if (c == 1)
+            {
+                PrimaryScreen psc = new PrimaryScreen(_presentationPath, null);
+                psc.Show();
+            }
+
+            else
+            {
+                MainWindow mw = new MainWindow(_presentationPath);
+                mw.Show();
+            }
+
+
+
+		}
+
+		private void ParseCommandLineArguments()
+		{
+			// Element 0 is the executable path, so exactly one user argument is expected. Any
+			// other count leaves _presentationPath null.
+			string[] args = Environment.GetCommandLineArgs();
+
+			if (args.Length == 2)
+			{
+
+				FileInfo fi = new FileInfo(args[1]); 
+
+				if (fi.Exists && SupportedFiles.IsSupportedPresentationFile(new Uri(args[1].ToString())))
+		        {
+					_presentationPath = fi.FullName;
+		        }
+				else
+		        {
+					Application.Current.Shutdown();
+		        }
+			}
+		}
+		#endregion
+	}
+}

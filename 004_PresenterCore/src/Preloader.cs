@@ -1,0 +1,50 @@
+using System;
+using System.Windows;
+using System.Windows.Threading;
+
+namespace PresenterCore
+{
+	public static class Preloader
+	{
+		private static PreloaderWindow _window = null;
+		/// <summary>
+		/// Replaces any current window with a new one that starts at 0%.
+		/// </summary>
+		public static void Show()
+		{
+			_window = new PreloaderWindow(0);
+			_window.Progress = 0;
+			_window.Show();
+		}
+
+		/// <summary>
+		/// A value of 100 or more closes the window instead of showing it. Values set while no
+		/// window is open are ignored.
+		/// </summary>
+		public static double Progress
+		{
+			set
+			{
+				if (_window != null)
+				{
+					if (value >= 100)
+					{
+						Close();
+					}
+					else
+					{
+						_window.Progress = value;
+					}
+				}
+			}
+		}
+		
+		public static void Close()
+		{
+			_window.Close();
+			_window = null;
+		}
+
+
+	}
+}
