@@ -10,13 +10,13 @@ using CommonClasses;
 using System.IO;
 using System.Windows.Media.Imaging;
 
-namespace PresenterV2
+namespace PresenterCore
 {
     /// <summary>
     /// Canvas whose children are kept in a LayerCollection. Remove, BringToFront and SendToBack
     /// assume the layers hold consecutive ZIndex values, with the background below all others.
     /// </summary>
-    public class Slide : Canvas
+    public partial class Slide : Canvas
     {
         /// <summary>
         /// Owner is Layer and the strategy is Bubble, so an event raised by any layer travels up to

@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Media;
 using System.Timers;
 
-namespace PresenterV2
+namespace PresenterCore
 {
     /// <summary>
     /// Layer hosting a RichTextBox. Formatting commands act on the box's current selection, then
