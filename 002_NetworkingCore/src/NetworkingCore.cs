@@ -148,6 +148,16 @@ namespace NetworkingCore
         }
 
         /*
+         * Numbering and packets kept for the listeners' resend requests start anew...
+         * */
+        public void resetListeners() {
+            lastSent = 0;
+            listInUse = 1;
+            clearLists();
+            sentData.Clear();
+        }
+
+        /*
          * Application data passed down for sending is inserted in data array 
          * on indeces 0-3, as integer second argumnet passed is packet number
          * which is added in data array after integer and all remaining indeces[4:1493]

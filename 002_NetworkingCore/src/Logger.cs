@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+
+namespace NetworkingCore
+{
+    /*
+     * Writes every sent and received packet as one line of the log file.
+     * Sender and Receiver share one Logger from different threads...
+     * */
+    public class Logger
+    {
+        private StreamWriter _writer;
+        private object _lock = new object();
+
+        public Logger(string path)
+        {
+            _writer = new StreamWriter(path, true);
+            _writer.AutoFlush = true;
+        }
+
+        public void writeSentDataToLogFile(byte[] data)
+        {
+            writeLine("SENT", data);
+        }
+
+        public void writeReceivedDataToLogFile(byte[] data)
+        {
+            writeLine("RECEIVED", data);
+        }
+
+        public void closeFile()
+        {
+            lock (_lock)
+            {
+                _writer.Close();
+            }
+        }
+
+        /*
+         * Zero bytes at the end of the packet buffer are left out; bytes that are
+         * no printable ASCII (as the CRC hash) are written as '.' so that the
+         * packet stays on one line...
+         * */
+        private void writeLine(string direction, byte[] data)
+        {
+            int length = data.Length;
+            while (length > 0 && data[length - 1] == 0)
+                length--;
+
+            char[] text = new char[length];
+            for (int i = 0; i < length; i++)
+                text[i] = (data[i] >= 32 && data[i] < 127) ? (char)data[i] : '.';
+
+            lock (_lock)
+            {
+                _writer.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + direction + " " + new string(text));
+            }
+        }
+    }
+}
