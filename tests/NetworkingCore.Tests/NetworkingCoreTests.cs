@@ -1,0 +1,117 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using NetworkingCore;
+using Xunit;
+
+namespace NetworkingCore.Tests
+{
+    // Multicast tests run inside a loopback-only network namespace (README); each takes its own group and port.
+    public class NetworkingCoreTests
+    {
+        static string Receive(Receiver r, string mode)
+        {
+            Task<byte[]> t = Task.Run(() => r.receiveData(mode));
+            Assert.True(t.Wait(5000), "nothing received");
+            return t.Result == null ? null : Encoding.ASCII.GetString(t.Result);
+        }
+
+        [Theory]
+        [InlineData("239.255.42.1", "47001")]
+        public void PresenterReceivesSentMessageIntactAndLoggerWritesBoth(string group, string port)
+        {
+            string log = Path.GetTempFileName();
+            Logger logger = new Logger(log);
+            Receiver r = new Receiver(group, port, logger, "Presenter");
+            Sender s = new Sender(group, port, logger, "Listener");
+            try
+            {
+                s.send("3|1|hello");
+                Assert.Equal("3|1|hello", Receive(r, "Presenter"));
+            }
+            finally { s.closeSocket(); r.closeConnection(); logger.closeFile(); }
+            string text = File.ReadAllText(log);
+            Assert.Contains(" SENT 000|3|1|hello|", text);
+            Assert.Contains(" RECEIVED 000|3|1|hello|", text);
+        }
+
+        [Theory]
+        [InlineData("239.255.42.2", "47002")]
+        public void ListenerAcceptsNextNumberAsksResendOnGapAndDropsOldNumber(string group, string port)
+        {
+            Logger logger = new Logger(Path.GetTempFileName());
+            Receiver r = new Receiver(group, port, logger, "Listener");
+            Sender s = new Sender(group, port, null, "Presenter");
+            try
+            {
+                s.send("3|a");
+                Assert.Equal("3|a", Receive(r, "Listener"));
+                s.setLastSent(5);
+                s.send("3|b");
+                Assert.Equal("0|3|0", Receive(r, "Listener"));
+                s.setLastSent(0);
+                s.send("3|c");
+                Assert.Null(Receive(r, "Listener"));
+            }
+            finally { s.closeSocket(); r.closeConnection(); logger.closeFile(); }
+        }
+
+        [Theory]
+        [InlineData("239.255.42.3", "47003")]
+        public void GetDataInfoSplitsFieldsOnSeparator(string group, string port)
+        {
+            Receiver r = new Receiver(group, port, null, "Listener");
+            Assert.Equal(new[] { "0", "2", "10.0.0.7", "1", "5" }, r.getDataInfo("0|2|10.0.0.7|1|5"));
+            Assert.Equal(new[] { "1", "4", "7" }, r.getDataInfo("1|4|7|"));
+            Assert.Null(r.getDataInfo(null));
+            r.closeConnection();
+        }
+
+        [Fact]
+        public void Crc32MatchesCheckValue()
+        {
+            CRC32 crc = new CRC32(CRC32.DefaultPolynomial);
+            byte[] check = { 0xCB, 0xF4, 0x39, 0x26 };
+            Assert.Equal(check, crc.ComputeHash("123456789"));
+            Assert.Equal(check, crc.ComputeHash(Encoding.ASCII.GetBytes("123456789")));
+        }
+
+        [Theory]
+        [InlineData("239.255.42.4", "47004")]
+        public void ChatPutsTypedLineOnTheWireAndShowsReceivedOnes(string group, string port)
+        {
+            Logger logger = new Logger(Path.GetTempFileName());
+            Receiver r = new Receiver(group, port, logger, "Presenter");
+            Sender s = new Sender(group, port, null, "Listener");
+            Chat chat = new Chat(s, false);
+            try
+            {
+                chat.Show();
+                chat.Controls["tbMessage"].Text = "hello class";
+                ((Button)chat.Controls["btnSend"]).PerformClick();
+                Assert.Equal("C|hello class", Receive(r, "Presenter"));
+                chat.updateText("hi teacher");
+                Assert.Equal("hello class\nhi teacher\n", chat.Controls["tbConversation"].Text.Replace("\r", ""));
+            }
+            finally { chat.Dispose(); s.closeSocket(); r.closeConnection(); logger.closeFile(); }
+        }
+
+        [Fact]
+        public void JoinFormListsEachPresenterOnceAndKnowsServers()
+        {
+            JoinForm join = new JoinForm(null, false);
+            join.deleteFirstRow();
+            join.addIP("10.0.0.7");
+            join.deleteFirstRow();
+            join.addIP("10.0.0.7");
+            join.addIP("10.0.0.8");
+            join.addToServers("10.0.0.7");
+            Assert.Equal(new[] { "10.0.0.7", "10.0.0.8" }, join.listBox1.Items.Cast<string>());
+            Assert.True(join.serversContain("10.0.0.7"));
+            Assert.False(join.serversContain("10.0.0.8"));
+            join.Dispose();
+        }
+    }
+}
