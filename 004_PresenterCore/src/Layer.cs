@@ -157,6 +157,27 @@ namespace PresenterCore
         }
 
         /// <summary>
+        /// Constructs this layer for the slide given in 'parent', with a blank white content element
+        /// as large as that slide; the derived layer may size it otherwise.
+        /// </summary>
+        /// <param name="type">Type of the layer</param>
+        /// <param name="name">name given to the layer</param>
+        /// <param name="parent">slide the layer is made for, or null</param>
+        protected Layer(LayerType type, string name, Slide parent)
+            :
+            this(type, name)
+        {
+            Canvas page = new Canvas();
+            page.Background = new SolidColorBrush(Colors.White);
+            LayerContent = page;
+            if (parent != null)
+            {
+                LayerContent.Width = parent.Width;
+                LayerContent.Height = parent.Height;
+            }
+        }
+
+        /// <summary>
         /// Constructs this layer using name, transparency, visibility and visibilityindual screens values and by fixing other attribtues - Background = Transparent and layer id to HashCode
         /// </summary>
         /// <param name="type">Type of the layer</param>

@@ -28,7 +28,18 @@ namespace PresenterCore
             MediaLayer,
             InkLayer,
             XpsLayer,
-            NotSupported
+            NotSupported,
+            // New members go after NotSupported, so the values above stay as they are.
+            Layout,
+            PrimaryScreenLayer,
+            PdfLayer,
+            // The names callers use for the members above.
+            Background = BackgroundLayer,
+            Text = TextLayer,
+            Image = ImageLayer,
+            Media = MediaLayer,
+            Ink = InkLayer,
+            Drawing = InkLayer
         }
 
 }

@@ -6,9 +6,9 @@ using System.Windows.Media;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using CommonClasses;
 using System.IO;
 using System.Windows.Media.Imaging;
+using System.Windows.Documents;
 
 namespace PresenterCore
 {
@@ -38,13 +38,86 @@ namespace PresenterCore
         public static readonly DependencyProperty ChildrenProperty = DependencyProperty.Register("Children",
             typeof(Collection<Layer>), typeof(Canvas), new PropertyMetadata(new Collection<Layer>()));
 
-        private Size _thumbnailSize = new Size(PresenterV2.Properties.Settings.Default.DesignScreenWidth, PresenterV2.Properties.Settings.Default.DesignScreenHeight);
+        private Size _thumbnailSize = new Size(Properties.PresentationCore.Default.DefaultPresentationWidth, Properties.PresentationCore.Default.DefaultPresentationHeight);
 
+        /// <summary>
+        /// The slide as XamlReader builds it: no layers yet, since they come from the XAML. A new
+        /// slide is made by Slide(slideId, presentationHashId).
+        /// </summary>
         public Slide()
         {
             Background = new SolidColorBrush(Colors.White);
+            _slideHashId = GetHashCode();
+        }
+
+        /// <summary>
+        /// Builds a new slide of the default presentation size with a background layer.
+        /// </summary>
+        /// <param name="slideId">position of the slide in its presentation</param>
+        /// <param name="presentationHashId">id of the presentation the slide belongs to</param>
+        public Slide(int slideId, int presentationHashId)
+            : this()
+        {
+            _slideId = slideId;
+            _presentationHashId = presentationHashId;
+            Width = _thumbnailSize.Width;
+            Height = _thumbnailSize.Height;
             // Every slide starts with a background layer.
             AddLayer(new BackgroundLayer());
+        }
+
+        private int _slideId;
+        private int _slideHashId;
+        private int _presentationHashId;
+        private int _slideFileID;
+
+        /// <summary>
+        /// Position of the slide in its presentation; Presentation.Slides is indexed by it.
+        /// </summary>
+        public int SlideId
+        {
+            get { return _slideId; }
+            set { _slideId = value; }
+        }
+
+        /// <summary>
+        /// Id that names the slide across the network; starts as the hash code, a listener sets
+        /// the presenter's.
+        /// </summary>
+        public int SlideHashId
+        {
+            get { return _slideHashId; }
+            set { _slideHashId = value; }
+        }
+
+        public int PresentationHashId
+        {
+            get { return _presentationHashId; }
+            set { _presentationHashId = value; }
+        }
+
+        /// <summary>
+        /// Number of the file the slide is kept in when the presentation is saved slide by slide.
+        /// </summary>
+        public int slideFileID
+        {
+            get { return _slideFileID; }
+            set { _slideFileID = value; }
+        }
+
+        /// <summary>
+        /// Raised by AddLayer with the added layer.
+        /// </summary>
+        public event LayerAddedEventHandler LayerAdded;
+
+        /// <summary>
+        /// Tells the presentation that the thumbnail is out of date: raises
+        /// Presentation.SlideThumbnailUpdatedEvent with this slide's SlideId. The event bubbles from
+        /// the slide, and Thumbnail draws the new picture when it is read.
+        /// </summary>
+        public void UpdateThumbnail()
+        {
+            RaiseEvent(new ThumbnailUpdatedEventArgs(Presentation.SlideThumbnailUpdatedEvent, _slideId));
         }
 
         public Size ThumbnailSize
@@ -57,7 +130,7 @@ namespace PresenterCore
         }
 
         [Description("Miniatura slajdu")]
-        public System.Drawing.Bitmap Thumbnail
+        public BitmapSource Thumbnail
         {
             get
             {
@@ -75,11 +148,12 @@ namespace PresenterCore
                                                 96, PixelFormats.Pbgra32);
 
                 bmp.Render(this);
-                return BitmapFromSource(bmp);
+                return bmp;
             }
         }
 
         [Description("Index aktualnej vrstvy")]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int SelectedUid
         {
             get { return _selectedUid; }
@@ -110,6 +184,7 @@ namespace PresenterCore
         }
 
         [Description("Aktualna vrstva")]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Layer SelectedLayer
         {
             get
@@ -120,7 +195,7 @@ namespace PresenterCore
             {
                 if (value != null)
                 {
-                    SelectedUid = value.Uid;
+                    SelectedUid = value.LayerUid;
                 }
                 else
                 {
@@ -137,21 +212,26 @@ namespace PresenterCore
         }
 
         [Description("Prida vrstvu na slajd, nie je urcene aky typ. Funkcie, ktore pridavaju specificky typ vrstvy, v sebe volaju tuto private metodu")]
-        private LayerHeader AddLayer(Layer layer)
+        public Layer AddLayer(Layer layer)
         {
-            LayerHeader header = Children.Add(layer).Header;
+            Children.Add(layer);
+            // The new layer becomes the selected one.
+            SelectedLayer = layer;
 
             // vyvolame event, ze vrstva bola spridana
             RoutedEventArgs args = new RoutedEventArgs(ThumbnailUpdateRequiredEvent, layer);
             RaiseEvent(args);
+            UpdateThumbnail();
+            if (LayerAdded != null)
+                LayerAdded(this, new LayerAddedEventArgs(layer));
 
-            return header;
+            return layer;
         }
 
         [Description("Odstrani zo zoznamu danu vtsvu, ak neexistuje vrati false")]
         public bool Remove(Layer layer)
         {
-            return Remove(layer.Uid);
+            return Remove(layer.LayerUid);
         }
 
         public LayerCollection Children
@@ -160,6 +240,16 @@ namespace PresenterCore
             {
                 return base.Children as LayerCollection;
             }
+        }
+
+        /// <summary>
+        /// The layers of the slide, the same collection as Children. Hidden from XAML, which writes
+        /// the layers once, as Children.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public LayerCollection Layers
+        {
+            get { return Children; }
         }
 
         [Description("tento override je potrebny, aby sa objekty pridane pod property Children aj zobrazovali na platne")]
@@ -188,7 +278,7 @@ namespace PresenterCore
                 Children.Remove(layer);
 
                 //nastavenie aktualnej vrtvy
-                SelectedUid = Children.FindByZIndex(tmp - 1).Uid;
+                SelectedUid = Children.FindByZIndex(tmp - 1).LayerUid;
                 RoutedEventArgs args = new RoutedEventArgs(ThumbnailUpdateRequiredEvent, null);
 
 
@@ -201,6 +291,7 @@ namespace PresenterCore
                     tmp++;
                 }
                 RaiseEvent(args);
+                UpdateThumbnail();
 
                 return true;
             }
@@ -208,31 +299,107 @@ namespace PresenterCore
         }
 
         [Description("Prida novu textovu vrstvu")]
-        public LayerHeader AddTextLayer(string name, string text)
+        public Layer AddTextLayer(string name, string text)
         {
             TextLayer l = new TextLayer(name, text);
             return AddLayer(l);
         }
 
-        [Description("Prida na slajd novu obrazkovu vrstvu")]
-        public LayerHeader AddImageLayer(string name, Uri path)
+        /// <summary>
+        /// Adds an empty text layer.
+        /// </summary>
+        public Layer AddTextLayer(string name)
         {
-            ImageLayer l = new ImageLayer(name, path);
+            return AddTextLayer(name, "");
+        }
+
+        /// <summary>
+        /// Adds an empty text layer under the id 'layerHashId', as a listener recreates a layer of
+        /// the presenter.
+        /// </summary>
+        public Layer AddTextLayerAndHashId(string name, int layerHashId)
+        {
+            TextLayer l = new TextLayer(name, "");
+            l.setLayerId(layerHashId);
+            return AddLayer(l);
+        }
+
+        [Description("Prida na slajd novu obrazkovu vrstvu")]
+        public Layer AddImageLayer(string name, BitmapSource image)
+        {
+            ImageLayer l = new ImageLayer(name, image);
+            return AddLayer(l);
+        }
+
+        /// <summary>
+        /// Adds an image layer showing the image file at 'path', under the id 'layerHashId'.
+        /// </summary>
+        public Layer AddImageLayerAndHashId(string path, string name, int layerHashId)
+        {
+            ImageLayer l = new ImageLayer(name, new BitmapImage(new Uri(path)));
+            l.setLayerId(layerHashId);
+            return AddLayer(l);
+        }
+
+        /// <summary>
+        /// Adds a media layer playing the file at 'path'.
+        /// </summary>
+        public Layer AddMediaLayer(string name, Uri path)
+        {
+            MediaLayer l = new MediaLayer(name, path);
             return AddLayer(l);
         }
 
         [Description("Prida na slajd novy vrstvy vytvorenu z xps suboru")]
-        public LayerHeader AddXpsLayer(string name, Visual page, Size pageSize)
+        public Layer AddXpsLayer(string name, DocumentPage page)
         {
-            XpsLayer l = new XpsLayer(name, page, pageSize);
+            XpsLayer l = new XpsLayer(name, page);
             return AddLayer(l);
         }
 
         [Description("Prida novu textovu vrstvu")]
-        public LayerHeader AddInkLayer(string name)
+        public Layer AddInkLayer(string name)
         {
             InkLayer l = new InkLayer(name);
             return AddLayer(l);
+        }
+
+        /// <summary>
+        /// Adds an ink layer whose strokes keep their ids under the property 'strokeIdProperty'.
+        /// </summary>
+        public Layer AddInkLayer(string name, Guid strokeIdProperty)
+        {
+            InkLayer l = new InkLayer(name, strokeIdProperty);
+            return AddLayer(l);
+        }
+
+        /// <summary>
+        /// Adds an ink layer under the id 'layerHashId', as a listener recreates a layer of the
+        /// presenter.
+        /// </summary>
+        public Layer AddInkLayerAndHashId(string name, int layerHashId, Guid strokeIdProperty)
+        {
+            InkLayer l = new InkLayer(name, strokeIdProperty);
+            l.setLayerId(layerHashId);
+            return AddLayer(l);
+        }
+
+        /// <summary>
+        /// Adds an image or media layer for the file at 'path', chosen by its extension and named
+        /// after the file. Returns null for any other file.
+        /// </summary>
+        public Layer AddLayerByPath(Uri path)
+        {
+            string name = System.IO.Path.GetFileName(path.LocalPath);
+            switch (SupportedFiles.LayerFromExtension(System.IO.Path.GetExtension(path.LocalPath)))
+            {
+                case LayerType.ImageLayer:
+                    return AddImageLayer(name, new BitmapImage(path));
+                case LayerType.MediaLayer:
+                    return AddMediaLayer(name, path);
+                default:
+                    return null;
+            }
         }
 
         [Description("Konvertuje wpf objekt rendertargetbitmap na windows forms objekt - bitmap")]
@@ -250,19 +417,6 @@ namespace PresenterCore
             }
             return bitmap;
 
-        }
-
-        [Description("Vrati zoznam vsetkych hlaviciek vrstiev na danom slajde")]
-        public LayerHeaderCollection GetHeaderCollection()
-        {
-            LayerHeaderCollection retSet = new LayerHeaderCollection();
-           
-            foreach (Layer l in Children)
-            {
-                retSet.Add(l.Header);
-            }
-
-            return retSet;
         }
 
         [Description("Posunie vrstvu s danym Uid v Z-osi smerom nahor")]

@@ -1,11 +1,13 @@
 using System.ComponentModel;
-using CommonClasses;
 using System.Windows.Input;
 using System.Windows.Documents;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Media;
 using System.Timers;
+using System.IO;
+using System.Linq;
+using System.Windows.Markup;
 
 namespace PresenterCore
 {
@@ -21,6 +23,13 @@ namespace PresenterCore
         /// marshals back through the Dispatcher.
         /// </summary>
         private Timer _keyPressTimer = new Timer(800);
+
+        /// <summary>
+        /// An empty text layer, as XamlReader builds it before setting DocumentXaml.
+        /// </summary>
+        public TextLayer() : this("", "")
+        {
+        }
 
         public TextLayer(string name, string text):base(LayerType.Text, name)
         {
@@ -75,6 +84,7 @@ namespace PresenterCore
         }
 
         [Description("Text zobrazeny na vrstve")]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public string Text
         {
             get
@@ -85,42 +95,227 @@ namespace PresenterCore
             }
             set
             {
-                // Appends a new paragraph and keeps the existing content, so a later get returns
-                // more than the value set.
+                // Replaces the content with one paragraph holding the value. The run takes the
+                // layer's font settings, which the font setters put on the box itself.
+                _txt.Document.Blocks.Clear();
                 _txt.Document.Blocks.Add(new Paragraph(new Run(value)));
             }
         }
         
-        public System.Drawing.Point FontSize
+        /// <summary>
+        /// The size at the selection, or 0 where the selection holds several sizes. Setting it
+        /// sizes the whole text.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public double FontSize
         {
             get
             {
-                // Point(int) puts the low 16 bits in X, so X holds the size and Y is 0. Fractional
-                // sizes are truncated, e.g. 28.5 becomes 28.
-                return new System.Drawing.Point((int)_txt.FontSize);                
+                object size = _txt.Selection.GetPropertyValue(TextElement.FontSizeProperty);
+                return size is double ? (double)size : 0.0;
             }
             set
             {
-                // Only X is read.
-                _txt.FontSize = value.X;            
+                _txt.FontSize = value;            
+                AllText.ApplyPropertyValue(TextElement.FontSizeProperty, value);
+                RaiseThumbnailUpdateEvent();
             }
         }
 
         [Description("Farba textu")]
-        public System.Drawing.Color FontColor
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Color FontColor
         {
             get
             {
-                // Assumes Foreground is a SolidColorBrush.
-                Color c=(_txt.Foreground as SolidColorBrush).Color;
-                return System.Drawing.Color.FromArgb(c.A, (_txt.Foreground as SolidColorBrush).Color.R, (_txt.Foreground as SolidColorBrush).Color.G, (_txt.Foreground as SolidColorBrush).Color.B);
-             
+                // Where the selection holds several colours, the colour of the box is returned.
+                SolidColorBrush brush = _txt.Selection.GetPropertyValue(TextElement.ForegroundProperty) as SolidColorBrush;
+                if (brush == null)
+                    brush = _txt.Foreground as SolidColorBrush;
+                return brush.Color;
             }
             set
             {
                 _txt.Foreground = new SolidColorBrush(Color.FromArgb(value.A, value.R, value.G, value.B));
-
+                AllText.ApplyPropertyValue(TextElement.ForegroundProperty, _txt.Foreground);
+                RaiseThumbnailUpdateEvent();
             }
+        }
+
+        /// <summary>
+        /// The font family at the selection, or null where the selection holds several. Setting it
+        /// sets the whole text.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public FontFamily FontFamily
+        {
+            get { return _txt.Selection.GetPropertyValue(TextElement.FontFamilyProperty) as FontFamily; }
+            set
+            {
+                _txt.FontFamily = value;
+                AllText.ApplyPropertyValue(TextElement.FontFamilyProperty, value);
+                RaiseThumbnailUpdateEvent();
+            }
+        }
+
+        /// <summary>
+        /// The weight at the selection (Normal where it holds several). Setting it sets the whole
+        /// text.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public FontWeight FontWeight
+        {
+            get
+            {
+                object weight = _txt.Selection.GetPropertyValue(TextElement.FontWeightProperty);
+                return weight is FontWeight ? (FontWeight)weight : FontWeights.Normal;
+            }
+            set
+            {
+                _txt.FontWeight = value;
+                AllText.ApplyPropertyValue(TextElement.FontWeightProperty, value);
+                RaiseThumbnailUpdateEvent();
+            }
+        }
+
+        /// <summary>
+        /// The style at the selection (Normal where it holds several). Setting it sets the whole
+        /// text.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public FontStyle FontStyle
+        {
+            get
+            {
+                object style = _txt.Selection.GetPropertyValue(TextElement.FontStyleProperty);
+                return style is FontStyle ? (FontStyle)style : FontStyles.Normal;
+            }
+            set
+            {
+                _txt.FontStyle = value;
+                AllText.ApplyPropertyValue(TextElement.FontStyleProperty, value);
+                RaiseThumbnailUpdateEvent();
+            }
+        }
+
+        /// <summary>
+        /// Values of TextAlign.
+        /// </summary>
+        public static class TextAlignmentOptions
+        {
+            public const int Left = 0;
+            public const int Center = 1;
+            public const int Right = 2;
+            public const int Justify = 3;
+        }
+
+        /// <summary>
+        /// Alignment of the paragraphs at the selection: 0 left, 1 center, 2 right, 3 justify, and
+        /// -1 where the selection holds several.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public int TextAlign
+        {
+            get
+            {
+                object align = _txt.Selection.GetPropertyValue(Block.TextAlignmentProperty);
+                if (!(align is TextAlignment))
+                    return -1;
+                switch ((TextAlignment)align)
+                {
+                    case TextAlignment.Left: return TextAlignmentOptions.Left;
+                    case TextAlignment.Center: return TextAlignmentOptions.Center;
+                    case TextAlignment.Right: return TextAlignmentOptions.Right;
+                    default: return TextAlignmentOptions.Justify;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Whether the text at the selection is underlined.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool isUnderline
+        {
+            get
+            {
+                TextDecorationCollection decorations = _txt.Selection.GetPropertyValue(Inline.TextDecorationsProperty) as TextDecorationCollection;
+                return decorations != null && decorations.Any(d => d.Location == TextDecorationLocation.Underline);
+            }
+        }
+
+        /// <summary>
+        /// Whether the paragraph at the selection is in a bulleted list.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool isBullets
+        {
+            get
+            {
+                List list = ListAtSelection();
+                return list != null && (list.MarkerStyle == TextMarkerStyle.Disc || list.MarkerStyle == TextMarkerStyle.Circle
+                    || list.MarkerStyle == TextMarkerStyle.Square || list.MarkerStyle == TextMarkerStyle.Box);
+            }
+        }
+
+        /// <summary>
+        /// Whether the paragraph at the selection is in a numbered list.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool isNumbering
+        {
+            get
+            {
+                List list = ListAtSelection();
+                return list != null && !isBullets && list.MarkerStyle != TextMarkerStyle.None;
+            }
+        }
+
+        /// <summary>
+        /// The list that holds the paragraph where the selection starts, or null.
+        /// </summary>
+        private List ListAtSelection()
+        {
+            Paragraph paragraph = _txt.Selection.Start.Paragraph;
+            if (paragraph == null || !(paragraph.Parent is ListItem))
+                return null;
+            return (paragraph.Parent as ListItem).Parent as List;
+        }
+
+        /// <summary>
+        /// The whole text of the box.
+        /// </summary>
+        private TextRange AllText
+        {
+            get { return new TextRange(_txt.Document.ContentStart, _txt.Document.ContentEnd); }
+        }
+
+        /// <summary>
+        /// The text with all its formatting as XAML of its FlowDocument; this is how the layer's
+        /// text is kept in a .tpr file.
+        /// </summary>
+        public string DocumentXaml
+        {
+            get { return XamlWriter.Save(_txt.Document); }
+            set { _txt.Document = (FlowDocument)XamlReader.Parse(value); }
+        }
+
+        /// <summary>
+        /// The RichTextBox showing the text.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        new public RichTextBox LayerContent
+        {
+            get { return _txt; }
+        }
+
+        /// <summary>
+        /// Has the slide redraw its thumbnail.
+        /// </summary>
+        private void RaiseThumbnailUpdateEvent()
+        {
+            if (Parent != null)
+                Parent.UpdateThumbnail();
         }
 
         public void Copy()
