@@ -47,4 +47,15 @@ namespace PresenterCore
 
 
 	}
+
+	/// <summary>
+	/// The name the Designer calls the preloader by.
+	/// </summary>
+	public static class PreLoader
+	{
+		public static void SetProgress(double progress)
+		{
+			Preloader.Progress = progress;
+		}
+	}
 }
