@@ -8,7 +8,6 @@ namespace Designer
     using System.Windows;
     using System.Windows.Ink;
     using System.Drawing;
-    using Presenter;
 
     public partial class Main : Form
     {

@@ -14,7 +14,6 @@ using System.Globalization;
 using System.IO;
 using System.Windows;
 using NetworkingCore;
-using FTPServer;
 using System.ComponentModel;
 using System.Windows.Controls;
 using System.Windows.Forms;
@@ -23,8 +22,9 @@ using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using System.Threading;
 using System.Text;
+using System.Diagnostics;
 using System.Timers;
-using Application = System.Windows.Application;
+using Application = System.Windows.Forms.Application;
 using DialogResult = System.Windows.Forms.DialogResult;
 using KeyEventArgs = System.Windows.Input.KeyEventArgs;
 using MenuItem = System.Windows.Controls.MenuItem;
@@ -248,7 +248,7 @@ namespace Designer
         {
 
         }
-        private void btnPreview_Click(object sender, EventArgs e)
+        private void btnFullScreen_Click(object sender, EventArgs e)
         {
             int rightWidth = panPlaceholderRight.Size.Width;
             int leftWidth = panPlaceholderLeft.Size.Width;
@@ -263,6 +263,22 @@ namespace Designer
             presentationWindow.Height = presentationWindow.Height + panelHeight;
             presentationWindow.Left = 0;
             presentationWindow.Top = presentationWindow.Top - panelHeight;
+        }
+        private void btnPreview_Click(object sender, EventArgs e)
+        {
+            if (Presentation.PresentationPath == "") btnSave.PerformClick();
+
+            Process app = new Process();
+            app.StartInfo.FileName = Path.Combine(new string[] { Application.StartupPath, @"presenter.exe" }); // cesta k exe spustitelnemu presenter.exe
+            app.StartInfo.Arguments = Presentation.PresentationPath;
+            try
+            {
+                app.Start();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Presentation preview error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
 
@@ -701,15 +717,15 @@ namespace Designer
         {
             Poll poll = new Poll();
             Answer answer = new Answer();
-            answer.ID = parsed[1];
-            int pollId = int.Parse(parsed[2]);
-
-            foreach (Poll item in pollList)
+            answer.ID = (String)parsed[1];
+            int pID = Int32.Parse(parsed[2]);
+            foreach (Poll p in pollList)
             {
-                if (item.ID == pollId)
-                    poll = item;
+                if (p.ID == pID)
+                {
+                    poll = p;
+                }
             }
-
             if (!cbMultAns.Checked)
             {
                 for (int i = 0; i < poll.answer.Count; i++)
@@ -721,28 +737,25 @@ namespace Designer
                     }
                 }
             }
-
-            int answerType = int.Parse(parsed[3]);
-            if (answerType == 0)
+            int type = Int32.Parse(parsed[3]);
+            if (type == 0)
             {
-                answer.YN = bool.Parse(parsed[4]);
+                answer.YN = Boolean.Parse(parsed[4]);
             }
-            else if (answerType == 1)
+            else if (type == 1)
             {
                 answer.text = parsed[4];
             }
-            else if (answerType == 2 || answerType == 3)
+            else if (type == 2 || type == 3)
             {
-                int count = poll.Q.Length;
-                if (count > parsed.Count - 4)
-                    return;
-                answer.options = new bool[count];
-                for (int i = 0; i < count; i++)
+                if (poll.Q == null || parsed.Count < 4 + poll.Q.Length) return;
+                int qt = poll.Q.Length;
+                answer.options = new bool[qt];
+                for (int i = 0; i < qt; i++)
                 {
-                    answer.options[i] = bool.Parse(parsed[4 + i]);
+                    answer.options[i] = Boolean.Parse(parsed[4 + i]);
                 }
             }
-
             poll.answer.Add(answer);
         }
 

@@ -153,11 +153,6 @@ namespace Designer
         }
 
         /// <summary>
-        /// Delegate (for Invoke function)
-        /// </summary>
-        private delegate void cht_textLayer();
-
-        /// <summary>
         /// Transforms layer
         /// </summary>
         private void transformLayer() 
@@ -325,10 +320,6 @@ namespace Designer
             return; // End - receive finish
         }
 
-        /// <summary>
-        /// Delegate (for Invoke function)
-        /// </summary>
-        private delegate void cht_transformLayer();
         #endregion
 
         #region Adds layer
@@ -661,16 +652,19 @@ namespace Designer
         #region new Presentation
         private void createNewPresentation()
         {
-            if (!presentationWindow.Dispatcher.CheckAccess())
+            if (presentationWindow.Dispatcher.CheckAccess())
             {
-                presentationWindow.Dispatcher.Invoke(
-                    DispatcherPriority.Normal, (Delegate)new cht_newPresentation(createNewPresentation));
-                return; // End - wait till Invoke finish proccess
+                int presentationId;
+                if (tryGetReceivedInt(2, out presentationId))
+                {
+                    NewPresentation(presentationId);
+                    r.addProcessedData(_receivedData);
+                }
             }
             else
             {
-                NewPresentation(int.Parse(this.parsedReceivedData[2]));
-                r.addProcessedData(_receivedData);
+                
+                presentationWindow.Dispatcher.Invoke(DispatcherPriority.Normal, new cht_newPresentation(createNewPresentation));
             }
         }
         #endregion
@@ -678,34 +672,46 @@ namespace Designer
         #region removeSlide
         private void removeSlideWithId() // 6.
         {
-            if (!presentationWindow.Dispatcher.CheckAccess())
-            {
-                presentationWindow.Dispatcher.Invoke(
-                    DispatcherPriority.Normal, (Delegate)new removeSlideFromOtherThread(removeSlideWithId));
-                return; // End - wait till Invoke finish proccess
-            }
-            else
+            if (presentationWindow.Dispatcher.CheckAccess())
             {
                 if (presentationWindow.Presentation != null)
                 {
-                    string id = "";
-                    for (int i = 1; i < this.parsedReceivedData.Count; ++i)
+                    String tmpHashId = "";
+                    // The slide hash id is every field from index 1 on, joined with no separator,
+                    // e.g. fields "12" and "34" give 1234. With no fields after index 0 the text
+                    // is empty, TryParse fails and nothing is removed.
+                    for (int i = 1; i < parsedReceivedData.Count; i++)
                     {
-                        id = id + this.parsedReceivedData[i];
+                        tmpHashId += parsedReceivedData[i];
                     }
 
-                    for (int i = 0; i < presentationWindow.Presentation.Slides.Count; ++i)
+                    int slideHashId;
+                    if (!int.TryParse(tmpHashId, out slideHashId))
                     {
-                        if (presentationWindow.Presentation.Slides[i].SlideHashId == int.Parse(id))
+                        return;
+                    }
+
+                    for (int i = 0; i < presentationWindow.Presentation.Slides.Count; i++)
+                    {
+                        if (presentationWindow.Presentation.Slides[i].SlideHashId == slideHashId)
                         {
+                            // The slide is selected and taken out of the panel before it is
+                            // removed from the model. Only the first slide with this hash id is
+                            // removed.
                             presentationWindow.Presentation.SelectedSlide = presentationWindow.Presentation.Slides[i];
                             slidePanel1.RemoveAtSlideHashId(presentationWindow.Presentation.Slides[i].SlideHashId);
+
                             presentationWindow.Presentation.Slides[i].Remove();
                             r.addProcessedData(_receivedData);
                             break;
                         }
+                            
                     }
                 }
+            }
+            else
+            {
+                presentationWindow.Dispatcher.Invoke(DispatcherPriority.Normal, new removeSlideFromOtherThread(removeSlideWithId));
             }
         }
         #endregion
@@ -713,30 +719,40 @@ namespace Designer
         #region addNewSlide confirmation REQUESTED
         private void addNewSlideAndId() // 7.
         {
-            if (!presentationWindow.Dispatcher.CheckAccess())
-            {
-                presentationWindow.Dispatcher.Invoke(
-                    DispatcherPriority.Normal, (Delegate)new addNewSlideWithId(addNewSlideAndId));
-                return; // End - wait till Invoke finish proccess
-            }
-            else
+            if (presentationWindow.Dispatcher.CheckAccess())
             {
                 if (presentationWindow.Presentation != null)
                 {
-                    string id = "";
-                    for (int i = 1; i < this.parsedReceivedData.Count; ++i)
+                    String tmpHashId = "";
+                    for (int i = 1; i < parsedReceivedData.Count; i++)
                     {
-                        id = id + this.parsedReceivedData[i];
+                        tmpHashId += parsedReceivedData[i];
                     }
+
+                    int slideHashId;
+                    if (!int.TryParse(tmpHashId, out slideHashId))
+                    {
+                        return;
+                    }
+
                     try
                     {
+                        // The hash id goes to whichever slide is selected after AddSlide(true),
+                        // and to the panel's selected item, so both have to point at the new slide
+                        // at this moment.
                         presentationWindow.Presentation.AddSlide(true);
-                        presentationWindow.Presentation.SelectedSlide.SlideHashId = int.Parse(id);
-                        slidePanel1.SelectedItem.setHashId(int.Parse(id));
+                        presentationWindow.Presentation.SelectedSlide.SlideHashId = slideHashId;
+                        slidePanel1.SelectedItem.setHashId(slideHashId);
                         r.addProcessedData(_receivedData);
                     }
-                    catch (Exception exp) { }
+                    catch (Exception)
+                    {
+                    }
                 }
+            }
+            else
+            {
+                presentationWindow.Dispatcher.Invoke(DispatcherPriority.Normal, new addNewSlideWithId(addNewSlideAndId));
             }
         }
         #endregion
@@ -744,65 +760,120 @@ namespace Designer
         #region addNewSlidePresentation
         private void addNewSlideWithNewPresentation() // X.
         {
-            if (!presentationWindow.Dispatcher.CheckAccess())
+            if (presentationWindow.Dispatcher.CheckAccess())
             {
-                presentationWindow.Dispatcher.Invoke(
-                    DispatcherPriority.Normal, (Delegate)new addNewSlideWithId(addNewSlideWithNewPresentation));
-                return; // End - wait till Invoke finish proccess
-            }
-            else
-            {
-                if (presentationWindow.Presentation != null)
+                int slideHashId;
+                if (presentationWindow.Presentation != null && tryGetReceivedInt(3, out slideHashId))
                 {
                     try
                     {
+                        // Model and panel are both cleared before the single new slide is added,
+                        // so they stay in step.
                         presentationWindow.Presentation.Slides.Clear();
                         slidePanel1.Clear();
                         presentationWindow.Presentation.AddSlide(true);
-                        presentationWindow.Presentation.SelectedSlide.SlideHashId = int.Parse(this.parsedReceivedData[3]);
-                        slidePanel1.SelectedItem.setHashId(int.Parse((string)this.parsedReceivedData[3]));
+                        presentationWindow.Presentation.SelectedSlide.SlideHashId = slideHashId;
+                        slidePanel1.SelectedItem.setHashId(slideHashId);
                         r.addProcessedData(_receivedData);
                     }
-                    catch (Exception exp) { }
+                    catch (Exception)
+                    {
+                    }
                 }
+            }
+            else
+            {
+                presentationWindow.Dispatcher.Invoke(DispatcherPriority.Normal, new addNewSlideWithId(addNewSlideWithNewPresentation));
             }
         }
         #endregion
 
         #region addNewStroke
+        /// <summary>
+        /// Applies one received ink stroke. Fields: 2 layer hash id, 3 stylus tip code, 4 pen
+        /// width, 5 colour text, 6 stroke hash id; the points come from decimalList. Any missing or
+        /// unparsable field, a width of zero or less, or no points drops the message without
+        /// marking it processed.
+        /// </summary>
         private void AddNewStroke() // 4.
         {
-            if (!presentationWindow.Dispatcher.CheckAccess())
+            if (presentationWindow.Dispatcher.CheckAccess())
             {
-                presentationWindow.Dispatcher.Invoke(
-                    DispatcherPriority.Normal, (Delegate)new changeThread(AddNewStroke));
-                return; // End - wait till Invoke finish proccess
+                int layerHashId, strokeWidth, strokeHashId;
+                if (parsedReceivedData.Count <= 6
+                    || !tryGetReceivedInt(2, out layerHashId)
+                    || !tryGetReceivedInt(4, out strokeWidth)
+                    || !tryGetReceivedInt(6, out strokeHashId)
+                    || strokeWidth <= 0
+                    || decimalList == null || decimalList.Count == 0)
+                {
+                    return;
+                }
+
+                object strokeColor;
+                try
+                {
+                    strokeColor = System.Windows.Media.ColorConverter.ConvertFromString(parsedReceivedData[5]);
+                }
+                catch (FormatException)
+                {
+                    return;
+                }
+                // ConvertFromString returns object, and only a Color can be assigned to
+                // DrawingAttributes.Color below.
+                if (!(strokeColor is System.Windows.Media.Color))
+                {
+                    return;
+                }
+
+                Stroke tmpStroke = new Stroke(getPointCollection(decimalList));
+                tmpStroke.DrawingAttributes.StylusTip = setStylusTip(parsedReceivedData[3]);
+                tmpStroke.DrawingAttributes.Width = strokeWidth;
+                tmpStroke.DrawingAttributes.Height = strokeWidth;
+                tmpStroke.DrawingAttributes.Color = (System.Windows.Media.Color)strokeColor;
+
+                InkLayer tmpInkLayer = getLayerByHashId(layerHashId) as InkLayer;
+                
+                if (tmpInkLayer != null)
+                {
+                    tmpInkLayer.LayerContent.Strokes.Add(tmpStroke);
+                    // The stroke hash id is stored on the stroke itself so later messages can find
+                    // this stroke by id.
+                    tmpStroke.AddPropertyData(tmpInkLayer.StrokeIdProperty, strokeHashId);
+
+                    // UpdateThumbnail works on the selected slide, so the slide that owns the
+                    // layer is selected just long enough to refresh its thumbnail, and the user's
+                    // selection is then put back. The owning slide is found because the same
+                    // search found the layer above.
+                    Slide currentSlide = presentationWindow.Presentation.SelectedSlide;
+                    
+                    presentationWindow.Presentation.SelectedSlide = getSlideByLayerHashId(layerHashId); //slide pri ktorom bude prebiehat zmena
+                    presentationWindow.Presentation.SelectedSlide.UpdateThumbnail();
+
+                    presentationWindow.Presentation.SelectedSlide = currentSlide;
+                    r.addProcessedData(_receivedData);
+                }
             }
             else
             {
-                Stroke newStroke = new Stroke(getPointCollection(decimalList));
-                newStroke.DrawingAttributes.StylusTip = this.setStylusTip(this.parsedReceivedData[3]);
-                newStroke.DrawingAttributes.Width = int.Parse(this.parsedReceivedData[4]);
-                newStroke.DrawingAttributes.Height = int.Parse(this.parsedReceivedData[4]);
-                newStroke.DrawingAttributes.Color = (Color)ColorConverter.ConvertFromString(this.parsedReceivedData[5]);
-                InkLayer targetLayer = (InkLayer)getLayerByHashId(Int32.Parse(this.parsedReceivedData[2]));
-                if (targetLayer != null)
-                {
-                    targetLayer.LayerContent.Strokes.Add(newStroke);
-                    newStroke.AddPropertyData(targetLayer.StrokeIdProperty, Int32.Parse(this.parsedReceivedData[6]));
-
-                    // Updating slide thumbnail after change
-                    PresenterCore.Slide previousSlide = presentationWindow.Presentation.SelectedSlide;
-                    presentationWindow.Presentation.SelectedSlide = getSlideByLayerHashId(int.Parse(this.parsedReceivedData[2]));
-                    presentationWindow.Presentation.SelectedSlide.UpdateThumbnail();
-                    presentationWindow.Presentation.SelectedSlide = previousSlide;
-                    r.addProcessedData(_receivedData);
-                }
+                presentationWindow.Dispatcher.Invoke(DispatcherPriority.Normal, new changeThread(AddNewStroke));
             }
         }
         #endregion
 
         #region Frequent methods
+        /// <summary>
+        /// On any failure the value is 0 and false is returned; an index outside the received
+        /// fields counts as a failure rather than throwing.
+        /// </summary>
+        private bool tryGetReceivedInt(int index, out int value)
+        {
+            value = 0;
+            return parsedReceivedData != null
+                && index >= 0 && index < parsedReceivedData.Count
+                && int.TryParse(parsedReceivedData[index], out value);
+        }
+
         private Slide getSlideByHashId(int hashId) // R
         {
             if (presentationWindow != null) {

@@ -2,7 +2,6 @@ using PresenterCore;
 using System;
 using System.Windows.Forms;
 using Designer.Windows;
-using FTPServer;
 using NetworkingCore;
 using System.IO;
 

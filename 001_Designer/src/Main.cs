@@ -320,6 +320,7 @@ namespace Designer
         private System.Windows.Forms.TabPage tabPresentation;
         private System.Windows.Forms.ToolStrip tsPresentation;
         private System.Windows.Forms.ToolStripButton btnFullScreen;
+        private System.Windows.Forms.ToolStripButton btnPreview;
         private System.Windows.Forms.TabPage tabNetworking;
         private System.Windows.Forms.ToolStrip tsNetworking;
         private System.Windows.Forms.ToolStripButton btnClosePresentation;
