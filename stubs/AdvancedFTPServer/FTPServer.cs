@@ -32,8 +32,8 @@ namespace AdvancedFTPServer
             // An empty address listens on all interfaces, so listeners on the LAN reach it.
             services.Configure<FtpServerOptions>(o => { o.ServerAddress = ""; o.Port = port; });
             services.AddFtpServer(builder => builder.UseDotNetFileSystem());
-            services.AddSingleton<FubarDev.FtpServer.AccountManagement.IMembershipProvider, global::FTPServer.AnyUserMembershipProvider>();
-            services.AddSingleton<FubarDev.FtpServer.Commands.IFtpCommandMiddleware, global::FTPServer.ReadOnlyMiddleware>();
+            services.AddSingleton<FubarDev.FtpServer.AccountManagement.IMembershipProvider, AnyUserMembershipProvider>();
+            services.AddSingleton<FubarDev.FtpServer.Commands.IFtpCommandMiddleware, ReadOnlyMiddleware>();
             _services = services.BuildServiceProvider();
             _host = _services.GetRequiredService<IFtpServerHost>();
         }

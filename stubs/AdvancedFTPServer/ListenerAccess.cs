@@ -1,5 +1,4 @@
 // Stand-in for the FTP server the Designer starts: the listeners' log-in and read-only access.
-// These sit in the namespace FTPServer that the Designer's Main files import.
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FubarDev.FtpServer;
@@ -7,7 +6,7 @@ using FubarDev.FtpServer.AccountManagement;
 using FubarDev.FtpServer.Commands;
 using FubarDev.FtpServer.ServerCommands;
 
-namespace FTPServer
+namespace AdvancedFTPServer
 {
     /// <summary>
     /// Lets in any user name and password as an anonymous user: the listeners all log in with the
