@@ -778,9 +778,9 @@ namespace Designer
                 {
                     poll.Q[i] = parsed[6 + 2 * i];
                     bool isCorrect = true;
-                    if (parsed[7 + 2 * i] == "true")
+                    if (parsed[7 + 2 * i] == "True")
                         isCorrect = true;
-                    else if (parsed[7 + 2 * i] == "false")
+                    else if (parsed[7 + 2 * i] == "False")
                         isCorrect = false;
                     poll.correct[i] = isCorrect;
                 }
