@@ -34,10 +34,6 @@ namespace PresenterCore
             remove { RemoveHandler(ThumbnailUpdateRequiredEvent, value); }
         }
 
-        [Description("Preregistrujeme dependency property tak, aby bola typu LayerCollection a nie UIElementCollection")]
-        public static readonly DependencyProperty ChildrenProperty = DependencyProperty.Register("Children",
-            typeof(Collection<Layer>), typeof(Canvas), new PropertyMetadata(new Collection<Layer>()));
-
         private Size _thumbnailSize = new Size(Properties.PresentationCore.Default.DefaultPresentationWidth, Properties.PresentationCore.Default.DefaultPresentationHeight);
 
         /// <summary>
