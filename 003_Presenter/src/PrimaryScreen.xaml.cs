@@ -459,6 +459,13 @@ namespace Presenter
             }
         }
 
+        private void btnNetworkSettings_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            networkSettings settings = new networkSettings();
+            settings.Owner = this;
+            settings.ShowDialog();
+        }
+
         private void viewbox1_MouseDown(object sender, MouseButtonEventArgs e)
         {
         }

@@ -22,9 +22,30 @@ namespace Presenter
 		private Brush _checkedBorderBrush = new SolidColorBrush(System.Windows.Media.Colors.Gray);
 		private bool _checkOnClick = false;
 		private bool _isChecked = false;
+		/// <summary>
+		/// Gray like the border, so the caption reads on the clear idle and the white pressed
+		/// background alike.
+		/// </summary>
+		private Label _contentLabel = new Label() { Foreground = new SolidColorBrush(System.Windows.Media.Colors.Gray) };
 		#endregion
 		
 		#region Properties
+
+		/// <summary>
+		/// The caption, shown in a label that becomes the button's child once set.
+		/// </summary>
+		public object Content
+		{
+			get
+			{
+				return _contentLabel.Content;
+			}
+			set
+			{
+				_contentLabel.Content = value;
+				this.Child = _contentLabel;
+			}
+		}
 
         public bool CheckOnClick
         {

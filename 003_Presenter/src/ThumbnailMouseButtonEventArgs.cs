@@ -52,4 +52,9 @@ namespace Presenter
 		}
 		#endregion	
 	}
+
+	/// <summary>
+	/// Handler of ThumbnailStrip.ThumbnailMouseClick.
+	/// </summary>
+	public delegate void ThumbnailMouseClickEventHandler(object sender, ThumbnailMouseButtonEventArgs e);
 }
