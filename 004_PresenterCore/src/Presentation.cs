@@ -231,10 +231,12 @@ namespace PresenterCore
         {
             _slides.Insert(index, slide);
             WatchSlide(slide);
-            RenumberSlides(index);
 
+            // Told first, so a slide list that follows SlideAdded has its new entry before the
+            // thumbnails are told.
             if (SlideAdded != null)
                 SlideAdded(this, EventArgs.Empty);
+            RenumberSlides(index);
             if (select)
                 SelectedSlide = slide;
         }
@@ -483,7 +485,9 @@ namespace PresenterCore
                 case ".pdf":
                     BeginLoad(presentation);
                     new PdfLoader().LoadAsync(new Uri(Path.GetFullPath(path)), presentation);
-                    presentation.ReportProgress(100);
+                    // PdfLoader reports each page; a file without pages still ends the load.
+                    if (presentation.Slides.Count == 0)
+                        presentation.ReportProgress(100);
                     break;
                 default:
                     return;
@@ -606,7 +610,8 @@ namespace PresenterCore
                     slide.AddLayer(layer);
                 }
 
-                slide.UpdateThumbnail();
+                // The slide is not shown, so its own UpdateThumbnail would not reach the
+                // presentation.
                 presentation.RaiseEvent(new ThumbnailUpdatedEventArgs(SlideThumbnailUpdatedEvent, slide.SlideId));
                 presentation.ReportProgress(Math.Round((i + 1) * 100.0 / slideNodes.Count));
             }
