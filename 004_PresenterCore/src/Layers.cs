@@ -39,6 +39,7 @@ namespace PresenterCore
             Image = ImageLayer,
             Media = MediaLayer,
             Ink = InkLayer,
+            Pen = InkLayer,
             Drawing = InkLayer
         }
 

@@ -8,6 +8,7 @@ using System.Windows.Media;
 using System.Windows.Ink;
 using System.Windows.Threading;
 using PresenterCore;
+using Presenter;
 
 
 
@@ -50,16 +51,16 @@ namespace Viewer
                     PresenterCore.InkLayer pen = slide.AddInkLayer("PresentationCanvas") as PresenterCore.InkLayer;
                     pen.LayerContent.StrokeCollected += new InkCanvasStrokeCollectedEventHandler(LayerContent_StrokeCollected);
                     pen.LayerContent.StrokeErasing += new InkCanvasStrokeErasingEventHandler(LayerContent_StrokeErasing);
-                    this.strip1.AddThumbnail(slide.ID, slide.Thumbnail);                    
+                    this.strip1.AddThumbnail(slide.SlideId, slide.Thumbnail);                    
                 }
 
                 this.strip1.SelectedItem = this.strip1[0];
 
-                this.presentation1.FlickGestureDetected += new FlickGestureDetectedHandler(presentation1_FlickGestureDetected);
-                this.presentation1.SlideThumbnailUpdated += new SlideThumbnailUpdatedHandler(presentation1_SlideThumbnailUpdated);
+                this.presentation1.FlickGestureDetected += new FlickGestureDetectedEventHandler(presentation1_FlickGestureDetected);
+                this.presentation1.SlideThumbnailUpdated += new SlideThumbnailUpdatedEventHandler(presentation1_SlideThumbnailUpdated);
                 this.presentation1.SelectionChanged += new EventHandler(presentation1_SelectionChanged);
                 this.presentation1.LayerDualScreenVisibilityChanged += new RoutedEventHandler(presentation1_LayerDualScreenVisibilityChanged);
-                this.presentation1.LayerDeltaManipulation += new LayerDeltaManipulationHandler(presentation1_LayerDeltaManipulation);
+                this.presentation1.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(presentation1_LayerDeltaManipulation);
                 this.layerPanel1.SelectionChanged += new SelectionChangedEventHandler(layerPanel1_SelectionChanged);
 
                 lblPenSize.Content = FindTopLayer(presentation1[_selectedIndex]).StylusSize + " px";
@@ -170,7 +171,7 @@ namespace Viewer
 
         void presentation1_SelectionChanged(object sender, EventArgs e)
         {
-            this.strip1.SelectedItem = this.strip1.FindById(presentation1.SelectedSlide.ID);
+            this.strip1.SelectedItem = this.strip1.FindById(presentation1.SelectedSlide.SlideId);
 
             // Copies the tool settings from the previous slide's top layer before _selectedIndex
             // moves to the new slide. If these lines were swapped, the new slide would be copied
@@ -228,8 +229,8 @@ namespace Viewer
         {
             // e.SlideID is used both as an ID for the strip and as an index into Slides, so this
             // relies on slide IDs matching their positions.
-            this.strip1.FindById(e.SlideID).ThumbnailImage = 
-                this.presentation1.Slides[e.SlideID].Thumbnail;
+            this.strip1.FindById(e.SlideId).ThumbnailImage = 
+                this.presentation1.Slides[e.SlideId].Thumbnail;
             _presentationChanged = true;
         }
 
