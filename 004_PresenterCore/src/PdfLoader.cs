@@ -20,7 +20,7 @@ namespace PresenterCore
 					// Each page goes onto the slide at its position, made when it is not there yet,
 					// as XPSLoader does.
 					Slide slide = presentation.Slides.Exist(pageNumber) ? presentation[pageNumber] : presentation.AddSlide(false);
-					slide.AddLayer(new PdfLayer("PDF layer", page, slide));
+					slide.AddPageLayer(new PdfLayer("PDF layer", page, slide));
 					pageNumber++;
 
 					double progress = ((double)pageNumber / doc.PageCount) * 100;

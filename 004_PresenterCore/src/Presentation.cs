@@ -597,7 +597,9 @@ namespace PresenterCore
             for (int i = 0; i < slideNodes.Count; i++)
             {
                 XmlElement slideNode = (XmlElement)slideNodes[i];
-                Slide slide = presentation.AddSlide(false);
+                // The slide is announced (SlideAdded) once it holds the file's layers, so the
+                // layers that the programs add to a new slide stay on top.
+                Slide slide = presentation._slides.Add(presentation._presentationId);
                 slide.SlideHashId = int.Parse(slideNode.GetAttribute("SlideHashId"));
                 slide.slideFileID = int.Parse(slideNode.GetAttribute("SlideFileId"));
 
@@ -609,6 +611,9 @@ namespace PresenterCore
                     layer.setLayerId(int.Parse(layerNode.GetAttribute("LayerId")));
                     slide.AddLayer(layer);
                 }
+                presentation.WatchSlide(slide);
+                if (presentation.SlideAdded != null)
+                    presentation.SlideAdded(presentation, EventArgs.Empty);
 
                 // The slide is not shown, so its own UpdateThumbnail would not reach the
                 // presentation.

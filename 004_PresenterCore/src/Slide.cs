@@ -350,7 +350,21 @@ namespace PresenterCore
         public Layer AddXpsLayer(string name, DocumentPage page)
         {
             XpsLayer l = new XpsLayer(name, page);
-            return AddLayer(l);
+            return AddPageLayer(l);
+        }
+
+        /// <summary>
+        /// Adds the layer of a page of an opened document right above the background, under the
+        /// layers (e.g. a program's ink layer) that the slide got before the page arrived.
+        /// </summary>
+        public Layer AddPageLayer(Layer layer)
+        {
+            AddLayer(layer);
+            Children.Remove(layer);
+            Children.Insert(1, layer);
+            for (int i = 0; i < Children.Count; i++)
+                ((Layer)Children[i]).ZIndex = i;
+            return layer;
         }
 
         [Description("Prida novu textovu vrstvu")]
