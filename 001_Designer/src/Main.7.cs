@@ -435,12 +435,12 @@ namespace Designer
         private void toolStripButton2_Click_4(object sender, EventArgs e)
         {
             int index = presentationWindow.Presentation.indexOfSlide(presentationWindow.Presentation.SelectedSlide);
-            // Same rules as the move above: the last slide stays, the copy goes in at index + 2,
-            // then the original is removed.
-            if (index > presentationWindow.Presentation.Slides.Count - 2) return;
-            presentationWindow.Presentation.AddSlideAt(index + 2, presentationWindow.Presentation.SelectedSlide, false);
-            presentationWindow.Presentation.RemoveSlideatIndex(index);
-            slidePanel1.RemoveAt(index);
+            // The move up mirrors the move down: the first slide stays, the copy goes in at
+            // index - 1, then the original, now at index + 1, is removed.
+            if (index < 1) return;
+            presentationWindow.Presentation.AddSlideAt(index - 1, presentationWindow.Presentation.SelectedSlide, false);
+            presentationWindow.Presentation.RemoveSlideatIndex(index + 1);
+            slidePanel1.RemoveAt(index + 1);
         }
 
         private void toolStripButton3_Click(object sender, EventArgs e)
