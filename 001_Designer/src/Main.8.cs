@@ -547,6 +547,9 @@ namespace Designer
             if (slide != null)
             {
 
+                // Taken out of Items too, as RemoveAt does, so Items keeps matching the slides and
+                // the renumbering below reaches the previews that follow it.
+                _slides.Remove(slide);
                 panSlides.Controls.Remove(slide);
                 slide.MouseClick -= new MouseEventHandler(slide_MouseClick);
 
