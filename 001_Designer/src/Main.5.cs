@@ -359,6 +359,8 @@ namespace Designer
                                                             if (cb_mode.Text == "Presenter")
                                                                 this.joinForm.button1.Enabled = false;
                                                         };
+                if (cb_mode.Text != "Presenter")
+                    joinForm.button1.Click += new JoinHandler { owner = this, sender = sender, e = e }.OnJoin;
                 
                 
                 if (joinForm != null && !joinForm.IsDisposed)
