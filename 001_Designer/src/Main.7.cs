@@ -441,6 +441,8 @@ namespace Designer
             presentationWindow.Presentation.AddSlideAt(index - 1, presentationWindow.Presentation.SelectedSlide, false);
             presentationWindow.Presentation.RemoveSlideatIndex(index + 1);
             slidePanel1.RemoveAt(index + 1);
+            // The moved slide stays shown; its entry is now the one at index - 1.
+            slidePanel1.SelectItem(index - 1);
         }
 
         private void toolStripButton3_Click(object sender, EventArgs e)

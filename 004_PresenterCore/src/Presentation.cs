@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -133,6 +134,9 @@ namespace PresenterCore
         public Presentation()
         {
             _presentationId = (session_timestamp + GetHashCode().ToString()).GetHashCode();
+            // A new presentation has no file yet, so saving it asks for one instead of writing over
+            // the file of the presentation before it.
+            PresentationPath = "";
             Width = Properties.PresentationCore.Default.DefaultPresentationWidth;
             Height = Properties.PresentationCore.Default.DefaultPresentationHeight;
             // Layers moved past the slide's edge are cut off there.
@@ -236,37 +240,42 @@ namespace PresenterCore
             // thumbnails are told.
             if (SlideAdded != null)
                 SlideAdded(this, EventArgs.Empty);
-            RenumberSlides(index);
+            RenumberSlides(index, true);
             if (select)
                 SelectedSlide = slide;
         }
 
         /// <summary>
         /// Takes the slide at the given position out of the list and renumbers the rest; the
-        /// selection only moves if the selected slide is no longer in the list.
+        /// selection only moves if the selected slide is no longer in the list. No thumbnail is
+        /// told: the Designer takes the entry at the same place out of its slide list right after,
+        /// so its later thumbnails move up with their slides.
         /// </summary>
         public void RemoveSlideatIndex(int index)
         {
             Slide slide = _slides[index];
             _slides.RemoveAt(index);
-            RenumberSlides(index);
+            RenumberSlides(index, false);
 
             if (slide == _selectedSlide && !_slides.Contains(slide))
                 SelectNeighbour(index);
         }
 
         /// <summary>
-        /// Removes the slide at the given position. If it was shown, the slide before it is shown
-        /// instead, or the new first slide when the first was removed.
+        /// Removes the slide at the given position and renumbers the rest. If it was shown, the
+        /// slide that takes its place is shown; when it was the last one, the caller chooses. No
+        /// thumbnail is told, and the selection never moves to another place: the Designer takes
+        /// its slide list's entry at that place out right after, and the list then selects and
+        /// shows a neighbour itself.
         /// </summary>
         public void RemoveSlide(int index)
         {
             Slide slide = _slides[index];
             _slides.RemoveAt(index);
-            RenumberSlides(index);
+            RenumberSlides(index, false);
 
-            if (slide == _selectedSlide)
-                SelectNeighbour(index);
+            if (slide == _selectedSlide && index < _slides.Count)
+                SelectSlide(index);
         }
 
         /// <summary>
@@ -295,15 +304,16 @@ namespace PresenterCore
         }
 
         /// <summary>
-        /// Gives every slide from the given position on its position as SlideId again, and tells
-        /// that their thumbnails stand at new places.
+        /// Gives every slide from the given position on its position as SlideId again and, if
+        /// tellThumbnails is true, tells that their thumbnails stand at new places.
         /// </summary>
-        private void RenumberSlides(int from)
+        private void RenumberSlides(int from, bool tellThumbnails)
         {
             for (int i = from; i < _slides.Count; i++)
             {
                 _slides[i].SlideId = i;
-                RaiseEvent(new ThumbnailUpdatedEventArgs(SlideThumbnailUpdatedEvent, i));
+                if (tellThumbnails)
+                    RaiseEvent(new ThumbnailUpdatedEventArgs(SlideThumbnailUpdatedEvent, i));
             }
         }
 
@@ -567,7 +577,9 @@ namespace PresenterCore
                     writer.WriteStartElement(TprSlide);
                     writer.WriteAttributeString("SlideHashId", slide.SlideHashId.ToString());
                     writer.WriteAttributeString("SlideFileId", slide.slideFileID.ToString());
-                    foreach (Layer layer in slide.Layers)
+                    // Written from the bottom up: loading adds them in file order and stacks each
+                    // added layer on top, so a layer moved up or down keeps its place.
+                    foreach (Layer layer in slide.Layers.Cast<Layer>().OrderBy(l => l.ZIndex))
                     {
                         writer.WriteStartElement(TprLayer);
                         writer.WriteAttributeString("LayerId", layer.getLayerId().ToString());
@@ -647,7 +659,8 @@ namespace PresenterCore
         #region Layers added to slides
 
         /// <summary>
-        /// Passes the layers added to a slide of this presentation on as LayerAdded.
+        /// Passes the layers added to the shown slide on as LayerAdded; a layer list shows that
+        /// slide's layers, so a layer added to another slide (e.g. by a PPTX import) is not told.
         /// </summary>
         private void WatchSlide(Slide slide)
         {
@@ -657,7 +670,7 @@ namespace PresenterCore
 
         void Slide_LayerAdded(object sender, LayerAddedEventArgs e)
         {
-            if (LayerAdded != null)
+            if (LayerAdded != null && sender == _selectedSlide)
                 LayerAdded(this, e);
         }
 

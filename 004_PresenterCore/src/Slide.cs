@@ -211,6 +211,10 @@ namespace PresenterCore
         public Layer AddLayer(Layer layer)
         {
             Children.Add(layer);
+            // Told before the layer is selected here, so a layer list that selects the new row
+            // (the Designer's layer panel) passes that on to the slide as a change of selection.
+            if (LayerAdded != null)
+                LayerAdded(this, new LayerAddedEventArgs(layer));
             // The new layer becomes the selected one.
             SelectedLayer = layer;
 
@@ -218,8 +222,6 @@ namespace PresenterCore
             RoutedEventArgs args = new RoutedEventArgs(ThumbnailUpdateRequiredEvent, layer);
             RaiseEvent(args);
             UpdateThumbnail();
-            if (LayerAdded != null)
-                LayerAdded(this, new LayerAddedEventArgs(layer));
 
             return layer;
         }

@@ -143,13 +143,14 @@ namespace PresenterCore
         }
 
         /// <summary>
-        /// The font family at the selection, or null where the selection holds several. Setting it
-        /// sets the whole text.
+        /// The font family at the selection, or the box's where the selection holds several (the
+        /// Designer's text tab reads its name without a null check). Setting it sets the whole
+        /// text.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public FontFamily FontFamily
         {
-            get { return _txt.Selection.GetPropertyValue(TextElement.FontFamilyProperty) as FontFamily; }
+            get { return _txt.Selection.GetPropertyValue(TextElement.FontFamilyProperty) as FontFamily ?? _txt.FontFamily; }
             set
             {
                 _txt.FontFamily = value;
