@@ -484,8 +484,9 @@ namespace Designer
         private void btnSave_Click(object sender, EventArgs e)
         {
             // An empty PresentationPath means the presentation has no file yet, so saving falls
-            // through to Save As.
-            if (PresenterCore.Presentation.PresentationPath == "")
+            // through to Save As, as it does when the file is an export or import (.xps, .pdf,
+            // .pptx), which Save would otherwise overwrite with .tpr content.
+            if (PresenterCore.Presentation.PresentationPath == "" || !PresenterCore.Presentation.PresentationPath.EndsWith(".tpr", StringComparison.OrdinalIgnoreCase))
             {
                 btnSaveAs.PerformClick();
             }
