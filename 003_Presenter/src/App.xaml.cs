@@ -50,7 +50,7 @@ namespace Presenter
 
 				FileInfo fi = new FileInfo(args[1]); 
 
-				if (fi.Exists && SupportedFiles.IsSupportedPresentationFile(new Uri(args[1].ToString())))
+				if (fi.Exists && SupportedFiles.IsSupportedPresentationFile(new Uri(fi.FullName)))
 		        {
 					_presentationPath = fi.FullName;
 		        }

@@ -32,6 +32,9 @@ namespace Presenter
         {
             // load the slide into the viewbox
             Slide viewslide = new Slide(slide.SlideId,slide.PresentationHashId);
+            // The copies below include the source's background; the new slide's own one goes,
+            // so that uid 0 finds the copy.
+            viewslide.Layers.Clear();
             
             foreach (Layer l in slide.Layers)
             {

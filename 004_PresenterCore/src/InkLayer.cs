@@ -124,6 +124,9 @@ namespace PresenterCore
 
         void LayerContent_StrokeErasing(object sender, InkCanvasStrokeErasingEventArgs e)
         {
+            // Only strokes given an id (the Designer's) have data under strokeIdProperty; the
+            // Presenter's and Viewer's strokes are erased without one.
+            if (!e.Stroke.ContainsPropertyData(strokeIdProperty)) return;
             // This throws if the erased stroke has no data under strokeIdProperty, because the
             // property data must exist and must be an int.
             erasedStrokeId = (int)e.Stroke.GetPropertyData(strokeIdProperty);

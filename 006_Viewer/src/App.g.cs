@@ -31,7 +31,7 @@ namespace Viewer {
             if (args.Length == 2) {
                        
               var performanceFile = new System.IO.FileInfo(args[1]);
-              if (performanceFile.Exists && PresenterCore.SupprtedFiles.IsSupportedPresentationFile(new System.Uri(args[1].ToString()))) {
+              if (performanceFile.Exists && PresenterCore.SupprtedFiles.IsSupportedPresentationFile(new System.Uri(performanceFile.FullName))) {
                  _presentationPath = performanceFile.FullName;
                  return;
               } else {

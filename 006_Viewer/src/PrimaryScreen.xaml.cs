@@ -38,6 +38,19 @@ namespace Viewer
         public PrimaryScreen(String path, SecondaryScreen secondaryScreen)
         {
             InitializeComponent();
+            // The buttons get their captions here (the layout sets none); a RoundedButton without
+            // one has no size to show or click.
+            btnPlayMedia.Content = "Play";
+            btnPauseMedia.Content = "Pause";
+            btnStopMedia.Content = "Stop";
+            btnPen.Content = "Pen";
+            btnHighlighter.Content = "Highlighter";
+            btnEraseByStroke.Content = "Eraser";
+            btnSizeDown.Content = "-";
+            btnSizeUp.Content = "+";
+            btnShowLayers.Content = "Layers";
+            btnStretch.Content = "Stretch";
+            btnFreeze.Content = "Freeze";
             this.Loaded += new RoutedEventHandler(PrimaryScreen_Loaded);
             _secondaryScreen = secondaryScreen;
 
