@@ -481,7 +481,8 @@ namespace Presenter
                     // the path passed to the constructor. It is only offered when a thumbnail or
                     // layer visibility changed.
                     string[] args = Environment.GetCommandLineArgs();
-                    presentation1.SaveAsTpr(args[1],null,null);
+                    // An opened .xps keeps its content: the .tpr goes beside it under its name.
+                    presentation1.SaveAsTpr(System.IO.Path.ChangeExtension(args[1], ".tpr"),null,null);
                 }
             }
             base.OnClosing(e);

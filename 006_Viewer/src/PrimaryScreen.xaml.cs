@@ -489,7 +489,8 @@ namespace Viewer
                 if (result == MessageBoxResult.Yes)
                 {
                     String[] argv = Environment.GetCommandLineArgs();
-                    presentation1.SaveAsTpr(argv[1]);
+                    // An opened .xps or .pdf keeps its content: the .tpr goes beside it under its name.
+                    presentation1.SaveAsTpr(System.IO.Path.ChangeExtension(argv[1], ".tpr"));
                 }
             }
             base.OnClosing(e);
