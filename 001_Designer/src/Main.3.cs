@@ -287,6 +287,8 @@ namespace Designer
                         + "|" + presentationWindow.Presentation.SelectedSlide.SlideHashId
                         + "|" + presentationWindow.Presentation.SelectedSlide.SelectedLayer.getLayerId()
                         + "|" + (images.Count - 1)
+                        // x, y and the offset flag by which AddImageThreadFunction places the layer
+                        + "|" + (int)presentationWindow.Presentation.SelectedSlide.SelectedLayer.Translation.X + "|" + (int)presentationWindow.Presentation.SelectedSlide.SelectedLayer.Translation.Y + "|" + false
                         + "|" + ofd.SafeFileName.Replace("|", "_")
                         + "|" + localAddress);
                 }

@@ -328,15 +328,6 @@ namespace Designer
                 
                 this.r = new Receiver(NetworkingCore.Properties.Settings.Default.multicastIP_receiver, NetworkingCore.Properties.Settings.Default.port_reciever, logger, this.cb_mode.Text);
 
-                //receiving thread init
-                isReceiving = true;
-                receiverThread = new Thread(() => updateReceivedData());
-                receiverThread.Start();
-
-                s.send("0|1"); // request actual presentation
-                s.send("0|1");
-                s.send("0|1");
-
                 _searchForServersTimer = new System.Timers.Timer(3000);
                 _searchForServersTimer.Elapsed += new System.Timers.ElapsedEventHandler(_searchForServersTimer_Elapsed);
                 _searchForServersTimer.Enabled = true;
@@ -365,6 +356,17 @@ namespace Designer
                 
                 if (joinForm != null && !joinForm.IsDisposed)
                     joinForm.Show();
+
+                // The presenters' answers to "0|1" go to the search timer and the join form, so
+                // receiving starts once both stand.
+                //receiving thread init
+                isReceiving = true;
+                receiverThread = new Thread(() => updateReceivedData());
+                receiverThread.Start();
+
+                s.send("0|1"); // request actual presentation
+                s.send("0|1");
+                s.send("0|1");
 
                 bPollManagement.Enabled = false;
                 this.btnAnswer.Enabled = true;

@@ -413,7 +413,7 @@ namespace Designer
                 {
                     // Waiting for process image, confirming and start DownLoad
                     case "0":
-                        FTPRequest(parsedReceivedData[7], parsedReceivedData[5]);
+                        FTPRequest(parsedReceivedData[10], parsedReceivedData[5]);
                         thread = new Thread(new ParameterizedThreadStart(AddImageThreadFunction));
                         thread.SetApartmentState(ApartmentState.STA);
                         thread.Start(this.parsedReceivedData);
@@ -701,7 +701,7 @@ namespace Designer
                             presentationWindow.Presentation.SelectedSlide = presentationWindow.Presentation.Slides[i];
                             slidePanel1.RemoveAtSlideHashId(presentationWindow.Presentation.Slides[i].SlideHashId);
 
-                            presentationWindow.Presentation.Slides[i].Remove();
+                            presentationWindow.Presentation.RemoveSlide(i);
                             r.addProcessedData(_receivedData);
                             break;
                         }

@@ -102,6 +102,9 @@ namespace Designer
                 if (owner.joinForm.serversContain(owner.joinForm.listBox1.SelectedItem.ToString()))
                     owner.btnOpenPresentation_Click(sender, e);
                 owner.joinForm.Hide();
+                // The presenter resends from its first message on, so the count of the messages
+                // passed by before the join (dropped unapplied) starts again.
+                owner.r.setLastReceived(-1);
                 owner.s.send("0|3|-1");
             }
         }

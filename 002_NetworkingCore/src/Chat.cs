@@ -15,6 +15,11 @@ namespace NetworkingCore
         public Chat(Sender sender, bool presenter)
         {
             InitializeComponent();
+            // The window's handle is made on the thread that creates it, so that updateText,
+            // called by the receiving thread before the window was ever shown, hands the line
+            // over to this thread instead of making the text box on the receiving thread.
+            CreateHandle();
+            FormClosing += new FormClosingEventHandler(Chat_FormClosing);
 
             _sender = sender;
 
@@ -36,6 +41,19 @@ namespace NetworkingCore
             }
 
             tbConversation.AppendText(text + Environment.NewLine);
+        }
+
+        /*
+         * Closed by the user, the window is only hidden: the Designer's chat button shows the
+         * same window again, and received lines go on being added to it...
+         * */
+        private void Chat_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
         }
 
         private void btnSend_Click(object sender, EventArgs e)

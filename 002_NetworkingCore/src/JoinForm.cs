@@ -19,6 +19,8 @@ namespace NetworkingCore
         public JoinForm(Sender sender, bool presenter)
         {
             InitializeComponent();
+            // Made here, so the receiving thread's calls below are handed to this thread.
+            CreateHandle();
 
             listBox1.Items.Add(SearchingRow);
 

@@ -94,6 +94,8 @@ namespace NetworkingCore.Tests
                 Assert.Equal("C|hello class", Receive(r, "Presenter"));
                 chat.updateText("hi teacher");
                 Assert.Equal("hello class\nhi teacher\n", chat.Controls["tbConversation"].Text.Replace("\r", ""));
+                chat.Close(); // closed by the user it is only hidden, for the chat button to show again
+                Assert.False(chat.IsDisposed || chat.Visible);
             }
             finally { chat.Dispose(); s.closeSocket(); r.closeConnection(); logger.closeFile(); }
         }
