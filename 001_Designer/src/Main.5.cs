@@ -270,7 +270,7 @@ namespace Designer
 
             Process app = new Process();
             app.StartInfo.FileName = Path.Combine(new string[] { Application.StartupPath, @"presenter.exe" }); // cesta k exe spustitelnemu presenter.exe
-            app.StartInfo.Arguments = Presentation.PresentationPath;
+            app.StartInfo.Arguments = "\"" + Presentation.PresentationPath + "\"";
             try
             {
                 app.Start();
