@@ -150,6 +150,8 @@ namespace Designer
             // File numbers are SlideId + 1, so SlideId 0 is saved as Polls\Slide_1.pll.
             String slide = (presentationWindow.Presentation.SelectedSlide.SlideId + 1).ToString();
             string path = Path.GetDirectoryName(Presentation.PresentationPath) + "\\Polls\\Slide_" + slide + ".pll";
+            // Save As makes the Polls folder, but a presentation opened from a file has none yet.
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             TextWriter writer = new StreamWriter(path);
             // File layout, one value per line: the poll count, then ID, Name, type and Question
             // for each poll. Types 2 and 3 add an option count and then a text line and a flag
@@ -232,6 +234,12 @@ namespace Designer
                 MessageBox.Show("File " + path + " loaded");
             }
             catch (FileNotFoundException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
+            // A presentation opened from a file may have no Polls folder beside it yet.
+            catch (DirectoryNotFoundException ex)
             {
                 MessageBox.Show(ex.Message);
                 return;
