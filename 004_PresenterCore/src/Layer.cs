@@ -59,6 +59,9 @@ namespace PresenterCore
 			}
 		}
 		
+		// Hidden from XAML: it hides UIElement's read-only IsVisible, which XamlReader could take for
+		// it; the Visibility it sets is written instead.
+		[DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 		public bool IsVisible
 		{
 			get
@@ -636,6 +639,9 @@ namespace PresenterCore
                     // XAML. The copy gets whatever id its constructor assigns, and it has no
                     // parent until it is added to a slide.
                     Layer copiedLayer = (Layer)XamlReader.Load(xmlReader);
+                    // Rotation, Translation and CurrentScale, set by XamlReader, turn, move and
+                    // scale the copy's content once more; it takes this content's matrix again.
+                    copiedLayer.ContentRenderTransform = ContentRenderTransform;
                     return copiedLayer;
                 }
             }

@@ -246,16 +246,17 @@ namespace PresenterCore
         }
 
         /// <summary>
-        /// Takes the slide at the given position out of the list and renumbers the rest; the
-        /// selection only moves if the selected slide is no longer in the list. No thumbnail is
-        /// told: the Designer takes the entry at the same place out of its slide list right after,
-        /// so its later thumbnails move up with their slides.
+        /// Takes the slide at the given position out of the list and renumbers all slides (a slide
+        /// moved up stood once more after its new place, and AddSlideAt gave it that later place
+        /// last); the selection only moves if the selected slide is no longer in the list. No
+        /// thumbnail is told: the Designer takes the entry at the same place out of its slide list
+        /// right after, so its later thumbnails move up with their slides.
         /// </summary>
         public void RemoveSlideatIndex(int index)
         {
             Slide slide = _slides[index];
             _slides.RemoveAt(index);
-            RenumberSlides(index, false);
+            RenumberSlides(0, false);
 
             if (slide == _selectedSlide && !_slides.Contains(slide))
                 SelectNeighbour(index);
@@ -583,6 +584,11 @@ namespace PresenterCore
                     {
                         writer.WriteStartElement(TprLayer);
                         writer.WriteAttributeString("LayerId", layer.getLayerId().ToString());
+                        // XamlReader sets Rotation, Translation and CurrentScale, which turn, move
+                        // and scale the content once more, so the content's matrix is kept apart
+                        // and set back after the layer is read.
+                        if (layer.ContentRenderTransform != null)
+                            writer.WriteAttributeString("Transform", layer.ContentRenderTransform.Matrix.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         writer.WriteString(XamlWriter.Save(layer));
                         writer.WriteEndElement();
                     }
@@ -621,6 +627,16 @@ namespace PresenterCore
                 {
                     Layer layer = (Layer)XamlReader.Parse(layerNode.InnerText);
                     layer.setLayerId(int.Parse(layerNode.GetAttribute("LayerId")));
+                    if (layerNode.HasAttribute("Transform"))
+                        layer.ContentRenderTransform = new System.Windows.Media.MatrixTransform(System.Windows.Media.Matrix.Parse(layerNode.GetAttribute("Transform")));
+                    // The layer selected when saving comes back hit-testable; AddLayer selects
+                    // the top one again.
+                    layer.Selected = false;
+                    // An ink layer's pen cursor was read from a stream, which XAML keeps as no
+                    // cursor ("None"); setting the editing mode again gives it the pen back.
+                    InkLayer ink = layer as InkLayer;
+                    if (ink != null)
+                        ink.EditingMode = ink.EditingMode;
                     slide.AddLayer(layer);
                 }
                 presentation.WatchSlide(slide);
