@@ -59,6 +59,45 @@ namespace NetworkingCore.Tests
         }
 
         [Theory]
+        [InlineData("239.255.42.5", "47005")]
+        public void ListenerTakesResentPacketsInOrder(string group, string port)
+        {
+            Sender s = new Sender(group, port, null, "Presenter");
+            s.send("3|a");
+            s.send("3|b"); // nobody listens yet: both are lost
+            Logger logger = new Logger(Path.GetTempFileName());
+            Receiver r = new Receiver(group, port, logger, "Listener");
+            try
+            {
+                r.setLastReceived(-1);
+                for (int j = 0; j < s.getLastSent(); j++)
+                    s.resendLost((byte[])s.getListInUse()[j]); // as the presenter answers "0|3|-1"
+                Assert.Equal("3|a", Receive(r, "Listener"));
+                Assert.Null(Receive(r, "Listener"));
+                Assert.Null(Receive(r, "Listener"));
+                Assert.Equal("3|b", Receive(r, "Listener"));
+            }
+            finally { s.closeSocket(); r.closeConnection(); logger.closeFile(); }
+        }
+
+        [Fact]
+        public void NetworkSettingsShowsAndSavesTheSettings()
+        {
+            Properties.Settings settings = Properties.Settings.Default;
+            NetworkSettings window = new NetworkSettings();
+            try
+            {
+                Control port = window.Controls.Find("tbPortSender", true)[0];
+                Assert.Equal(settings.port_sender, port.Text);
+                port.Text = "47100";
+                window.Show();
+                ((Button)window.Controls.Find("btnSave", true)[0]).PerformClick();
+                Assert.Equal("47100", settings.port_sender);
+            }
+            finally { settings.Reset(); window.Dispose(); }
+        }
+
+        [Theory]
         [InlineData("239.255.42.3", "47003")]
         public void GetDataInfoSplitsFieldsOnSeparator(string group, string port)
         {
