@@ -593,38 +593,46 @@ namespace Designer
                     else if (presentationFile.Extension == ".tpr")
                     {
                         Presentation.Load(uri.LocalPath, presentationWindow.Presentation);
-                        // Loaded layers come without this form's handlers, so ink and text layers
-                        // are hooked up here. Without this, stroke, erase and text edits on them
-                        // would not reach these handlers.
-                        if ((presentationWindow != null) && (presentationWindow.Presentation != null))
+                        HookLoadedLayers();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Hooks this form's handlers to the ink and text layers of a loaded presentation.
+        /// </summary>
+        private void HookLoadedLayers()
+        {
+            // Loaded layers come without this form's handlers, so ink and text layers
+            // are hooked up here. Without this, stroke, erase and text edits on them
+            // would not reach these handlers.
+            if ((presentationWindow != null) && (presentationWindow.Presentation != null))
+            {
+                // Stroke ids are renumbered from 0 across every ink layer of every
+                // slide, so they are unique within the presentation. Layers with 3 and
+                // 2 strokes get 0-2 and 3-4.
+                strokeIndexNumber = 0;
+                foreach (Slide slide in presentationWindow.Presentation.Slides)
+                {
+                    foreach (Layer layer in slide.Layers)
+                    {
+                        if (layer.LayerType == LayerType.Ink)
                         {
-                            // Stroke ids are renumbered from 0 across every ink layer of every
-                            // slide, so they are unique within the presentation. Layers with 3 and
-                            // 2 strokes get 0-2 and 3-4.
-                            strokeIndexNumber = 0;
-                            foreach (Slide slide in presentationWindow.Presentation.Slides)
+                            (layer as InkLayer).LayerContent.StrokeCollected += new InkCanvasStrokeCollectedEventHandler(LayerContent_StrokeCollected);
+                            (layer as InkLayer).LayerContent.StrokeErasing += new InkCanvasStrokeErasingEventHandler(LayerContent_StrokeErasing);
+                            // strokeId keeps the property key of the last ink layer
+                            // visited, and LayerContent_StrokeErasing reads ids with
+                            // it.
+                            strokeId = (layer as InkLayer).StrokeIdProperty;
+                            foreach (Stroke stroke in (layer as InkLayer).LayerContent.Strokes)
                             {
-                                foreach (Layer layer in slide.Layers)
-                                {
-                                    if (layer.LayerType == LayerType.Ink)
-                                    {
-                                        (layer as InkLayer).LayerContent.StrokeCollected += new InkCanvasStrokeCollectedEventHandler(LayerContent_StrokeCollected);
-                                        (layer as InkLayer).LayerContent.StrokeErasing += new InkCanvasStrokeErasingEventHandler(LayerContent_StrokeErasing);
-                                        // strokeId keeps the property key of the last ink layer
-                                        // visited, and LayerContent_StrokeErasing reads ids with
-                                        // it.
-                                        strokeId = (layer as InkLayer).StrokeIdProperty;
-                                        foreach (Stroke stroke in (layer as InkLayer).LayerContent.Strokes)
-                                        {
-                                            stroke.AddPropertyData((layer as InkLayer).StrokeIdProperty, strokeIndexNumber);
-                                            strokeIndexNumber++;
-                                        }
-                                    }
-                                    else if (layer.LayerType == LayerType.Text)
-                                        (layer as TextLayer).LayerContent.TextChanged += new TextChangedEventHandler(LayerContent_TextChanged);
-                                }
+                                stroke.AddPropertyData((layer as InkLayer).StrokeIdProperty, strokeIndexNumber);
+                                strokeIndexNumber++;
                             }
                         }
+                        else if (layer.LayerType == LayerType.Text)
+                            (layer as TextLayer).LayerContent.TextChanged += new TextChangedEventHandler(LayerContent_TextChanged);
                     }
                 }
             }

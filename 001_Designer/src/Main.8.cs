@@ -58,32 +58,13 @@ namespace Designer
         }
 
         /// <summary>
-        /// Opens a .tpr into a new presentation, then hooks this form's stroke and text handlers
-        /// to the loaded ink and text layers and numbers their strokes, as a dropped .tpr gets
-        /// them (Main_DragDrop), so edits on them reach the listeners too.
+        /// Opens a .tpr into a new presentation and hooks this form's handlers to its layers, as a
+        /// dropped .tpr gets them (Main_DragDrop).
         /// </summary>
         private void LoadPresentation(FileInfo fInfo)
         {
             new PresentationLoader { fInfo = fInfo, owner = this }.Load();
-
-            strokeIndexNumber = 0;
-            foreach (Slide slide in presentationWindow.Presentation.Slides)
-            {
-                foreach (Layer layer in slide.Layers)
-                {
-                    if (layer.LayerType == LayerType.Ink)
-                    {
-                        InkLayer inkLayer = (InkLayer)layer;
-                        inkLayer.LayerContent.StrokeCollected += new System.Windows.Controls.InkCanvasStrokeCollectedEventHandler(LayerContent_StrokeCollected);
-                        inkLayer.LayerContent.StrokeErasing += new System.Windows.Controls.InkCanvasStrokeErasingEventHandler(LayerContent_StrokeErasing);
-                        strokeId = inkLayer.StrokeIdProperty;
-                        foreach (System.Windows.Ink.Stroke stroke in inkLayer.LayerContent.Strokes)
-                            stroke.AddPropertyData(inkLayer.StrokeIdProperty, strokeIndexNumber++);
-                    }
-                    else if (layer.LayerType == LayerType.Text)
-                        ((TextLayer)layer).LayerContent.TextChanged += new System.Windows.Controls.TextChangedEventHandler(LayerContent_TextChanged);
-                }
-            }
+            HookLoadedLayers();
         }
 
         private sealed class JoinHandler
