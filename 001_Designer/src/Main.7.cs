@@ -208,25 +208,10 @@ namespace Designer
                 int pollCount = Int32.Parse(reader.ReadLine());
                 for (int i = 0; i < pollCount; i++)
                 {
-                    Poll p = new Poll();
-                    p.ID = Int32.Parse(reader.ReadLine());
+                    Poll p = readPoll(reader);
                     // pollID ends at the ID of the last poll read, so polls created afterwards
                     // continue from it.
                     pollID = p.ID;
-                    p.Name = reader.ReadLine();
-                    p.type = Int32.Parse(reader.ReadLine());
-                    p.Question = reader.ReadLine();
-                    if (p.type == 2 || p.type == 3)
-                    {
-                        int j = Int32.Parse(reader.ReadLine());
-                        p.Q = new string[j];
-                        p.correct = new bool[j];
-                        for (int i1 = 0; i1 < j; i1++)
-                        {
-                            p.Q[i1] = reader.ReadLine();
-                            p.correct[i1] = Boolean.Parse(reader.ReadLine());
-                        }
-                    }
                     pollList.Add(p);
                     
                 }
@@ -247,6 +232,31 @@ namespace Designer
 
         }
 
+        /// <summary>
+        /// Reads one poll as savePolls writes it: ID, Name, type and Question, and for types 2 and
+        /// 3 the option count followed by an option line and a True/False line per option.
+        /// </summary>
+        internal static Poll readPoll(TextReader reader)
+        {
+            Poll p = new Poll();
+            p.ID = Int32.Parse(reader.ReadLine());
+            p.Name = reader.ReadLine();
+            p.type = Int32.Parse(reader.ReadLine());
+            p.Question = reader.ReadLine();
+            if (p.type == 2 || p.type == 3)
+            {
+                int j = Int32.Parse(reader.ReadLine());
+                p.Q = new string[j];
+                p.correct = new bool[j];
+                for (int i1 = 0; i1 < j; i1++)
+                {
+                    p.Q[i1] = reader.ReadLine();
+                    p.correct[i1] = Boolean.Parse(reader.ReadLine());
+                }
+            }
+            return p;
+        }
+
         private void button2_Click(object sender, EventArgs e)
         {
             sendPolls();
@@ -260,30 +270,39 @@ namespace Designer
         /// </summary>
         private void sendPolls()
         {
-            string str,sep;
             foreach (Poll p in pollList)
             {
-                str = "P|";
-                // Fields are joined without escaping, so a '|' inside a name, question or option
-                // adds an extra field.
-                sep = "|";
-                str = str + p.ID + sep;
-                str = str + p.Name + sep;
-                str = str + p.Question + sep;
-                str = str + p.type + sep;
-                if (p.type == 2 || p.type == 3)
-                {
-
-                    str = str + p.Q.Length + sep;
-                    for (int j = 0; j < p.Q.Length; j++)
-                    {
-                        str = str + p.Q[j] + sep;
-                        str = str + p.correct[j].ToString() + sep;
-                    }
-                }
-                str = str + "end";
-                s.send(str);
+                s.send(pollMessage(p));
             }
+        }
+
+        /// <summary>
+        /// The message a poll is sent in: "P|ID|Name|Question|type|", for types 2 and 3 the
+        /// option count and an option|correct pair per option, then "end".
+        /// </summary>
+        internal static string pollMessage(Poll p)
+        {
+            string str,sep;
+            str = "P|";
+            // Fields are joined without escaping, so a '|' inside a name, question or option
+            // adds an extra field.
+            sep = "|";
+            str = str + p.ID + sep;
+            str = str + p.Name + sep;
+            str = str + p.Question + sep;
+            str = str + p.type + sep;
+            if (p.type == 2 || p.type == 3)
+            {
+
+                str = str + p.Q.Length + sep;
+                for (int j = 0; j < p.Q.Length; j++)
+                {
+                    str = str + p.Q[j] + sep;
+                    str = str + p.correct[j].ToString() + sep;
+                }
+            }
+            str = str + "end";
+            return str;
         }
 
 

@@ -78,25 +78,7 @@ namespace Designer.Windows
             // Without a network session there is no one to send the poll to; it can still be
             // saved with the slide.
             if (this.sender != null)
-                this.sender.send(pollMessage(p));
-        }
-
-        /// <summary>
-        /// The message of sendPolls: "P|ID|Name|Question|type|", for types 2 and 3 the option
-        /// count and an option|correct pair per option, then "end".
-        /// </summary>
-        private static string pollMessage(Poll p)
-        {
-            string str = "P|" + p.ID + "|" + p.Name + "|" + p.Question + "|" + p.type + "|";
-            if (p.type == 2 || p.type == 3)
-            {
-                str = str + p.Q.Length + "|";
-                for (int j = 0; j < p.Q.Length; j++)
-                {
-                    str = str + p.Q[j] + "|" + p.correct[j].ToString() + "|";
-                }
-            }
-            return str + "end";
+                this.sender.send(Main.pollMessage(p));
         }
     }
 }

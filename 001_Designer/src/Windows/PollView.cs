@@ -36,8 +36,7 @@ namespace Designer.Windows
         }
 
         /// <summary>
-        /// The poll count, then ID, Name, type and Question per poll, and for types 2 and 3 the
-        /// option count followed by an option line and a True/False line per option.
+        /// The poll count, then each poll as Main.readPoll reads it.
         /// </summary>
         private void readPolls(string path)
         {
@@ -46,23 +45,7 @@ namespace Designer.Windows
                 int count = int.Parse(reader.ReadLine());
                 for (int i = 0; i < count; i++)
                 {
-                    Poll p = new Poll();
-                    p.ID = int.Parse(reader.ReadLine());
-                    p.Name = reader.ReadLine();
-                    p.type = int.Parse(reader.ReadLine());
-                    p.Question = reader.ReadLine();
-                    if (p.type == 2 || p.type == 3)
-                    {
-                        int options = int.Parse(reader.ReadLine());
-                        p.Q = new string[options];
-                        p.correct = new bool[options];
-                        for (int j = 0; j < options; j++)
-                        {
-                            p.Q[j] = reader.ReadLine();
-                            p.correct[j] = bool.Parse(reader.ReadLine());
-                        }
-                    }
-                    polls.Add(p);
+                    polls.Add(Main.readPoll(reader));
                 }
             }
         }
