@@ -217,10 +217,7 @@ namespace PresenterCore
         public Slide AddSlide(bool select)
         {
             Slide slide = _slides.Add(_presentationId);
-            WatchSlide(slide);
-
-            if (SlideAdded != null)
-                SlideAdded(this, EventArgs.Empty);
+            AnnounceSlide(slide);
             if (select)
                 SelectedSlide = slide;
             return slide;
@@ -234,12 +231,9 @@ namespace PresenterCore
         public void AddSlideAt(int index, Slide slide, bool select)
         {
             _slides.Insert(index, slide);
-            WatchSlide(slide);
-
             // Told first, so a slide list that follows SlideAdded has its new entry before the
             // thumbnails are told.
-            if (SlideAdded != null)
-                SlideAdded(this, EventArgs.Empty);
+            AnnounceSlide(slide);
             RenumberSlides(index, true);
             if (select)
                 SelectedSlide = slide;
@@ -639,9 +633,7 @@ namespace PresenterCore
                         ink.EditingMode = ink.EditingMode;
                     slide.AddLayer(layer);
                 }
-                presentation.WatchSlide(slide);
-                if (presentation.SlideAdded != null)
-                    presentation.SlideAdded(presentation, EventArgs.Empty);
+                presentation.AnnounceSlide(slide);
 
                 // The slide is not shown, so its own UpdateThumbnail would not reach the
                 // presentation.
@@ -675,13 +667,16 @@ namespace PresenterCore
         #region Layers added to slides
 
         /// <summary>
-        /// Passes the layers added to the shown slide on as LayerAdded; a layer list shows that
-        /// slide's layers, so a layer added to another slide (e.g. by a PPTX import) is not told.
+        /// Raises SlideAdded for a slide that now stands in Slides, and from then on passes the
+        /// layers added to it while it is shown on as LayerAdded; a layer list shows that slide's
+        /// layers, so a layer added to another slide (e.g. by a PPTX import) is not told.
         /// </summary>
-        private void WatchSlide(Slide slide)
+        private void AnnounceSlide(Slide slide)
         {
             slide.LayerAdded -= Slide_LayerAdded;
             slide.LayerAdded += Slide_LayerAdded;
+            if (SlideAdded != null)
+                SlideAdded(this, EventArgs.Empty);
         }
 
         void Slide_LayerAdded(object sender, LayerAddedEventArgs e)
