@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Media;
 
 namespace Presenter
 {
@@ -24,28 +23,7 @@ namespace Presenter
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            // The second monitor is taken to lie right of the primary one. Screens gives the
-            // primary width in device pixels, and WPF places windows in device independent units.
-            Matrix fromDevice = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice;
-            Point secondaryOrigin = fromDevice.Transform(new Point(Screens.PrimaryScreenWidth, 0));
-
-            _primaryScreen.WindowStartupLocation = WindowStartupLocation.Manual;
-            _primaryScreen.Left = 0;
-            _primaryScreen.Top = 0;
-            _primaryScreen.Show();
-
-            // Both screens maximize in their Loaded handlers, each on the monitor it was opened
-            // on.
-            _secondaryScreen.WindowStartupLocation = WindowStartupLocation.Manual;
-            _secondaryScreen.Left = secondaryOrigin.X;
-            _secondaryScreen.Top = 0;
-            _secondaryScreen.Show();
-
-            // The primary screen takes over as the main window, so closing it also closes the
-            // audience screen and ends the program.
-            Application.Current.MainWindow = _primaryScreen;
-            Application.Current.ShutdownMode = ShutdownMode.OnMainWindowClose;
-            this.Close();
+            Screens.ShowOnTwoMonitors(this, _primaryScreen, _secondaryScreen);
         }
     }
 }
