@@ -14,7 +14,8 @@ namespace NetworkingCore
 
         public Logger(string path)
         {
-            _writer = new StreamWriter(path, true);
+            // Shared for writing: a presenter and a listener on one machine log to the same file.
+            _writer = new StreamWriter(new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
             _writer.AutoFlush = true;
         }
 
@@ -53,6 +54,8 @@ namespace NetworkingCore
 
             lock (_lock)
             {
+                // The other writer may have appended since: write at the current end.
+                _writer.BaseStream.Seek(0, SeekOrigin.End);
                 _writer.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + direction + " " + new string(text));
             }
         }

@@ -186,6 +186,22 @@ namespace NetworkingCore
 
         public void send(string text)
         {
+            // Wraps before numbering, so 998 stays in the old list and the new one starts with 000.
+            if (lastSent == 999) {
+                lastSent = 0;
+
+                if (listInUse == 1)
+                {
+                    listInUse = 2;
+                    list2.Clear();
+                }
+                else if (listInUse == 2)
+                {
+                    listInUse = 1;
+                    list1.Clear();
+                } 
+            }
+                 
             String pos = "";
 
             if (lastSent < 10)
@@ -208,21 +224,6 @@ namespace NetworkingCore
                 lastSent++;
             }
 
-            if (lastSent == 999) {
-                lastSent = 0;
-
-                if (listInUse == 1)
-                {
-                    listInUse = 2;
-                    list2.Clear();
-                }
-                else if (listInUse == 2)
-                {
-                    listInUse = 1;
-                    list1.Clear();
-                } 
-            }
-                 
             CRC32 crc32 = new CRC32(CRC32.DefaultPolynomial);
             ++_packetNumber;
             _resendAllowed = true;
@@ -546,9 +547,9 @@ namespace NetworkingCore
                         MessageBox.Show("Error occured:" + e.Message);
                     }
                     
-                    if (lastReceived+1 == newPos)
+                    if ((lastReceived + 1) % 999 == newPos)
                     {
-                        lastReceived++;
+                        lastReceived = newPos;
                         byte[] retData = userPlusCRCHash.Skip<byte>(4).ToArray<byte>();
                         return retData;
                     }

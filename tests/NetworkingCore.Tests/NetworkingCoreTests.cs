@@ -80,6 +80,46 @@ namespace NetworkingCore.Tests
             finally { s.closeSocket(); r.closeConnection(); logger.closeFile(); }
         }
 
+        [Theory]
+        [InlineData("239.255.42.6", "47006")]
+        public void ListenerFollowsNumberingAcrossTheWrapAndListStartsAtZero(string group, string port)
+        {
+            Logger logger = new Logger(Path.GetTempFileName());
+            Receiver r = new Receiver(group, port, logger, "Listener");
+            Sender s = new Sender(group, port, null, "Presenter");
+            try
+            {
+                s.setLastSent(997);
+                r.setLastReceived(996);
+                foreach (string message in new[] { "3|a", "3|b", "3|c", "3|d" })
+                {
+                    s.send(message); // numbered 997, 998, 000, 001
+                    Assert.Equal(message, Receive(r, "Listener"));
+                }
+                Assert.StartsWith("000|3|c|", Encoding.ASCII.GetString((byte[])s.getListInUse()[0]));
+                Assert.StartsWith("001|3|d|", Encoding.ASCII.GetString((byte[])s.getListInUse()[1]));
+            }
+            finally { s.closeSocket(); r.closeConnection(); logger.closeFile(); }
+        }
+
+        [Fact]
+        public void TwoLoggersOnOnePathBothAppend()
+        {
+            string log = Path.GetTempFileName();
+            Logger presenter = new Logger(log);
+            Logger listener = new Logger(log);
+            presenter.writeSentDataToLogFile(Encoding.ASCII.GetBytes("000|3|a"));
+            listener.writeReceivedDataToLogFile(Encoding.ASCII.GetBytes("000|3|a"));
+            presenter.writeSentDataToLogFile(Encoding.ASCII.GetBytes("001|3|b"));
+            presenter.closeFile();
+            listener.closeFile();
+            string[] lines = File.ReadAllLines(log);
+            Assert.Equal(3, lines.Length);
+            Assert.EndsWith(" SENT 000|3|a", lines[0]);
+            Assert.EndsWith(" RECEIVED 000|3|a", lines[1]);
+            Assert.EndsWith(" SENT 001|3|b", lines[2]);
+        }
+
         [Fact]
         public void NetworkSettingsShowsAndSavesTheSettings()
         {
