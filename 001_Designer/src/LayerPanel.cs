@@ -197,7 +197,8 @@ namespace Designer
             
             dgLayers.Rows.Clear();
 
-            foreach (Layer layer in collection)
+            // In ZIndex order, as Add places each row by its ZIndex among those already added.
+            foreach (Layer layer in collection.Cast<Layer>().OrderBy(layer => layer.ZIndex))
             {
                 Add(layer, false);
             }

@@ -575,11 +575,6 @@ namespace Designer
                     // A dropped presentation always replaces the open one. If several are dropped,
                     // each closes the previous and the last stays open, and image or media files
                     // later in the same drop land in it.
-                    if(presentationWindow != null)
-                    {
-                        presentationWindow.Close();
-                        presentationWindow = null;
-                    }
                     FileInfo presentationFile = new FileInfo(uri.LocalPath);
                     NewPresentation();
                     System.Windows.Forms.Application.DoEvents();
@@ -743,7 +738,8 @@ namespace Designer
 
         private void escKeyHandler(object sender, KeyEventArgs e)
         {
-            if (e.KeyData == Keys.Escape)
+            // Only in full screen (btnFullScreen_Click leaves panel1 0 high), so it is undone once.
+            if (e.KeyData == Keys.Escape && panel1.Height == 0)
             {
                 panPlaceholderRight.Width = 186;
                 panPlaceholderLeft.Width = 306;

@@ -456,6 +456,8 @@ namespace Designer
             presentationWindow.Presentation.RemoveSlideatIndex(index);
             // The slide panel entry at the old index is removed to keep it aligned with Slides.
             slidePanel1.RemoveAt(index);
+            // RemoveAt selects a neighbour; the moved slide, now at index + 1, is selected and shown.
+            slidePanel1.SelectedIndex = index + 1;
 
         }
 
