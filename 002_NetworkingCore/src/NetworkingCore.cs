@@ -264,6 +264,8 @@ namespace NetworkingCore
                         data[index + 1] = 124;
                         for (int i = 0; i < hash.Length; i++)
                             data[index + i + 2] = hash[i];
+                        // The packet ends with its CRC: the buffer's unused end is not sent.
+                        Array.Resize(ref data, index + 6);
 
 
                         //SAVE RADI USPESNOG SLANJA CEO PAKET...
@@ -289,6 +291,19 @@ namespace NetworkingCore
                         MessageBox.Show(e.ToString());
                     }
                     index = 0;
+
+                    // A further chunk is a message of its own, with its own number, so that the
+                    // listener takes it in order and index j of the resend list stays message j.
+                    if (counter < text.Length - 1)
+                    {
+                        if (addToList && lastSent == 999)
+                        { lastSent = 0; listInUse = 3 - listInUse; (listInUse == 1 ? list1 : list2).Clear(); }
+                        Array.Resize(ref data, 1500);
+                        pos = addToList ? (lastSent++).ToString("000") : "000";
+                        insertPacketNumber(data, pos);
+                        tempString = pos + "|";
+                        index = tempString.Length;
+                    }
                 }
                 else
                 {
@@ -492,7 +507,7 @@ namespace NetworkingCore
             EndPoint senderIP = new IPEndPoint(IPAddress.Any, 0);
             try
             {
-                socket.ReceiveFrom(data, ref senderIP);
+                Array.Resize(ref data, socket.ReceiveFrom(data, ref senderIP));
                 _logger.writeReceivedDataToLogFile(data);
             }
             catch (System.Exception) { return null;  }
@@ -518,6 +533,8 @@ namespace NetworkingCore
             //now calulate hash of user data
             CRC32 algoritam = new CRC32(CRC32.DefaultPolynomial);
             computedHash = algoritam.ComputeHash(userPlusCRCHash);
+            if (CRCHashReceived == null || !compareHashResults(computedHash, CRCHashReceived))
+                return null;
 
 
             if (userPlusCRCHash.Length < 7)
@@ -586,9 +603,9 @@ namespace NetworkingCore
         {
            byte[] CRCHash = new byte[4];
 
-           for (int index = 0; index < receivedData.Length; index++)
+           for (int index = 0; index <= receivedData.Length; index++)
              {
-               if (receivedData[index] == 0)
+               if (index == receivedData.Length)
                {
                   if (index < CRCHash.Length)
                       return null;
@@ -610,9 +627,9 @@ namespace NetworkingCore
             int dataLength = 0;
 
             int temp = 0;
-            for (; temp < receivedData.Length; temp++)
+            for (; temp <= receivedData.Length; temp++)
             {
-                if (receivedData[temp] == 0)
+                if (temp == receivedData.Length)
                 {
                     dataLength = temp-5;
                     break;

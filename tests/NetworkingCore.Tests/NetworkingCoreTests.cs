@@ -30,6 +30,8 @@ namespace NetworkingCore.Tests
             {
                 s.send("3|1|hello");
                 Assert.Equal("3|1|hello", Receive(r, "Presenter"));
+                s.send("3|42"); // "001|3|42" has the CRC32 77 00 94 8C, with a zero byte
+                Assert.Equal("3|42", Receive(r, "Presenter"));
             }
             finally { s.closeSocket(); r.closeConnection(); logger.closeFile(); }
             string text = File.ReadAllText(log);
@@ -98,6 +100,26 @@ namespace NetworkingCore.Tests
                 }
                 Assert.StartsWith("000|3|c|", Encoding.ASCII.GetString((byte[])s.getListInUse()[0]));
                 Assert.StartsWith("001|3|d|", Encoding.ASCII.GetString((byte[])s.getListInUse()[1]));
+            }
+            finally { s.closeSocket(); r.closeConnection(); logger.closeFile(); }
+        }
+
+        [Theory]
+        [InlineData("239.255.42.7", "47007")]
+        public void ListenerTakesEachChunkOfALongMessageInOrder(string group, string port)
+        {
+            Logger logger = new Logger(Path.GetTempFileName());
+            Receiver r = new Receiver(group, port, logger, "Listener");
+            Sender s = new Sender(group, port, null, "Presenter");
+            try
+            {
+                string text = "C|" + new string('x', 1600);
+                s.send(text); // "000|" and 1487 characters, then "001|" and the rest
+                Assert.Equal(text.Substring(0, 1487), Receive(r, "Listener"));
+                Assert.Equal(text.Substring(1487), Receive(r, "Listener"));
+                s.send("3|a");
+                Assert.Equal("3|a", Receive(r, "Listener"));
+                Assert.StartsWith("001|x", Encoding.ASCII.GetString((byte[])s.getListInUse()[1]));
             }
             finally { s.closeSocket(); r.closeConnection(); logger.closeFile(); }
         }
