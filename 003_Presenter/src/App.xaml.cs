@@ -18,6 +18,10 @@ namespace Presenter
 		private void Application_Startup(object sender, StartupEventArgs e)
 		{
 			ParseCommandLineArguments();
+			// A named file that is missing or unsupported has already asked for shutdown: no
+			// window is built for it.
+			if (_presentationPath == null && Environment.GetCommandLineArgs().Length == 2)
+				return;
 
             int h = Screens.PrimaryScreenWidth;
             int c = Screens.Count;

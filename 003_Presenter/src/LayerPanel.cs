@@ -137,6 +137,7 @@ namespace Presenter
 		public void Clear()
 		{
 			spContent.Children.Clear();
+			_selectedItem = null;
 		}
 		#endregion
 	}

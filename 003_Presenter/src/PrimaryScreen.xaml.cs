@@ -186,10 +186,10 @@ namespace Presenter
             {
                 try
                 {
-                    // Each layer is inserted at its ZIndex. An index beyond the current count
-                    // throws, and that layer is appended instead. For example, ZIndexes 2, 0, 1
+                    // Each layer is inserted before the first one with a higher ZIndex. Without
+                    // one the index is -1, which throws, and it is appended. For example, ZIndexes 2, 0, 1
                     // give [L2], then [L0, L2], then [L0, L1, L2].
-                    orderedLayers.Insert(layer.ZIndex, layer);
+                    orderedLayers.Insert(orderedLayers.FindIndex(l => l.ZIndex > layer.ZIndex), layer);
                 }
                 catch (ArgumentOutOfRangeException)
                 {
@@ -431,9 +431,9 @@ namespace Presenter
             InkLayer layer = layerPanel1.SelectedItem.Layer as InkLayer;
             layer.EditingMode = InkCanvasEditingMode.Ink;
             layer.IsHighlighter = true;
-            // The highlighter draws ink at 0.005 opacity, while the pen uses full opacity. Both
+            // The highlighter draws ink at half opacity, while the pen uses full opacity. Both
             // switch the layer back to Ink mode.
-            layer.StylusOpacity = 0.005;
+            layer.StylusOpacity = 0.5;
         }
 
         private void btnFreeze_MouseDown(object sender, MouseButtonEventArgs e)

@@ -38,6 +38,9 @@ namespace Presenter
 				{
 					child.BorderBrush = value;
 				}				
+				// The selected thumbnail keeps its selection brush.
+				if (SelectedItem != null)
+					SelectedItem.BorderBrush = _thumbnailSelectionBrush;
 			}
 		}
 
@@ -283,6 +286,8 @@ namespace Presenter
 			if (thumb != null)
 			{
 				this.spThumbnails.Children.Remove(thumb);
+				// The strip gives back the width the thumbnail took when it was sized.
+				spThumbnails.Width -= thumb.Width + ThumbnailMargin.Left + ThumbnailMargin.Right;
 				UpdateNumbers(thumb.ID + 1);
 
 				return true;

@@ -44,6 +44,7 @@ namespace PresenterV2
         public Slide AddSlide()
         {
             Slide slide = _slides.Add();
+            _selectedSlide = _slides.IndexOf(slide);
             slideFrame.Child = slide;
             return slide;
         }
@@ -73,6 +74,7 @@ namespace PresenterV2
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             slideOutline.Height = ClientRectangle.Height - 2 * _border;
             // Dividing before multiplying truncates, so the width is a multiple of 4 and can fall
             // slightly short of 4:3. With the default 347-pixel client height, the height is 247

@@ -42,7 +42,11 @@ namespace PresenterV2
                 // ArgumentNullException. That is caught, so the default cursor stays.
                 Assembly _a = Assembly.GetExecutingAssembly();
                 Stream s = _a.GetManifestResourceStream("PresenterV2.Resources.pen.cur");
-                Cursor = new Cursor(s);
+                // The cursor is read from the stream when built, so the stream is closed after it.
+                using (s)
+                {
+                    Cursor = new Cursor(s);
+                }
             }
             catch (ArgumentNullException)
             {

@@ -13,6 +13,8 @@ namespace Viewer {
         
         private void Application_Startup(object sender, System.Windows.StartupEventArgs e) {
             ParseCommandLineArguments();
+            // Without a supported file, shutdown has already been asked for: no window is built.
+            if (_presentationPath == null) return;
             var x = Screens.PrimaryScreenWidth;
             var nbScreens = Screens.Count;
             if (nbScreens == 1) {

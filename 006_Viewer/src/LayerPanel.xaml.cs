@@ -117,12 +117,13 @@ namespace Viewer
         }
 
         /// <summary>
-        /// Removes the rows but leaves _selectedItem unchanged, so it still refers to a removed
+        /// Removes the rows and the selection, so SelectedItem reads null, not a removed
         /// item until the next selection.
         /// </summary>
         public void Clear()
         {
             spContent.Children.Clear();
+            _selectedItem = null;
         }
     }
 }

@@ -202,10 +202,11 @@ namespace Viewer
             List<Layer> layers = new List<Layer>(presentation1.SelectedSlide.Layers.Count);
             foreach (Layer layer in presentation1.SelectedSlide.Layers)
             {
-                // Orders the layers by ZIndex. Insert throws when ZIndex is past the end of the
-                // list, and the layer is then appended. Example: ZIndex 2, 0, 1 in that order
+                // Orders the layers by ZIndex: each goes before the first one with a higher
+                // ZIndex. Without one the index is -1, Insert throws, and the layer is then
+                // appended. Example: ZIndex 2, 0, 1 in that order
                 // gives [2], then [0, 2], then [0, 1, 2].
-                try { layers.Insert(layer.ZIndex, layer); }
+                try { layers.Insert(layers.FindIndex(l => l.ZIndex > layer.ZIndex), layer); }
                 catch (ArgumentOutOfRangeException) { layers.Add(layer); }
             }
             {
@@ -452,9 +453,9 @@ namespace Viewer
             InkLayer layer = layerPanel1.SelectedItem.Layer as InkLayer;
             layer.EditingMode = InkCanvasEditingMode.Ink;
             layer.IsHighlighter = true;
-            // The highlighter draws in Ink mode with an opacity of 0.005, and btnPen sets the
+            // The highlighter draws in Ink mode with an opacity of 0.5, and btnPen sets the
             // opacity back to 1. The eraser leaves both settings unchanged.
-            layer.StylusOpacity = 0.005;
+            layer.StylusOpacity = 0.5;
         }
 
         private void btnFreeze_MouseDown(object sender, MouseButtonEventArgs e)
