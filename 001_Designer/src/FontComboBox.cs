@@ -165,7 +165,10 @@ namespace Designer
                     e.DrawBackground();
 
                     //nazov fontu sa vykresli samotnym fontom
-                    e.Graphics.DrawString(Items[e.Index].ToString(), FontCreator.Create((string)Items[e.Index].ToString(), base.Font.Size), sb, e.Bounds);
+                    using (Font font = FontCreator.Create((string)Items[e.Index].ToString(), base.Font.Size))
+                    {
+                        e.Graphics.DrawString(Items[e.Index].ToString(), font, sb, e.Bounds);
+                    }
                 }
                 catch (Exception exc)
                 {
@@ -214,6 +217,7 @@ namespace Designer
                         // fits the name as OnDrawItem draws it.
                         e.ItemHeight = (int)g.MeasureString(family.Name, family).Height; ;
                         e.ItemWidth = (int)g.MeasureString(family.Name, family).Width;
+                        family.Dispose();
 
                         // Row height is clamped to 32..80. For example, a measured 95 becomes 80
                         // and a measured 20 becomes 32.
@@ -241,6 +245,7 @@ namespace Designer
                     }
 
                 }
+                g.Dispose();
 
             try
             {
@@ -323,6 +328,10 @@ namespace Designer
             else if (ff.IsStyleAvailable(FontStyle.Bold))
             {
                 style = FontStyle.Bold;
+            }
+            else if (ff.IsStyleAvailable(FontStyle.Bold | FontStyle.Italic))
+            {
+                style = FontStyle.Bold | FontStyle.Italic;
             }
             else if (ff.IsStyleAvailable(FontStyle.Strikeout))
             {

@@ -33,6 +33,11 @@ namespace Designer
         /// </summary>
         int _lastUID = 0;
 
+        /// <summary>
+        /// The minus icon of the rows of layers not created locally, loaded once for all of them.
+        /// </summary>
+        Bitmap _minus = Properties.Resources.minus;
+
         #region Properties
         public int SelectedUid
         {
@@ -180,7 +185,7 @@ namespace Designer
             int index = 0;
             foreach (LayerInfoRow r in dgLayers.Rows)
             {
-                if (!r.Layer.CreatedLocally) r.Cells["colRemove"].Value = Properties.Resources.minus;
+                if (!r.Layer.CreatedLocally) r.Cells["colRemove"].Value = _minus;
                 index++;
             }
 

@@ -339,7 +339,8 @@ namespace Designer
 
         public bool Previous()
         {
-            if (_selectedIndex == 0)
+            // With nothing selected there is no slide before, as after Clear.
+            if (_selectedIndex <= 0)
                 return false;
             else
             {
@@ -434,6 +435,9 @@ namespace Designer
             _slides.Clear();
             _selectedIndex = -1;
             panSlides.Controls.Clear();
+            // Back to the empty list's height and place, so the drag limits count only new slides.
+            panSlides.Height = 1;
+            panSlides.Top = 3;
         }
 
         [Description("Odstrani zo zoznamu aktivny slajd, ak neexistuje vrati false")]
@@ -481,6 +485,9 @@ namespace Designer
                 // stale index that may now be out of range.
                 if (slide.ID == _selectedIndex)
                     _selectedIndex = -1;
+                // A slide removed before the selected one moves the selected one up a place.
+                else if (slide.ID < _selectedIndex)
+                    _selectedIndex--;
 
                 // The slide before the removed one becomes selected, or the new first slide when
                 // the first was removed.
@@ -552,6 +559,9 @@ namespace Designer
                 }
                 if (slide.ID == _selectedIndex)
                     _selectedIndex = -1;
+                // A slide removed before the selected one moves the selected one up a place.
+                else if (slide.ID < _selectedIndex)
+                    _selectedIndex--;
 
                 if (slide.ID > 0)
                 {

@@ -54,6 +54,7 @@ namespace Designer
             ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
 
             _id = ID;
+            BackColor = Color.Transparent;
         }
 
         public SlidePreview()
@@ -159,14 +160,16 @@ namespace Designer
 
             // One-digit numbers start at x = 5 and longer ones at x = 1, to fit the 15-pixel
             // number space.
+            Font numberFont = new Font(FontFamily.GenericSerif, 12, FontStyle.Bold);
             if (_id + 1 < 10)
             {
-                TextRenderer.DrawText(pevent.Graphics, (_id + 1).ToString(), new Font(FontFamily.GenericSerif, 12, FontStyle.Bold), new Point(5, _borderSize + 2), Color.Black); 
+                TextRenderer.DrawText(pevent.Graphics, (_id + 1).ToString(), numberFont, new Point(5, _borderSize + 2), Color.Black); 
             }
             else
             {
-                TextRenderer.DrawText(pevent.Graphics, (_id + 1).ToString(), new Font(FontFamily.GenericSerif, 12, FontStyle.Bold), new Point(1, _borderSize + 2), Color.Black); 
+                TextRenderer.DrawText(pevent.Graphics, (_id + 1).ToString(), numberFont, new Point(1, _borderSize + 2), Color.Black); 
             }
+            numberFont.Dispose();
 
             // Without a thumbnail, the image area is filled white.
             if (_thumbnail == null)

@@ -23,6 +23,8 @@ namespace Designer.Tests
             SlidePanel panel = Panel(3, out changes);
             Assert.Equal(new[] { 0, 1, 2 }, new[] { panel.Items[0].ID, panel.Items[1].ID, panel.Items[2].ID });
             Assert.True(panel.Items[2].Top > panel.Items[1].Top);
+            Assert.False(panel.Previous());
+            Assert.Equal(-1, panel.SelectedIndex);
 
             panel.SelectedIndex = 1;
             panel.SelectedIndex = 1;
@@ -78,6 +80,23 @@ namespace Designer.Tests
             panel.Clear();
             Assert.Empty(panel.Items);
             Assert.Null(panel.SelectedItem);
+        }
+
+        [Fact]
+        public void SlidePanelRemovesSlideBeforeTheSelectedOne()
+        {
+            int[] changes;
+            SlidePanel panel = Panel(4, out changes);
+            panel.SelectedIndex = 3;
+            Assert.True(panel.Remove(panel.Items[0]));
+            Assert.Equal(0, panel.SelectedIndex);
+            Assert.True(panel.Items[0].Selected);
+            Assert.False(panel.Items[2].Selected);
+
+            panel.SelectedIndex = 2;
+            Assert.True(panel.RemoveAtSlideHashId(102));
+            Assert.Same(panel.Items[0], panel.SelectedItem);
+            Assert.False(panel.Items[1].Selected);
         }
 
         [Fact]

@@ -169,9 +169,11 @@ namespace Designer.Windows
         }
         public void changeAnswer()
         {
-            // When there are no answers, the text box keeps whatever it showed before.
+            // When there are no answers, the text box is emptied.
             if (a_index < p.answer.Count)
                 tbAnswer.Text = p.answer[a_index].text;
+            else
+                tbAnswer.Text = "";
             
         }
 
