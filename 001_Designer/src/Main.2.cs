@@ -30,6 +30,10 @@ namespace Designer
                 enc.Frames.Add(wbmFrame);
                 enc.Save(outStream);
                 bitmap = new System.Drawing.Bitmap(outStream);
+                // A bitmap read from a stream needs that stream as long as it lives, so the
+                // result is a copy that does not.
+                using (System.Drawing.Bitmap streamBitmap = bitmap)
+                    bitmap = new System.Drawing.Bitmap(streamBitmap);
             }
             return bitmap;
         }
@@ -57,6 +61,8 @@ namespace Designer
             tcMenu.GotFocus += new EventHandler(tcMenu_GotFocus);
             _transformationTabTimer = new System.Timers.Timer();
             _transformationTabTimer.Elapsed += new ElapsedEventHandler(_transformationTabTimer_Elapsed);
+            // The text debounce sends on this thread, not beside the other sends on the same sender.
+            _delayTimer.SynchronizingObject = this;
 
             // Listener added for dragDrop.
             DragDrop += new System.Windows.Forms.DragEventHandler(Main_DragDrop);
@@ -328,8 +334,10 @@ namespace Designer
             System.Drawing.Bitmap falseButtonImage = new System.Drawing.Bitmap(32, 32);
             System.Drawing.Graphics gp;
             gp = System.Drawing.Graphics.FromImage(falseButtonImage);
-            gp.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(textColor.A, textColor.R, textColor.G, textColor.B)), new System.Drawing.Rectangle(0, 0, 32, 32));
-            gp.DrawRectangle(new System.Drawing.Pen(System.Drawing.Brushes.Black, 1), 0, 0, 31, 31);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(textColor.A, textColor.R, textColor.G, textColor.B)))
+                gp.FillRectangle(brush, new System.Drawing.Rectangle(0, 0, 32, 32));
+            gp.DrawRectangle(System.Drawing.Pens.Black, 0, 0, 31, 31);
+            gp.Dispose();
             btnFontColor.Image = falseButtonImage;
 
             if ((presentationWindow.Presentation.SelectedSlide.SelectedLayer as TextLayer).FontWeight == FontWeights.Bold)
@@ -390,7 +398,9 @@ namespace Designer
                 System.Drawing.Bitmap falseButtonImage = new System.Drawing.Bitmap(32, 32);
                 System.Drawing.Graphics gp;
                 gp = System.Drawing.Graphics.FromImage(falseButtonImage);
-                gp.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(inkLayer.InkColor.A, inkLayer.InkColor.R, inkLayer.InkColor.G, inkLayer.InkColor.B)), new System.Drawing.Rectangle(0, 0, 32, 32));
+                using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(inkLayer.InkColor.A, inkLayer.InkColor.R, inkLayer.InkColor.G, inkLayer.InkColor.B)))
+                    gp.FillRectangle(brush, new System.Drawing.Rectangle(0, 0, 32, 32));
+                gp.Dispose();
                 btnCustomColor.Image = falseButtonImage;
                 btnCustomColor.Checked = true;
                 UncheckColorButtons(btnCustomColor);
@@ -407,7 +417,7 @@ namespace Designer
                     btnPenMode.Image = mnuEraseByStroke.Image;
                     break;
                 default:
-                    btnPenStyle.Image = mnuRoundPen.Image;
+                    btnPenMode.Image = mnuInkMode.Image;
                     break;
             }
             switch (inkLayer.StylusTip)

@@ -422,6 +422,8 @@ namespace Designer
                             s.ResendAllowed = false;
                             s.send(dataToSend);
                             s.ResendAllowed = true;
+                            // The next stroke starts a packet of its own from the bare header.
+                            dataToSend = dataToSend.Substring(0, dataToSendLength);
                         }
                     }
                 }
@@ -446,13 +448,13 @@ namespace Designer
                 foreach (StylusPoint stylusPoint in stroke.StylusPoints)
                 {
 
-                    string xCoordinate = Math.Round(stylusPoint.X, 2).ToString();
-                    string yCoordinate = Math.Round(stylusPoint.Y, 2).ToString();
+                    // Invariant culture, as in sendStrokes, so a comma locale adds no separators.
+                    string xCoordinate = Math.Round(stylusPoint.X, 2).ToString(System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+                    string yCoordinate = Math.Round(stylusPoint.Y, 2).ToString(System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 
-                    //Wenn die Post weniger als 1000 Zeichen (+, Spliter) hat oder der letzte Punkt erreicht ist, dann wird dieses gesendet. 
+                    //Wenn die Post mit diesem Punkt (+, Spliter) 1000 Zeichen erreicht, dann wird sie vorher gesendet.
                     //exclude xy from is sent packet != xy is in same packet
-                    if (dataToSend.Length + xCoordinate.Length + yCoordinate.Length + 2 >= 1000
-                        || Enumerable.Last(stroke.StylusPoints).Equals(stylusPoint))
+                    if (dataToSend.Length + xCoordinate.Length + yCoordinate.Length + 2 >= 1000)
                     {
                         s.ResendAllowed = false;
                         s.send(dataToSend);
@@ -467,6 +469,10 @@ namespace Designer
 
                     dataToSend = dataToSend + xCoordinate + "|" + yCoordinate + "|";
                 }
+                // The packet that holds the last point is sent once that point is in it.
+                s.ResendAllowed = false;
+                s.send(dataToSend);
+                s.ResendAllowed = true;
             }
         }
 

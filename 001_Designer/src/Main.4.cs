@@ -112,7 +112,9 @@ namespace Designer
                         // so the button shows the last colour picked.
                         Bitmap bmp = new Bitmap(32, 32);
                         Graphics g = Graphics.FromImage(bmp);
-                        g.FillRectangle(new SolidBrush(MyDialog.Color), new Rectangle(0, 0, 32, 32));
+                        using (SolidBrush brush = new SolidBrush(MyDialog.Color))
+                            g.FillRectangle(brush, new Rectangle(0, 0, 32, 32));
+                        g.Dispose();
                         btnCustomColor.Image = bmp;
                         UncheckColorButtons(btnCustomColor);
                     }
@@ -284,12 +286,13 @@ namespace Designer
             {
                 Bitmap bmp2 = new Bitmap(32, 32);
                 Graphics g2 = Graphics.FromImage(bmp2);
-                g2.FillRectangle(new SolidBrush(System.Drawing.Color.White), new Rectangle(0, 0, 32, 32));
-                g2.DrawRectangle(new System.Drawing.Pen(System.Drawing.Brushes.Black, 1f), 0, 0, 31, 31);
+                g2.FillRectangle(System.Drawing.Brushes.White, new Rectangle(0, 0, 32, 32));
+                g2.DrawRectangle(System.Drawing.Pens.Black, 0, 0, 31, 31);
                 // The two diagonals from corner to corner form the cross inside the 1px black
                 // border.
-                g2.DrawLine(new System.Drawing.Pen(System.Drawing.Brushes.Red, 1f), 1, 31, 31, 1);
-                g2.DrawLine(new System.Drawing.Pen(System.Drawing.Brushes.Red, 1f), 1, 1, 31, 31);
+                g2.DrawLine(System.Drawing.Pens.Red, 1, 31, 31, 1);
+                g2.DrawLine(System.Drawing.Pens.Red, 1, 1, 31, 31);
+                g2.Dispose();
                 
                 btnFontColor.Image = bmp2;
             }
@@ -297,8 +300,10 @@ namespace Designer
             {
                 Bitmap bmp2 = new Bitmap(32, 32);
                 Graphics g2 = Graphics.FromImage(bmp2);
-                g2.FillRectangle(new SolidBrush(System.Drawing.Color.FromArgb(fc.A, fc.R, fc.G, fc.B)), new Rectangle(0, 0, 32, 32));
-                g2.DrawRectangle(new System.Drawing.Pen(System.Drawing.Brushes.Black, 1f), 0, 0, 31, 31);
+                using (SolidBrush brush = new SolidBrush(System.Drawing.Color.FromArgb(fc.A, fc.R, fc.G, fc.B)))
+                    g2.FillRectangle(brush, new Rectangle(0, 0, 32, 32));
+                g2.DrawRectangle(System.Drawing.Pens.Black, 0, 0, 31, 31);
+                g2.Dispose();
                 btnFontColor.Image = bmp2;
             }            
             

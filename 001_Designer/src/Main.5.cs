@@ -437,6 +437,13 @@ namespace Designer
 
         private void btn_stop_Click(object sender, EventArgs e)
         {
+            // The timers of this run end with it; btn_start_Click makes new ones.
+            if (_searchForServersTimer != null)
+                _searchForServersTimer.Dispose();
+            if (_lastRequestedResend != null)
+                _lastRequestedResend.Dispose();
+            if (_resendLastTimer != null)
+                _resendLastTimer.Dispose();
             s.setLastSent(0);
             r.setLastReceived(-1);
             s.clearLists();
@@ -489,225 +496,239 @@ namespace Designer
             {
                 while (isReceiving)
                 {
-                    if (r.isConnected())
+                    try
                     {
-                        _receivedData = r.receiveData(s.AppMode);
-                        string str = null;
-
-                        if (_receivedData != null && (str = Encoding.ASCII.GetString(_receivedData)) != null)
+                        if (r.isConnected())
                         {
-                            // clear all parsed lists
-                            parsedReceivedData.Clear();
-                            parsedReceivedData = r.getDataInfo(str);
-                            decimalList.Clear();
+                            _receivedData = r.receiveData(s.AppMode);
+                            string str = null;
 
-                            if (s.AppMode == "Listener" && !r.isBoundToAddress())
+                            if (_receivedData != null && (str = Encoding.ASCII.GetString(_receivedData)) != null)
                             {
-                                if (parsedReceivedData[0] == "0" && parsedReceivedData[1] == "2")
-                                {
+                                // clear all parsed lists
+                                parsedReceivedData.Clear();
+                                parsedReceivedData = r.getDataInfo(str);
+                                decimalList.Clear();
 
-                                }
-                                else
+                                if (s.AppMode == "Listener" && !r.isBoundToAddress())
                                 {
-                                    continue;
-                                }
-                            }
-                            #region SystemMessages
-                            if (parsedReceivedData[0] == "0")
-                            {
-                                // new presentation from new presenter
-                                if (parsedReceivedData[1] == "0")
-                                {
-                                    createNewPresentation();
-                                    addNewSlideWithNewPresentation();
-                                    r.addProcessedData(_receivedData);
-
-                                }
-                                // pridam noveho posluchace
-                                if (parsedReceivedData[1] == "1")
-                                {
-                                    if (str != null && (s.AppMode == "Presenter"))
+                                    if (parsedReceivedData[0] == "0" && parsedReceivedData[1] == "2")
                                     {
-                                        string data = "";
-                                        IPHostEntry host = Dns.GetHostEntry(Dns.GetHostName());
-                                        foreach (IPAddress ip in host.AddressList)
-                                        {
-                                            if (ip.AddressFamily == AddressFamily.InterNetwork)
-                                            {
-                                                data = ip.ToString();
-                                            }
-                                        }
-                                        s.send("0|2|" + data + "|" + s.getSavedToFile() + "|" + s.getLastSent());
-                                    }                                 
-                                }
-                                // znama ip adresa posluchace
-                                if (parsedReceivedData[1] == "2")
-                                {
-                                    if (str != null && (s.AppMode == "Listener"))
-                                    {
-                                        _searchForServersTimer.Stop();
-                                        joinForm.deleteFirstRow();
-                                        string ip = parsedReceivedData[2];
-                                        joinForm.addIP(ip);
-                                        if (parsedReceivedData[3] == "1")
-                                            joinForm.addToServers(ip);
-                                    }
-                                }
-                                // opetovanie/ziskanie chybajucej spravy
-                                if (parsedReceivedData[1] == "3")
-                                {
-                                    if (str != null && (s.AppMode == "Listener"))
-                                    {
-                                        if (canRequestResend)
-                                        {
-                                            canRequestResend= false;
-                                            s.send(parsedReceivedData[0] + "|" + parsedReceivedData[1] + "|" + parsedReceivedData[2]);
-                                        }
 
                                     }
                                     else
                                     {
-                                        if(parsedReceivedData.Count < 3)
-                                            continue;
-                                        string lastreceived = parsedReceivedData[2];
-                                        int j = 0;
-
-                                        j = int.Parse(lastreceived) + 1;
-
-                                        for (; j < s.getLastSent(); j++)
-                                        {
-                                            byte[] resendMessage = (byte[])s.getListInUse()[j];
-                                            s.resendLost(resendMessage);
-                                        }
-
+                                        continue;
                                     }
                                 }
-                                // preberalni si novu prezentaciu z FTP servera
-                                if (parsedReceivedData[1] == "4")
+                                #region SystemMessages
+                                if (parsedReceivedData[0] == "0")
                                 {
-                                    FTPRequest(parsedReceivedData[2], "test.tpr");
-                                    btnOpenPresentation_Click(null, null);
-                                }
-                            }
-                            #endregion SystemMessages
-                            #region InkMessages
-                            else if (parsedReceivedData[0] == "1")
-                            {
-                                try
-                                {
-                                    if (presentationWindow.Presentation.getPresentationId() ==Int32.Parse(parsedReceivedData[1]))
+                                    // new presentation from new presenter
+                                    if (parsedReceivedData[1] == "0")
                                     {
-                                        // ziskam data.. pocinajuc 7. prvkom
-                                        for (int i = 7; i < parsedReceivedData.Count - 1; i += 2)
+                                        createNewPresentation();
+                                        addNewSlideWithNewPresentation();
+                                        r.addProcessedData(_receivedData);
+
+                                    }
+                                    // pridam noveho posluchace
+                                    if (parsedReceivedData[1] == "1")
+                                    {
+                                        if (str != null && (s.AppMode == "Presenter"))
                                         {
-                                            decimal[] tmpDecimal = new decimal[2];
-
-                                            try
+                                            string data = "";
+                                            IPHostEntry host = Dns.GetHostEntry(Dns.GetHostName());
+                                            foreach (IPAddress ip in host.AddressList)
                                             {
-                                                tmpDecimal[0] = Convert.ToDecimal(parsedReceivedData[i], CultureInfo.InvariantCulture.NumberFormat);
-                                                tmpDecimal[1] = Convert.ToDecimal(parsedReceivedData[i + 1], CultureInfo.InvariantCulture.NumberFormat);
-                                                // vlozenie vytransformovanych dat do listu
-                                                decimalList.Add(tmpDecimal);
+                                                if (ip.AddressFamily == AddressFamily.InterNetwork)
+                                                {
+                                                    data = ip.ToString();
+                                                }
                                             }
-                                            catch (Exception excep)
-                                            {
-                                            }
-                                        }
-                                        if (decimalList.Count > 0)
+                                            s.send("0|2|" + data + "|" + s.getSavedToFile() + "|" + s.getLastSent());
+                                        }                                 
+                                    }
+                                    // znama ip adresa posluchace
+                                    if (parsedReceivedData[1] == "2")
+                                    {
+                                        if (str != null && (s.AppMode == "Listener"))
                                         {
-                                            AddNewStroke();
-                                            r.addProcessedData(_receivedData);
+                                            _searchForServersTimer.Stop();
+                                            joinForm.deleteFirstRow();
+                                            string ip = parsedReceivedData[2];
+                                            joinForm.addIP(ip);
+                                            if (parsedReceivedData[3] == "1")
+                                                joinForm.addToServers(ip);
                                         }
-                                   }
-                                }
-                                catch (Exception excep)
-                                {
-                                }
-                            }
-                                // remove stroke
-                            else if (parsedReceivedData[0] == "2")
-                            {
-                                    removeStrokeBasedOnStrokeId();
-                            }
-                            #endregion InkMessages
-                            #region TextMessages
-                            else if (parsedReceivedData[0] == "3")
-                            {
-                                textLayer();
-                            }
-                            #endregion TextMessages
-                            #region TransformationMessages
-                            else if (parsedReceivedData[0] == "4")
-                            {
-                                transformLayer();
-                            }
-                            #endregion :: TransformationMessages
-                            #region SlideMessages
-                            else if (parsedReceivedData[0] == "5")
-                            {
-                                addNewSlideAndId();
+                                    }
+                                    // opetovanie/ziskanie chybajucej spravy
+                                    if (parsedReceivedData[1] == "3")
+                                    {
+                                        if (str != null && (s.AppMode == "Listener"))
+                                        {
+                                            if (canRequestResend)
+                                            {
+                                                canRequestResend= false;
+                                                s.send(parsedReceivedData[0] + "|" + parsedReceivedData[1] + "|" + parsedReceivedData[2]);
+                                            }
 
-                            }
-                            else if (parsedReceivedData[0] == "6")
-                            {
-                                removeSlideWithId();
-                            }
-                            #endregion SlideMessages
-                            #region LayerMessages
-                            else if (parsedReceivedData[0] == "7")
-                            {
-                                if (parsedReceivedData[1] == "0")
-                                {
-                                    addNewLayerIntoPresentation();
-                                }
-                                else if (parsedReceivedData[1] == "1")
-                                {
-                                    deleteLayer();
-                                }
-                                else if (parsedReceivedData[1] == "2")
-                                {
-                                    changeTextOfLayer();
-                                }
-                            }
-                            #endregion LayerMessages
-                            #region LayerPropertiesMessages
-                            else if (parsedReceivedData[0] == "8")
-                            {
-                                layerProperties();
-                            }
-                                #endregion LayerPropertiesMessages
-                            #region ImageMessages
-                            else if (parsedReceivedData[0] == "9")
-                            {
-                                addImage();
-                            }
-                            #endregion ImageMessages
-                            #region ChatMessages
-                            else if (parsedReceivedData[0] == "C")
-                            {
-                                if (chatWindow != null && !chatWindow.IsDisposed)
-                                    chatWindow.updateText(parsedReceivedData[1]);
-                            }
-                            #endregion ChatMessages
-                            #region PollMessages
-                            else if (parsedReceivedData[0] == "P")
-                            {
-                                int id = Int32.Parse(parsedReceivedData[1]);
-                                addSentPoll(parsedReceivedData);
+                                        }
+                                        else
+                                        {
+                                            if(parsedReceivedData.Count < 3)
+                                                continue;
+                                            string lastreceived = parsedReceivedData[2];
+                                            int j = 0;
 
+                                            j = int.Parse(lastreceived) + 1;
+
+                                            for (; j < s.getLastSent(); j++)
+                                            {
+                                                byte[] resendMessage = (byte[])s.getListInUse()[j];
+                                                s.resendLost(resendMessage);
+                                            }
+
+                                        }
+                                    }
+                                    // preberalni si novu prezentaciu z FTP servera
+                                    if (parsedReceivedData[1] == "4")
+                                    {
+                                        FTPRequest(parsedReceivedData[2], "test.tpr");
+                                        btnOpenPresentation_Click(null, null);
+                                    }
+                                }
+                                #endregion SystemMessages
+                                #region InkMessages
+                                else if (parsedReceivedData[0] == "1")
+                                {
+                                    try
+                                    {
+                                        if (presentationWindow.Presentation.getPresentationId() ==Int32.Parse(parsedReceivedData[1]))
+                                        {
+                                            // ziskam data.. pocinajuc 7. prvkom
+                                            for (int i = 7; i < parsedReceivedData.Count - 1; i += 2)
+                                            {
+                                                decimal[] tmpDecimal = new decimal[2];
+
+                                                try
+                                                {
+                                                    tmpDecimal[0] = Convert.ToDecimal(parsedReceivedData[i], CultureInfo.InvariantCulture.NumberFormat);
+                                                    tmpDecimal[1] = Convert.ToDecimal(parsedReceivedData[i + 1], CultureInfo.InvariantCulture.NumberFormat);
+                                                    // vlozenie vytransformovanych dat do listu
+                                                    decimalList.Add(tmpDecimal);
+                                                }
+                                                catch (Exception excep)
+                                                {
+                                                }
+                                            }
+                                            if (decimalList.Count > 0)
+                                            {
+                                                AddNewStroke();
+                                                r.addProcessedData(_receivedData);
+                                            }
+                                       }
+                                    }
+                                    catch (Exception excep)
+                                    {
+                                    }
+                                }
+                                    // remove stroke
+                                else if (parsedReceivedData[0] == "2")
+                                {
+                                        removeStrokeBasedOnStrokeId();
+                                }
+                                #endregion InkMessages
+                                #region TextMessages
+                                else if (parsedReceivedData[0] == "3")
+                                {
+                                    textLayer();
+                                }
+                                #endregion TextMessages
+                                #region TransformationMessages
+                                else if (parsedReceivedData[0] == "4")
+                                {
+                                    transformLayer();
+                                }
+                                #endregion :: TransformationMessages
+                                #region SlideMessages
+                                else if (parsedReceivedData[0] == "5")
+                                {
+                                    addNewSlideAndId();
+
+                                }
+                                else if (parsedReceivedData[0] == "6")
+                                {
+                                    removeSlideWithId();
+                                }
+                                #endregion SlideMessages
+                                #region LayerMessages
+                                else if (parsedReceivedData[0] == "7")
+                                {
+                                    if (parsedReceivedData[1] == "0")
+                                    {
+                                        addNewLayerIntoPresentation();
+                                    }
+                                    else if (parsedReceivedData[1] == "1")
+                                    {
+                                        deleteLayer();
+                                    }
+                                    else if (parsedReceivedData[1] == "2")
+                                    {
+                                        changeTextOfLayer();
+                                    }
+                                }
+                                #endregion LayerMessages
+                                #region LayerPropertiesMessages
+                                else if (parsedReceivedData[0] == "8")
+                                {
+                                    layerProperties();
+                                }
+                                    #endregion LayerPropertiesMessages
+                                #region ImageMessages
+                                else if (parsedReceivedData[0] == "9")
+                                {
+                                    addImage();
+                                }
+                                #endregion ImageMessages
+                                #region ChatMessages
+                                else if (parsedReceivedData[0] == "C")
+                                {
+                                    if (chatWindow != null && !chatWindow.IsDisposed)
+                                        chatWindow.updateText(parsedReceivedData[1]);
+                                }
+                                #endregion ChatMessages
+                                #region PollMessages
+                                else if (parsedReceivedData[0] == "P")
+                                {
+                                    int id = Int32.Parse(parsedReceivedData[1]);
+                                    addSentPoll(parsedReceivedData);
+
+                                }
+                                #endregion
+                                #region Answers
+                                else if (parsedReceivedData[0] == "A")
+                                {
+                                    addSentAnswer(parsedReceivedData);
+                                }
+                                else if (parsedReceivedData[0] == "D")
+                                {
+                                    pollList.Clear();
+                                }
+                                #endregion
                             }
-                            #endregion
-                            #region Answers
-                            else if (parsedReceivedData[0] == "A")
-                            {
-                                addSentAnswer(parsedReceivedData);
-                            }
-                            else if (parsedReceivedData[0] == "D")
-                            {
-                                pollList.Clear();
-                            }
-                            #endregion
                         }
+                    }
+                    // A message with too few fields or a field that is not a number is dropped, and
+                    // receiving goes on with the next one.
+                    catch (FormatException)
+                    {
+                    }
+                    catch (OverflowException)
+                    {
+                    }
+                    catch (ArgumentOutOfRangeException)
+                    {
                     }
                 }
             }

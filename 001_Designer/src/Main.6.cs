@@ -332,6 +332,8 @@ namespace Designer
             request.Method = WebRequestMethods.Ftp.ListDirectory;
             StreamReader streamReader = new StreamReader(request.GetResponse().GetResponseStream());
             string directoryName = streamReader.ReadLine();
+            // Closing the reader closes the listing's response and frees its connection.
+            streamReader.Close();
 
             DownLoad(directoryName, file, url);
 
@@ -347,20 +349,27 @@ namespace Designer
             request.Method = WebRequestMethods.Ftp.DownloadFile;
 
             FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-            Stream stream = response.GetResponseStream();
-
-            FileStream oFileStream = new FileStream(GetImageFilePath(fileName), FileMode.Create);
-            int iBufferSize = 2048;
-            byte[] bt = new byte[iBufferSize];
-            int iReadSize = stream.Read(bt, 0, iBufferSize);
-
-            while (iReadSize > 0)
+            // The response, its stream and the file are closed also when a read or write fails.
+            using (response)
             {
-                oFileStream.Write(bt, 0, iReadSize);
-                iReadSize = stream.Read(bt, 0, iBufferSize);
-            }   
-            stream.Close();
-            oFileStream.Close();
+                Stream stream = response.GetResponseStream();
+
+                FileStream oFileStream = new FileStream(GetImageFilePath(fileName), FileMode.Create);
+                using (oFileStream)
+                {
+                    int iBufferSize = 2048;
+                    byte[] bt = new byte[iBufferSize];
+                    int iReadSize = stream.Read(bt, 0, iBufferSize);
+
+                    while (iReadSize > 0)
+                    {
+                        oFileStream.Write(bt, 0, iReadSize);
+                        iReadSize = stream.Read(bt, 0, iBufferSize);
+                    }   
+                    stream.Close();
+                    oFileStream.Close();
+                }
+            }
             request = null;
             response = null;
         }

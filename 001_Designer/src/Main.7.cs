@@ -203,19 +203,23 @@ namespace Designer
             try
             {
                 TextReader reader = new StreamReader(path);
-                // Reads must follow the write order in savePolls exactly. Parse or read errors
-                // other than a missing file are not caught here.
-                int pollCount = Int32.Parse(reader.ReadLine());
-                for (int i = 0; i < pollCount; i++)
+                // The file is closed also when a parse or read error ends the reading.
+                using (reader)
                 {
-                    Poll p = readPoll(reader);
-                    // pollID ends at the ID of the last poll read, so polls created afterwards
-                    // continue from it.
-                    pollID = p.ID;
-                    pollList.Add(p);
-                    
+                    // Reads must follow the write order in savePolls exactly. Parse or read errors
+                    // other than a missing file are not caught here.
+                    int pollCount = Int32.Parse(reader.ReadLine());
+                    for (int i = 0; i < pollCount; i++)
+                    {
+                        Poll p = readPoll(reader);
+                        // pollID ends at the ID of the last poll read, so polls created afterwards
+                        // continue from it.
+                        pollID = p.ID;
+                        pollList.Add(p);
+                        
+                    }
+                    reader.Close();
                 }
-                reader.Close();
                 MessageBox.Show("File " + path + " loaded");
             }
             catch (FileNotFoundException ex)

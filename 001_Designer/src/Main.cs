@@ -125,8 +125,8 @@ namespace Designer
         private Guid strokeId;
 
         /// <summary>
-        /// This handler runs on a thread-pool thread, because System.Timers.Timer raises Elapsed
-        /// there when no SynchronizingObject is set. It sends whatever dataToSend holds at that
+        /// This handler runs on the form's thread, where the other sends run, because Main_Load
+        /// makes the form the timer's SynchronizingObject. It sends whatever dataToSend holds at that
         /// moment, so it always sends the latest text rather than the text from the edit that
         /// started the timer.
         /// </summary>
