@@ -81,6 +81,9 @@ namespace PresenterCore
 
         public static BitmapSource StringToBitmap(string value)
         {
+            // An empty string, as BitmapToString gives for no image, decodes to no image.
+            if (value == "")
+                return null;
             byte[] data=Convert.FromBase64String(value);
             MemoryStream stream = new MemoryStream(data);
             // OnLoad reads all pixels now, so the frame does not depend on the stream afterwards;
@@ -95,6 +98,7 @@ namespace PresenterCore
             get { return BitmapToString(LayerContent.Source as BitmapSource); }
             set {
                     // The value must be Base64 text of a PNG; other text throws.
+                    // Only an empty string (no image) is taken too, leaving the layer without one.
                     LayerContent.Source= StringToBitmap(value);
                 }
         }

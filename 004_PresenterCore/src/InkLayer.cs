@@ -144,6 +144,8 @@ namespace PresenterCore
                 // stream is null and the Cursor constructor throws, which is logged and rethrown.
                 System.IO.Stream s = asm.GetManifestResourceStream("PresenterCore.Resources.pen.cur");
                 Cursor = new Cursor(s);
+                // The cursor keeps no hold on the stream once made.
+                s.Dispose();
             }
 
             catch (ArgumentNullException nullExc)

@@ -210,7 +210,7 @@ namespace PresenterCore
         }
 
         /// <summary>
-        /// Constructs this layer using name, transparency, visibility and visibilityindual screens values and by fixing other attribtues - Background = Transparent and layer id to HashCode
+        /// Constructs this layer using name, transparency, visibility, visibilityindual screens values and layer id and by fixing other attribtues - Background = Transparent
         /// </summary>
         /// <param name="type">Type of the layer</param>
         /// <param name="name">name given to the layer</param>
@@ -233,7 +233,7 @@ namespace PresenterCore
             //setting ismanipulationenbled.
             this.IsManipulationEnabled = true;
 
-            _layerId = this.GetHashCode();
+            _layerId = layerId;
         }
 
         protected Layer()
@@ -290,12 +290,14 @@ namespace PresenterCore
         }
 
         /// <summary>
-        /// Gets the current translation or translates the layer content by the given offsets.
+        /// Gets the current translation or translates the layer content to the given offsets.
         /// </summary>
         public Point Translation
         {
             get { return _currentTranslation; }
-            set { Translate(value.X, value.Y); }
+            // Like Rotation, the setter passes the difference to Translate, e.g. from 10 to 30 it
+            // moves by 20.
+            set { Translate(value.X - _currentTranslation.X, value.Y - _currentTranslation.Y); }
         }
 
         /// <summary>

@@ -52,6 +52,9 @@ namespace PresenterCore
         /// </summary>
         private void CheckMedia()
         {
+            // A layer without a source has no file to look for.
+            if (LayerContent.Source == null)
+                return;
             // The lookup only happens when the stored path is missing; a file that still exists at
             // its original path is left as it is.
             if (!System.IO.File.Exists(LayerContent.Source.LocalPath))

@@ -12,6 +12,9 @@ namespace PresenterCore
 		/// </summary>
 		public static void Show()
 		{
+			// A window still open, e.g. from a load that failed before 100%, is closed first.
+			if (_window != null)
+				Close();
 			_window = new PreloaderWindow(0);
 			_window.Progress = 0;
 			_window.Show();

@@ -260,7 +260,9 @@ namespace PresenterCore
         public bool Remove(int uid)
         {
             // Ak nie je vyplnena aktualna vrstva, nevykonava sa ziadna akcia
-            if (_selectedUid == 0)
+            // Uid 0 is no current layer for Remove(), and the background, the first layer of every
+            // slide, which is never removed, so the layer below a removed one always exists.
+            if (uid == 0)
             {
                 return false;
             }
@@ -426,6 +428,10 @@ namespace PresenterCore
                 enc.Frames.Add(BitmapFrame.Create(bitmapsource));
                 enc.Save(outStream);
                 bitmap = new System.Drawing.Bitmap(outStream);
+                // A bitmap read from a stream keeps reading it, so a copy is returned that does
+                // not need the stream after it is disposed.
+                using (System.Drawing.Bitmap streamBitmap = bitmap)
+                    bitmap = new System.Drawing.Bitmap(streamBitmap);
             }
             return bitmap;
 
@@ -460,7 +466,8 @@ namespace PresenterCore
             Layer layer = Children.Find(uid);
 
             // ak je aktulana vrstva bladko nad pozadim, nemozeme ju posunut nizsie
-            if (layer.ZIndex == 1)
+            // Nor the background (z 0) itself, which has no layer below it.
+            if (layer.ZIndex <= 1)
             {
                 return false;
             }

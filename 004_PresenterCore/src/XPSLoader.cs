@@ -14,6 +14,10 @@ namespace PresenterCore
     {
         private Presentation _presentation;
         private int _totalPages;
+        // The pages are read from the document after LoadAsync returns, so the last page to come
+        // in closes it.
+        private XpsDocument _xpsDocument;
+        private int _loadedPages;
 
         public void LoadAsync(Uri xpsFilePath, Presentation presentation)
         {
@@ -22,7 +26,8 @@ namespace PresenterCore
             // load xps
             try
             {
-                using (XpsDocument xpsDocument = new XpsDocument(xpsFilePath.LocalPath, FileAccess.Read))
+                XpsDocument xpsDocument = new XpsDocument(xpsFilePath.LocalPath, FileAccess.Read);
+                _xpsDocument = xpsDocument;
                 {
                     // get fixed document sequence and document paginator from xps
                     FixedDocumentSequence fixedDoc = xpsDocument.GetFixedDocumentSequence();
@@ -55,10 +60,16 @@ namespace PresenterCore
                         // start the loading which will return by the "GetPageCompleted" event
                         paginator.GetPageAsync(i, i);
                     }
+                    // No page comes in for a file without pages.
+                    if (_totalPages == 0)
+                        xpsDocument.Close();
                 }
             }
             catch (Exception ex)
             {
+                // A document opened before the failure is closed, as no page may come in.
+                if (_xpsDocument != null)
+                    _xpsDocument.Close();
                 // Only malformed files get a message box; every other exception propagates.
                 if (ex is FileFormatException)
                 {
@@ -85,6 +96,10 @@ namespace PresenterCore
             ThumbnailUpdatedEventArgs args2 = new ThumbnailUpdatedEventArgs(
                 Presentation.SlideThumbnailUpdatedEvent, _presentation[e.PageNumber].SlideId);
             _presentation.RaiseEvent(args2); 
+
+            _loadedPages++;
+            if (_loadedPages == _totalPages)
+                _xpsDocument.Close();
         }
     }
 }

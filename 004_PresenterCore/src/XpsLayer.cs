@@ -43,6 +43,7 @@ namespace PresenterCore
             set
             {
                // The value must be Base64 text of a PNG; anything else throws when decoded.
+               // Only an empty string (a layer without a page) is taken too, giving no image.
                _imageString=value;
                LayerContent.Source = ImageLayer.StringToBitmap(value);
             }
