@@ -184,9 +184,11 @@ namespace NetworkingCore
             socket.Send(data, data.Length, SocketFlags.None);
         }
 
-        public void send(string text)
+        /*
+         * After 998 numbering starts again at 000, in the other resend list...
+         * */
+        private void wrapNumbering()
         {
-            // Wraps before numbering, so 998 stays in the old list and the new one starts with 000.
             if (lastSent == 999) {
                 lastSent = 0;
 
@@ -201,6 +203,12 @@ namespace NetworkingCore
                     list1.Clear();
                 } 
             }
+        }
+
+        public void send(string text)
+        {
+            // Wraps before numbering, so 998 stays in the old list and the new one starts with 000.
+            wrapNumbering();
                  
             String pos = "";
 
@@ -296,8 +304,8 @@ namespace NetworkingCore
                     // listener takes it in order and index j of the resend list stays message j.
                     if (counter < text.Length - 1)
                     {
-                        if (addToList && lastSent == 999)
-                        { lastSent = 0; listInUse = 3 - listInUse; (listInUse == 1 ? list1 : list2).Clear(); }
+                        if (addToList)
+                            wrapNumbering();
                         Array.Resize(ref data, 1500);
                         pos = addToList ? (lastSent++).ToString("000") : "000";
                         insertPacketNumber(data, pos);
