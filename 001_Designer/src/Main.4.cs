@@ -420,8 +420,10 @@ namespace Designer
                         // stay visible against the ribbon.
                         Bitmap bmp = new Bitmap(32, 32);
                         Graphics g = Graphics.FromImage(bmp);
-                        g.FillRectangle(new SolidBrush(MyDialog.Color), new Rectangle(0, 0, 32, 32));
-                        g.DrawRectangle(new System.Drawing.Pen(System.Drawing.Brushes.Black, 1f), 0, 0, 31, 31);
+                        using (SolidBrush brush = new SolidBrush(MyDialog.Color))
+                            g.FillRectangle(brush, new Rectangle(0, 0, 32, 32));
+                        g.DrawRectangle(System.Drawing.Pens.Black, 0, 0, 31, 31);
+                        g.Dispose();
                         btnFontColor.Image = bmp;
                         if (this.s != null && this.s.AppMode == "Presenter")
                         {

@@ -730,6 +730,10 @@ namespace Designer
                     catch (ArgumentOutOfRangeException)
                     {
                     }
+                    // An image or presentation that the FTP server does not hand over is dropped too.
+                    catch (WebException)
+                    {
+                    }
                 }
             }
             finally
