@@ -38,18 +38,13 @@ namespace NetworkingCore
         }
 
         /*
-         * Zero bytes at the end of the packet buffer are left out; bytes that are
-         * no printable ASCII (as the CRC hash) are written as '.' so that the
-         * packet stays on one line...
+         * Bytes that are no printable ASCII (as the CRC hash) are written as '.'
+         * so that the packet stays on one line...
          * */
         private void writeLine(string direction, byte[] data)
         {
-            int length = data.Length;
-            while (length > 0 && data[length - 1] == 0)
-                length--;
-
-            char[] text = new char[length];
-            for (int i = 0; i < length; i++)
+            char[] text = new char[data.Length];
+            for (int i = 0; i < data.Length; i++)
                 text[i] = (data[i] >= 32 && data[i] < 127) ? (char)data[i] : '.';
 
             lock (_lock)
