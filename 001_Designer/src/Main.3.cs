@@ -76,7 +76,7 @@ namespace Designer
                 //Hashwert für den aktuellen Zeitpunkt
                 PresenterCore.Presentation.session_timestamp = String.Format("{0:ddMMyyyyhhmmss}", DateTime.Now);
                 //Setzt den Sender zurück
-                if (s != null) s.restarResendTimerAndData();
+                if (s != null) s.restartResendTimerAndData();
                 //Erstellt eine neue Präsentation
                 NewPresentation();
                 //Fügt die Folie zur Ausgabe hinzu

@@ -343,15 +343,15 @@ namespace Designer
                     joinForm = new JoinForm(s, true);
                 else
                     joinForm = new JoinForm(s, false);
-                joinForm.button1.Click += (o, ea) =>
+                joinForm.btnJoin.Click += (o, ea) =>
                                                         {
                                                             this.s.resetListeners();
                                                             
                                                             if (cb_mode.Text == "Presenter")
-                                                                this.joinForm.button1.Enabled = false;
+                                                                this.joinForm.btnJoin.Enabled = false;
                                                         };
                 if (cb_mode.Text != "Presenter")
-                    joinForm.button1.Click += new JoinHandler { owner = this, sender = sender, e = e }.OnJoin;
+                    joinForm.btnJoin.Click += new JoinHandler { owner = this, sender = sender, e = e }.OnJoin;
                 
                 
                 if (joinForm != null && !joinForm.IsDisposed)
@@ -498,7 +498,7 @@ namespace Designer
                 {
                     try
                     {
-                        if (r.isConnected())
+                        if (r.isBound())
                         {
                             _receivedData = r.receiveData(s.AppMode);
                             string str = null;
@@ -777,8 +777,8 @@ namespace Designer
             }
             else if (type == 2 || type == 3)
             {
-                if (poll.Q == null || parsed.Count < 4 + poll.Q.Length) return;
-                int qt = poll.Q.Length;
+                if (poll.Options == null || parsed.Count < 4 + poll.Options.Length) return;
+                int qt = poll.Options.Length;
                 answer.options = new bool[qt];
                 for (int i = 0; i < qt; i++)
                 {
@@ -801,11 +801,11 @@ namespace Designer
                 int count = int.Parse(parsed[5]);
                 if (count < 0 || count > (parsed.Count - 6) / 2)
                     return;
-                poll.Q = new string[count];
+                poll.Options = new string[count];
                 poll.correct = new bool[count];
                 for (int i = 0; i < count; i++)
                 {
-                    poll.Q[i] = parsed[6 + 2 * i];
+                    poll.Options[i] = parsed[6 + 2 * i];
                     bool isCorrect = true;
                     if (parsed[7 + 2 * i] == "True")
                         isCorrect = true;

@@ -59,15 +59,15 @@ namespace Designer
             poll1.ID = 2;
             poll1.Question = "Co je to jazz";
             poll1.type = 2;
-            // Q and correct are parallel arrays. Option j has text Q[j] and flag correct[j], so
+            // Options and correct are parallel arrays. Option j has text Options[j] and flag correct[j], so
             // both need the same length.
-            poll1.Q = new string[3];
+            poll1.Options = new string[3];
             poll1.correct = new bool[3];
-            poll1.Q[0] = "Sport";
+            poll1.Options[0] = "Sport";
             poll1.correct[0] = false;
-            poll1.Q[1] = "Auto";
+            poll1.Options[1] = "Auto";
             poll1.correct[1] = false;
-            poll1.Q[2] = "Hudobny zaner";
+            poll1.Options[2] = "Hudobny zaner";
             poll1.correct[2] = true;
 
             ans1.options = new bool[3];
@@ -96,15 +96,15 @@ namespace Designer
             poll1.ID = 3;
             poll1.Question = "Ktore z uvedenych je osobnostny typ?";
             poll1.type = 3;
-            poll1.Q = new string[4];
+            poll1.Options = new string[4];
             poll1.correct = new bool[4];
-            poll1.Q[0] = "Cholerik";
+            poll1.Options[0] = "Cholerik";
             poll1.correct[0] = true;
-            poll1.Q[1] = "Flegmatik";
+            poll1.Options[1] = "Flegmatik";
             poll1.correct[1] = true;
-            poll1.Q[2] = "Bulimik";
+            poll1.Options[2] = "Bulimik";
             poll1.correct[2] = false;
-            poll1.Q[3] = "Melancholik";
+            poll1.Options[3] = "Melancholik";
             poll1.correct[3] = true;
 
             ans1.options = new bool[4];
@@ -170,10 +170,10 @@ namespace Designer
                 pollID++;
                 if (p.type == 2 || p.type == 3)
                 {
-                    writer.WriteLine(p.Q.Length);
-                    for (int j = 0; j < p.Q.Length; j++)
+                    writer.WriteLine(p.Options.Length);
+                    for (int j = 0; j < p.Options.Length; j++)
                     {
-                        writer.WriteLine(p.Q[j]);
+                        writer.WriteLine(p.Options[j]);
                         writer.WriteLine(p.correct[j]);
                     }
                 }
@@ -250,11 +250,11 @@ namespace Designer
             if (p.type == 2 || p.type == 3)
             {
                 int j = Int32.Parse(reader.ReadLine());
-                p.Q = new string[j];
+                p.Options = new string[j];
                 p.correct = new bool[j];
                 for (int i1 = 0; i1 < j; i1++)
                 {
-                    p.Q[i1] = reader.ReadLine();
+                    p.Options[i1] = reader.ReadLine();
                     p.correct[i1] = Boolean.Parse(reader.ReadLine());
                 }
             }
@@ -298,10 +298,10 @@ namespace Designer
             if (p.type == 2 || p.type == 3)
             {
 
-                str = str + p.Q.Length + sep;
-                for (int j = 0; j < p.Q.Length; j++)
+                str = str + p.Options.Length + sep;
+                for (int j = 0; j < p.Options.Length; j++)
                 {
-                    str = str + p.Q[j] + sep;
+                    str = str + p.Options[j] + sep;
                     str = str + p.correct[j].ToString() + sep;
                 }
             }
@@ -422,7 +422,7 @@ namespace Designer
         private void toolStripButton2_Click_3(object sender, EventArgs e)
         {
             // Resend state is reset before the new presentation replaces the old one.
-            if (s != null) s.restarResendTimerAndData();
+            if (s != null) s.restartResendTimerAndData();
 
             NewPresentation();
             

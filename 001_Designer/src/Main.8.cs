@@ -79,8 +79,8 @@ namespace Designer
             {
                 // Listening starts before the presentation is opened and before "0|3|-1" is sent.
                 // A null SelectedItem throws here, before any of those steps.
-                owner.r.listenToIP(owner.joinForm.listBox1.SelectedItem.ToString());
-                if (owner.joinForm.serversContain(owner.joinForm.listBox1.SelectedItem.ToString()))
+                owner.r.listenToIP(owner.joinForm.lbPresenters.SelectedItem.ToString());
+                if (owner.joinForm.serversContain(owner.joinForm.lbPresenters.SelectedItem.ToString()))
                     owner.btnOpenPresentation_Click(sender, e);
                 owner.joinForm.Hide();
                 // The presenter resends from its first message on, so the count of the messages

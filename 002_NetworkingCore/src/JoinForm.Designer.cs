@@ -29,8 +29,8 @@ namespace NetworkingCore
         private void InitializeComponent()
         {
             this.label1 = new System.Windows.Forms.Label();
-            this.listBox1 = new System.Windows.Forms.ListBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.lbPresenters = new System.Windows.Forms.ListBox();
+            this.btnJoin = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // label1
@@ -42,34 +42,34 @@ namespace NetworkingCore
             this.label1.TabIndex = 2;
             this.label1.Text = "Presenters:";
             // 
-            // listBox1
+            // lbPresenters
             // 
-            this.listBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.lbPresenters.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.listBox1.FormattingEnabled = true;
-            this.listBox1.Location = new System.Drawing.Point(12, 28);
-            this.listBox1.Name = "listBox1";
-            this.listBox1.Size = new System.Drawing.Size(260, 186);
-            this.listBox1.TabIndex = 0;
+            this.lbPresenters.FormattingEnabled = true;
+            this.lbPresenters.Location = new System.Drawing.Point(12, 28);
+            this.lbPresenters.Name = "lbPresenters";
+            this.lbPresenters.Size = new System.Drawing.Size(260, 186);
+            this.lbPresenters.TabIndex = 0;
             // 
-            // button1
+            // btnJoin
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Location = new System.Drawing.Point(197, 226);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Join";
-            this.button1.UseVisualStyleBackColor = true;
+            this.btnJoin.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnJoin.Location = new System.Drawing.Point(197, 226);
+            this.btnJoin.Name = "btnJoin";
+            this.btnJoin.Size = new System.Drawing.Size(75, 23);
+            this.btnJoin.TabIndex = 1;
+            this.btnJoin.Text = "Join";
+            this.btnJoin.UseVisualStyleBackColor = true;
             // 
             // JoinForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(284, 261);
-            this.Controls.Add(this.button1);
-            this.Controls.Add(this.listBox1);
+            this.Controls.Add(this.btnJoin);
+            this.Controls.Add(this.lbPresenters);
             this.Controls.Add(this.label1);
             this.Name = "JoinForm";
             this.Text = "Join";
@@ -81,7 +81,7 @@ namespace NetworkingCore
         #endregion
 
         private System.Windows.Forms.Label label1;
-        public System.Windows.Forms.ListBox listBox1;
-        public System.Windows.Forms.Button button1;
+        public System.Windows.Forms.ListBox lbPresenters;
+        public System.Windows.Forms.Button btnJoin;
     }
 }

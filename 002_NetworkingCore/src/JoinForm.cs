@@ -6,8 +6,8 @@ namespace NetworkingCore
 {
     /*
      * Lists the presenters found on the network. The first row tells that the
-     * search is on until the first presenter answers; button1 joins the presenter
-     * selected in listBox1. Servers are the presenters whose presentation is
+     * search is on until the first presenter answers; btnJoin joins the presenter
+     * selected in lbPresenters. Servers are the presenters whose presentation is
      * saved to a file and can be fetched...
      * */
     public partial class JoinForm : Form
@@ -22,7 +22,7 @@ namespace NetworkingCore
             // Made here, so the receiving thread's calls below are handed to this thread.
             CreateHandle();
 
-            listBox1.Items.Add(SearchingRow);
+            lbPresenters.Items.Add(SearchingRow);
 
             if (presenter)
                 this.Text = "Join - Presenter";
@@ -39,8 +39,8 @@ namespace NetworkingCore
                 return;
             }
 
-            if (listBox1.Items.Count > 0 && (listBox1.Items[0] as string) == SearchingRow)
-                listBox1.Items.RemoveAt(0);
+            if (lbPresenters.Items.Count > 0 && (lbPresenters.Items[0] as string) == SearchingRow)
+                lbPresenters.Items.RemoveAt(0);
         }
 
         /*
@@ -54,8 +54,8 @@ namespace NetworkingCore
                 return;
             }
 
-            if (!listBox1.Items.Contains(ip))
-                listBox1.Items.Add(ip);
+            if (!lbPresenters.Items.Contains(ip))
+                lbPresenters.Items.Add(ip);
         }
 
         public void addToServers(string ip)

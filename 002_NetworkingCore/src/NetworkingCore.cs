@@ -33,17 +33,17 @@ namespace NetworkingCore
 
         private uint _packetNumber;
 
-        private Logger _loger;
+        private Logger _logger;
         private static string _appMode;
 
         bool _resendAllowed;
 
         private bool _savedToFile = false;
 
-        public Sender(string multicastGroup, string port, Logger loger, string appMode)
+        public Sender(string multicastGroup, string port, Logger logger, string appMode)
         {
             _appMode = appMode;
-            _loger = loger;
+            _logger = logger;
 
             sentData = new List<DictionaryEntry>();
 
@@ -79,7 +79,7 @@ namespace NetworkingCore
 
         private void _timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            resendAllData();
+            restartTimerIfResendDisabled();
             /*
              * Restart timer on every tick 
              * */
@@ -285,8 +285,8 @@ namespace NetworkingCore
                         }
 
                         socket.Send(data, data.Length, SocketFlags.None);
-                        if (_loger != null)
-                            _loger.writeSentDataToLogFile(data);
+                        if (_logger != null)
+                            _logger.writeSentDataToLogFile(data);
 
                         //reset our data
                         for (int i = 0; i < data.Length; i++)
@@ -342,8 +342,8 @@ namespace NetworkingCore
             if (socket != null)
             {
                 socket.Send(data, data.Length, SocketFlags.None);
-                if (_loger != null)
-                    _loger.writeSentDataToLogFile(data);
+                if (_logger != null)
+                    _logger.writeSentDataToLogFile(data);
             }
         }
 
@@ -409,7 +409,7 @@ namespace NetworkingCore
          * Called on every timer tick; if resending has been disabled
          * the timer is restarted...
          * */
-        private void resendAllData()
+        private void restartTimerIfResendDisabled()
         {
             if (sentData.Count > 0)
             {
@@ -425,7 +425,7 @@ namespace NetworkingCore
             }
         }
 
-        public void restarResendTimerAndData() {
+        public void restartResendTimerAndData() {
             _timer.Stop();
             sentData.Clear();
             _timer.Start();
@@ -509,7 +509,7 @@ namespace NetworkingCore
         {
             byte[] data = new byte[1500];
             byte[] CRCHashReceived;
-            byte[] userPlusCRCHash;
+            byte[] userData;
             byte[] computedHash;
 
             EndPoint senderIP = new IPEndPoint(IPAddress.Any, 0);
@@ -523,8 +523,7 @@ namespace NetworkingCore
             IPEndPoint sender = (IPEndPoint)senderIP;
            
             if (mode == "Listener") {
-                IPAddress ipSender = sender.Address;
-                if (ipAddressListening != ipSender.ToString() && ipAddressListening != "")
+                if (ipAddressListening != sender.Address.ToString() && ipAddressListening != "")
                 {
                     return null;
                 }
@@ -534,55 +533,48 @@ namespace NetworkingCore
             CRCHashReceived = getCRCHashFromReceivedData(data);
 
             //second retrieve user data
-            userPlusCRCHash = getUserDataFromReceivedData(data);
-            if (userPlusCRCHash == null)
+            userData = getUserDataFromReceivedData(data);
+            if (userData == null)
                 return null;
             
             //now calulate hash of user data
-            CRC32 algoritam = new CRC32(CRC32.DefaultPolynomial);
-            computedHash = algoritam.ComputeHash(userPlusCRCHash);
+            CRC32 crc32 = new CRC32(CRC32.DefaultPolynomial);
+            computedHash = crc32.ComputeHash(userData);
             if (CRCHashReceived == null || !compareHashResults(computedHash, CRCHashReceived))
                 return null;
 
 
-            if (userPlusCRCHash.Length < 7)
+            if (userData.Length < 7)
                 return null;
             else
-                if (Encoding.ASCII.GetString(userPlusCRCHash, 0, 7).Equals("000|0|2")) {
-                    return userPlusCRCHash.Skip<byte>(4).ToArray<byte>();
+                if (Encoding.ASCII.GetString(userData, 0, 7).Equals("000|0|2")) {
+                    return userData.Skip<byte>(4).ToArray<byte>();
                 }
                 else if (mode == "Presenter") {
                     //return with no review...
-                    byte[] retData = userPlusCRCHash.Skip<byte>(4).ToArray<byte>();
-                    return retData;
+                    return userData.Skip<byte>(4).ToArray<byte>();
                 }
                 else {
-                    bool isProcessed = false;
                     //control number order
-                    isProcessed = false;
-
-                    string pos = (Encoding.ASCII.GetString(userPlusCRCHash, 0, 3));
-                    int newPos = -2;
+                    string pos = (Encoding.ASCII.GetString(userData, 0, 3));
+                    int receivedNumber = -2;
 
                     try
                     {
-                        newPos = System.Convert.ToInt32(pos);
+                        receivedNumber = System.Convert.ToInt32(pos);
                     }
                     catch (System.Exception e) {
                         MessageBox.Show("Error occured:" + e.Message);
                     }
                     
-                    if ((lastReceived + 1) % 999 == newPos)
+                    if ((lastReceived + 1) % 999 == receivedNumber)
                     {
-                        lastReceived = newPos;
-                        byte[] retData = userPlusCRCHash.Skip<byte>(4).ToArray<byte>();
-                        return retData;
+                        lastReceived = receivedNumber;
+                        return userData.Skip<byte>(4).ToArray<byte>();
                     }
-                    else if (lastReceived + 1 < newPos)
+                    else if (lastReceived + 1 < receivedNumber)
                     {
-                        string dataToSend = "0|3" + "|" + lastReceived;
-                        byte[] dataS = Encoding.ASCII.GetBytes(dataToSend);
-                        return dataS;
+                        return Encoding.ASCII.GetBytes("0|3" + "|" + lastReceived);
                     }
                     else
                         return null;
@@ -698,7 +690,7 @@ namespace NetworkingCore
                 return null;
         }
 
-        public Boolean isConnected() {
+        public Boolean isBound() {
             return socket.IsBound;
         }
 
@@ -791,7 +783,7 @@ namespace NetworkingCore
         public string Name;
         public string Question;
         public int type;
-        public string[] Q;
+        public string[] Options;
         public bool[] correct;
         public List<Answer> answer = new List<Answer>();
     }

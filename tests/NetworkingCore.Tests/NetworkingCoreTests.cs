@@ -211,7 +211,7 @@ namespace NetworkingCore.Tests
             join.addIP("10.0.0.7");
             join.addIP("10.0.0.8");
             join.addToServers("10.0.0.7");
-            Assert.Equal(new[] { "10.0.0.7", "10.0.0.8" }, join.listBox1.Items.Cast<string>());
+            Assert.Equal(new[] { "10.0.0.7", "10.0.0.8" }, join.lbPresenters.Items.Cast<string>());
             Assert.True(join.serversContain("10.0.0.7"));
             Assert.False(join.serversContain("10.0.0.8"));
             join.Dispose();

@@ -51,11 +51,11 @@ namespace Designer.Windows
                 rbC.Visible = true;
                 rbD.Visible = true;
 
-                // The four options need p.Q to hold at least four entries.
-                rbA.Text = p.Q[0];
-                rbB.Text = p.Q[1];
-                rbC.Text = p.Q[2];
-                rbD.Text = p.Q[3];
+                // The four options need p.Options to hold at least four entries.
+                rbA.Text = p.Options[0];
+                rbB.Text = p.Options[1];
+                rbC.Text = p.Options[2];
+                rbD.Text = p.Options[3];
             }
             else if (p.type == 3)
             {
@@ -64,10 +64,10 @@ namespace Designer.Windows
                 chBC.Visible = true;
                 chBD.Visible = true;
 
-                chBA.Text = p.Q[0];
-                chBB.Text = p.Q[1];
-                chBC.Text = p.Q[2];
-                chBD.Text = p.Q[3];
+                chBA.Text = p.Options[0];
+                chBB.Text = p.Options[1];
+                chBC.Text = p.Options[2];
+                chBD.Text = p.Options[3];
             }
         }
 

@@ -104,7 +104,7 @@ namespace Designer.Windows
             }
             else if (p.type == 2 || p.type == 3)
             {
-                for (int i = 0; i < p.Q.Length; i++)
+                for (int i = 0; i < p.Options.Length; i++)
                 {
                     str = str + code.Contains(((char)('A' + i)).ToString()).ToString() + "|";
                 }

@@ -68,7 +68,7 @@ namespace Designer.Windows
             p.type = cbType.SelectedIndex;
             if (p.type == 2 || p.type == 3)
             {
-                p.Q = new string[] { tbA.Text, tbB.Text, tbC.Text, tbD.Text };
+                p.Options = new string[] { tbA.Text, tbB.Text, tbC.Text, tbD.Text };
                 p.correct = new bool[] { chA.Checked, chB.Checked, chC.Checked, chD.Checked };
             }
 

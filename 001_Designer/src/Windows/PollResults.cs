@@ -127,9 +127,9 @@ namespace Designer.Windows
             }
             else if (p.type == 2 || p.type == 3)
             {
-                // p.Q may have at most six entries, since there are only six label rows. p.correct
-                // must be at least as long as p.Q.
-                int[] countABC = new int[p.Q.Length];
+                // p.Options may have at most six entries, since there are only six label rows. p.correct
+                // must be at least as long as p.Options.
+                int[] countABC = new int[p.Options.Length];
                 for (int i = 0; i < countABC.Length; i++)
                 {
                     countABC[i] = 0;
@@ -138,7 +138,7 @@ namespace Designer.Windows
                     lbAList[i].Visible = true;
                     if (p.correct[i]) lbList[i].ForeColor = Color.Green;
                     else lbList[i].ForeColor = Color.Red;
-                    lbAList[i].Text = p.Q[i];
+                    lbAList[i].Text = p.Options[i];
                 }
                 for (int i = countABC.Length; i < lbList.Count; i++)
                 {
@@ -149,7 +149,7 @@ namespace Designer.Windows
                 foreach (NetworkingCore.Answer a in p.answer)
                 {
                     // One answer can add to several options. Options {true, false, true} add one
-                    // each to A and C. options must be no longer than p.Q.
+                    // each to A and C. options must be no longer than p.Options.
                     for (int i = 0; i < a.options.Length; i++)
                     {
                         if (a.options[i]) countABC[i]++;

@@ -61,9 +61,9 @@ namespace Designer.Windows
                 + "Question: " + p.Question + Environment.NewLine;
             if (p.type == 2 || p.type == 3)
             {
-                for (int j = 0; j < p.Q.Length; j++)
+                for (int j = 0; j < p.Options.Length; j++)
                 {
-                    text = text + (char)('A' + j) + ") " + p.Q[j] + (p.correct[j] ? "  (correct)" : "") + Environment.NewLine;
+                    text = text + (char)('A' + j) + ") " + p.Options[j] + (p.correct[j] ? "  (correct)" : "") + Environment.NewLine;
                 }
             }
             tbPoll.Text = text;
