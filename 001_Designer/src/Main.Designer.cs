@@ -10,13 +10,13 @@ namespace Designer
         /// </summary>
         private void InitializeComponent()
         {
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.panMenu = new System.Windows.Forms.Panel();
             this.tcMenu = new System.Windows.Forms.TabControl();
             this.tabFile = new System.Windows.Forms.TabPage();
             this.tsFile = new System.Windows.Forms.ToolStrip();
             this.btnNewPresentation = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
-            this.LoadButton = new System.Windows.Forms.ToolStripButton();
+            this.btnOpen = new System.Windows.Forms.ToolStripButton();
+            this.btnImportPptx = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
             this.btnSave = new System.Windows.Forms.ToolStripButton();
             this.btnSaveAs = new System.Windows.Forms.ToolStripButton();
@@ -45,7 +45,7 @@ namespace Designer
             this.btnTransparencyUp = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator12 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripLabel20 = new System.Windows.Forms.ToolStripLabel();
-            this.btnSentToBack = new System.Windows.Forms.ToolStripButton();
+            this.btnSendToBack = new System.Windows.Forms.ToolStripButton();
             this.btnBringToFront = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator13 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripLabel21 = new System.Windows.Forms.ToolStripLabel();
@@ -174,8 +174,8 @@ namespace Designer
             this.btnNextSlide = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator23 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripLabel27 = new System.Windows.Forms.ToolStripLabel();
-            this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+            this.btnMoveSlideUp = new System.Windows.Forms.ToolStripButton();
+            this.btnMoveSlideDown = new System.Windows.Forms.ToolStripButton();
             this.tabPresentation = new System.Windows.Forms.TabPage();
             this.tsPresentation = new System.Windows.Forms.ToolStrip();
             this.btnFullScreen = new System.Windows.Forms.ToolStripButton();
@@ -199,8 +199,8 @@ namespace Designer
             this.btnResults = new System.Windows.Forms.ToolStripButton();
             this.btnView = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator27 = new System.Windows.Forms.ToolStripSeparator();
-            this.button1 = new System.Windows.Forms.Button();
-            this.bPosl = new System.Windows.Forms.Button();
+            this.btnSamplePolls = new System.Windows.Forms.Button();
+            this.btnSlideNumber = new System.Windows.Forms.Button();
             this.bSlides = new System.Windows.Forms.Button();
             this.cbMultAns = new System.Windows.Forms.CheckBox();
             this.panPlaceholderLeft = new System.Windows.Forms.Panel();
@@ -208,7 +208,7 @@ namespace Designer
             this.panPlaceholderRight = new System.Windows.Forms.Panel();
             this.panLayers = new System.Windows.Forms.Panel();
             this.layerPanel1 = new Designer.LayerPanel();
-            this.panel1.SuspendLayout();
+            this.panMenu.SuspendLayout();
             this.tcMenu.SuspendLayout();
             this.tabFile.SuspendLayout();
             this.tsFile.SuspendLayout();
@@ -237,14 +237,14 @@ namespace Designer
             this.panLayers.SuspendLayout();
             this.SuspendLayout();
             // 
-            // panel1
+            // panMenu
             // 
-            this.panel1.Controls.Add(this.tcMenu);
-            this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panel1.Location = new System.Drawing.Point(0, 0);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(1264, 109);
-            this.panel1.TabIndex = 0;
+            this.panMenu.Controls.Add(this.tcMenu);
+            this.panMenu.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panMenu.Location = new System.Drawing.Point(0, 0);
+            this.panMenu.Name = "panMenu";
+            this.panMenu.Size = new System.Drawing.Size(1264, 109);
+            this.panMenu.TabIndex = 0;
             // 
             // tcMenu
             // 
@@ -283,8 +283,8 @@ namespace Designer
             this.tsFile.ImageScalingSize = new System.Drawing.Size(32, 32);
             this.tsFile.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.btnNewPresentation,
-            this.toolStripButton3,
-            this.LoadButton,
+            this.btnOpen,
+            this.btnImportPptx,
             this.toolStripSeparator8,
             this.btnSave,
             this.btnSaveAs,
@@ -303,17 +303,17 @@ namespace Designer
             this.btnNewPresentation.Text = "New";
             this.btnNewPresentation.Click += new System.EventHandler(this.btnNewPresentation_Click);
             // 
-            // toolStripButton3
+            // btnOpen
             // 
-            this.toolStripButton3.Name = "toolStripButton3";
-            this.toolStripButton3.Text = "Open";
-            this.toolStripButton3.Click += new System.EventHandler(this.toolStripButton3_Click);
+            this.btnOpen.Name = "btnOpen";
+            this.btnOpen.Text = "Open";
+            this.btnOpen.Click += new System.EventHandler(this.btnOpen_Click);
             // 
-            // LoadButton
+            // btnImportPptx
             // 
-            this.LoadButton.Name = "LoadButton";
-            this.LoadButton.Text = "Import PPTX";
-            this.LoadButton.Click += new System.EventHandler(this.toolStripButton2_Click_3);
+            this.btnImportPptx.Name = "btnImportPptx";
+            this.btnImportPptx.Text = "Import PPTX";
+            this.btnImportPptx.Click += new System.EventHandler(this.btnImportPptx_Click);
             // 
             // toolStripSeparator8
             // 
@@ -331,7 +331,7 @@ namespace Designer
             this.btnSaveAs.Enabled = false;
             this.btnSaveAs.Name = "btnSaveAs";
             this.btnSaveAs.Text = "Save as";
-            this.btnSaveAs.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.btnSaveAs.Click += new System.EventHandler(this.btnSaveAs_Click);
             // 
             // toolStripSeparator10
             // 
@@ -456,7 +456,7 @@ namespace Designer
             this.btnTransparencyUp,
             this.toolStripSeparator12,
             this.toolStripLabel20,
-            this.btnSentToBack,
+            this.btnSendToBack,
             this.btnBringToFront,
             this.toolStripSeparator13,
             this.toolStripLabel21,
@@ -516,11 +516,11 @@ namespace Designer
             this.toolStripLabel20.Name = "toolStripLabel20";
             this.toolStripLabel20.Text = "Order:";
             // 
-            // btnSentToBack
+            // btnSendToBack
             // 
-            this.btnSentToBack.Name = "btnSentToBack";
-            this.btnSentToBack.Text = "To back";
-            this.btnSentToBack.Click += new System.EventHandler(this.btnSentToBack_Click);
+            this.btnSendToBack.Name = "btnSendToBack";
+            this.btnSendToBack.Text = "To back";
+            this.btnSendToBack.Click += new System.EventHandler(this.btnSendToBack_Click);
             // 
             // btnBringToFront
             // 
@@ -657,7 +657,7 @@ namespace Designer
             // 
             this.btnFontColor.Name = "btnFontColor";
             this.btnFontColor.Text = "Colour";
-            this.btnFontColor.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.btnFontColor.Click += new System.EventHandler(this.btnFontColor_Click);
             // 
             // btnFontSizeDown
             // 
@@ -1157,7 +1157,7 @@ namespace Designer
             // 
             this.btnVolumeUp.Name = "btnVolumeUp";
             this.btnVolumeUp.Text = "Louder";
-            this.btnVolumeUp.Click += new System.EventHandler(this.toolStripButton10_Click);
+            this.btnVolumeUp.Click += new System.EventHandler(this.btnVolumeUp_Click);
             // 
             // btnVolumeDown
             // 
@@ -1376,8 +1376,8 @@ namespace Designer
             this.btnNextSlide,
             this.toolStripSeparator23,
             this.toolStripLabel27,
-            this.toolStripButton2,
-            this.toolStripButton1});
+            this.btnMoveSlideUp,
+            this.btnMoveSlideDown});
             this.tsSlide.Location = new System.Drawing.Point(3, 3);
             this.tsSlide.Name = "tsSlide";
             this.tsSlide.Size = new System.Drawing.Size(1250, 25);
@@ -1421,17 +1421,17 @@ namespace Designer
             this.toolStripLabel27.Name = "toolStripLabel27";
             this.toolStripLabel27.Text = "Move:";
             // 
-            // toolStripButton2
+            // btnMoveSlideUp
             // 
-            this.toolStripButton2.Name = "toolStripButton2";
-            this.toolStripButton2.Text = "Up";
-            this.toolStripButton2.Click += new System.EventHandler(this.toolStripButton2_Click_4);
+            this.btnMoveSlideUp.Name = "btnMoveSlideUp";
+            this.btnMoveSlideUp.Text = "Up";
+            this.btnMoveSlideUp.Click += new System.EventHandler(this.btnMoveSlideUp_Click);
             // 
-            // toolStripButton1
+            // btnMoveSlideDown
             // 
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Text = "Down";
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click_4);
+            this.btnMoveSlideDown.Name = "btnMoveSlideDown";
+            this.btnMoveSlideDown.Text = "Down";
+            this.btnMoveSlideDown.Click += new System.EventHandler(this.btnMoveSlideDown_Click);
             // 
             // tabPresentation
             // 
@@ -1472,8 +1472,8 @@ namespace Designer
             // 
             // tabNetworking
             // 
-            this.tabNetworking.Controls.Add(this.button1);
-            this.tabNetworking.Controls.Add(this.bPosl);
+            this.tabNetworking.Controls.Add(this.btnSamplePolls);
+            this.tabNetworking.Controls.Add(this.btnSlideNumber);
             this.tabNetworking.Controls.Add(this.bSlides);
             this.tabNetworking.Controls.Add(this.cbMultAns);
             this.tabNetworking.Controls.Add(this.tsNetworking);
@@ -1519,7 +1519,7 @@ namespace Designer
             this.cb_mode.Size = new System.Drawing.Size(100, 25);
             this.cb_mode.Text = "Presenter";
             this.cb_mode.SelectedIndexChanged += new System.EventHandler(this.cb_mode_SelectedIndexChanged);
-            this.cb_mode.TextChanged += new System.EventHandler(this.rbt_presenter_CheckedChanged);
+            this.cb_mode.TextChanged += new System.EventHandler(this.cb_mode_TextChanged);
             // 
             // toolStripSeparator24
             // 
@@ -1598,45 +1598,45 @@ namespace Designer
             this.btnAnswer.Enabled = false;
             this.btnAnswer.Name = "btnAnswer";
             this.btnAnswer.Text = "Answer";
-            this.btnAnswer.Click += new System.EventHandler(this.toolStripButton1_Click_1);
+            this.btnAnswer.Click += new System.EventHandler(this.btnAnswer_Click);
             // 
             // btnResults
             // 
             this.btnResults.Enabled = false;
             this.btnResults.Name = "btnResults";
             this.btnResults.Text = "Results";
-            this.btnResults.Click += new System.EventHandler(this.toolStripButton2_Click_2);
+            this.btnResults.Click += new System.EventHandler(this.btnResults_Click);
             // 
             // btnView
             // 
             this.btnView.Enabled = false;
             this.btnView.Name = "btnView";
             this.btnView.Text = "View";
-            this.btnView.Click += new System.EventHandler(this.toolStripButton1_Click_2);
+            this.btnView.Click += new System.EventHandler(this.btnView_Click);
             // 
             // toolStripSeparator27
             // 
             this.toolStripSeparator27.Name = "toolStripSeparator27";
             // 
-            // button1
+            // btnSamplePolls
             // 
-            this.button1.Location = new System.Drawing.Point(6, 40);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(100, 23);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Sample polls";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnSamplePolls.Location = new System.Drawing.Point(6, 40);
+            this.btnSamplePolls.Name = "btnSamplePolls";
+            this.btnSamplePolls.Size = new System.Drawing.Size(100, 23);
+            this.btnSamplePolls.TabIndex = 1;
+            this.btnSamplePolls.Text = "Sample polls";
+            this.btnSamplePolls.UseVisualStyleBackColor = true;
+            this.btnSamplePolls.Click += new System.EventHandler(this.btnSamplePolls_Click);
             // 
-            // bPosl
+            // btnSlideNumber
             // 
-            this.bPosl.Location = new System.Drawing.Point(112, 40);
-            this.bPosl.Name = "bPosl";
-            this.bPosl.Size = new System.Drawing.Size(100, 23);
-            this.bPosl.TabIndex = 2;
-            this.bPosl.Text = "Slide number";
-            this.bPosl.UseVisualStyleBackColor = true;
-            this.bPosl.Click += new System.EventHandler(this.bPosl_Click);
+            this.btnSlideNumber.Location = new System.Drawing.Point(112, 40);
+            this.btnSlideNumber.Name = "btnSlideNumber";
+            this.btnSlideNumber.Size = new System.Drawing.Size(100, 23);
+            this.btnSlideNumber.TabIndex = 2;
+            this.btnSlideNumber.Text = "Slide number";
+            this.btnSlideNumber.UseVisualStyleBackColor = true;
+            this.btnSlideNumber.Click += new System.EventHandler(this.btnSlideNumber_Click);
             // 
             // bSlides
             // 
@@ -1708,13 +1708,13 @@ namespace Designer
             this.ClientSize = new System.Drawing.Size(1264, 761);
             this.Controls.Add(this.panPlaceholderRight);
             this.Controls.Add(this.panPlaceholderLeft);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.panMenu);
             this.KeyPreview = true;
             this.Name = "Main";
             this.Text = "Designer";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.Main_Load);
-            this.panel1.ResumeLayout(false);
+            this.panMenu.ResumeLayout(false);
             this.tcMenu.ResumeLayout(false);
             this.tabFile.ResumeLayout(false);
             this.tabFile.PerformLayout();

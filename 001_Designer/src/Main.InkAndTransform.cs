@@ -272,7 +272,7 @@ namespace Designer
             if (ff != null)
             {
                 // FontFamily.Source holds the family name string that the font combo selects by.
-                cmbFont.SelectedFont = ff.Source.ToString();
+                cmbFont.SelectedFont = ff.Source;
             }
             else
             {               
@@ -404,7 +404,7 @@ namespace Designer
             }
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void btnFontColor_Click(object sender, EventArgs e)
         {
             if (presentationWindow.Presentation.SelectedSlide.SelectedLayer.LayerType == LayerType.TextLayer)
             {

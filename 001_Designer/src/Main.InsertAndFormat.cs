@@ -716,7 +716,7 @@ namespace Designer
             layerPanel1.BringRowToFront();
         }
 
-        private void btnSentToBack_Click(object sender, System.EventArgs e)
+        private void btnSendToBack_Click(object sender, System.EventArgs e)
         {
             if (presentationWindow.Presentation.SelectedSlide.SelectedLayer.LayerType == LayerType.Background) return;
             if (s != null && s.AppMode == "Presenter")

@@ -36,7 +36,7 @@ namespace Designer
             if (!presentationWindow.Dispatcher.CheckAccess())
             {
                 presentationWindow.Dispatcher.Invoke(
-                    DispatcherPriority.Normal, (Delegate)new cht_textLayer(textLayer));
+                    DispatcherPriority.Normal, new cht_textLayer(textLayer));
                 return; // End - wait till Invoke finish proccess
             }
             
@@ -161,7 +161,7 @@ namespace Designer
             if (!presentationWindow.Dispatcher.CheckAccess())
             {
                 presentationWindow.Dispatcher.Invoke(
-                    DispatcherPriority.Normal, (Delegate)new cht_transformLayer(transformLayer));
+                    DispatcherPriority.Normal, new cht_transformLayer(transformLayer));
                 return; // End - wait till Invoke finish proccess
             }
             
@@ -440,7 +440,7 @@ namespace Designer
             if (!presentationWindow.Dispatcher.CheckAccess())
             {
                 presentationWindow.Dispatcher.Invoke(
-                    DispatcherPriority.Normal, (Delegate)new ch_removeStroke(removeStrokeBasedOnStrokeId));
+                    DispatcherPriority.Normal, new ch_removeStroke(removeStrokeBasedOnStrokeId));
                 return; // End - wait till Invoke finish proccess
             }
             // Checking if received presentation id equals local presentation id...
@@ -486,7 +486,7 @@ namespace Designer
                 if (!presentationWindow.Dispatcher.CheckAccess())
                 {
                     presentationWindow.Dispatcher.Invoke(
-                        DispatcherPriority.Normal, (Delegate)new ch_removeStroke(deleteLayer));
+                        DispatcherPriority.Normal, new ch_removeStroke(deleteLayer));
                     return; // End - wait till Invoke finish proccess
                 }
             }
@@ -525,7 +525,7 @@ namespace Designer
             {
                 if (!(presentationWindow.Dispatcher.CheckAccess()))
                 {
-                    presentationWindow.Dispatcher.Invoke(DispatcherPriority.Normal, (Delegate)new ch_changeTextOfLayer(changeTextOfLayer));
+                    presentationWindow.Dispatcher.Invoke(DispatcherPriority.Normal, new ch_changeTextOfLayer(changeTextOfLayer));
                     return; //Process Invoked
                 }
             }
@@ -569,7 +569,7 @@ namespace Designer
             if (!presentationWindow.Dispatcher.CheckAccess())
             {
                 presentationWindow.Dispatcher.Invoke(
-                    DispatcherPriority.Normal, (Delegate)new cht_addNewLayer(addNewLayerIntoPresentation));
+                    DispatcherPriority.Normal, new cht_addNewLayer(addNewLayerIntoPresentation));
                 return; // End - wait till Invoke finish proccess
             }
 
@@ -679,7 +679,7 @@ namespace Designer
         #endregion
 
         #region removeSlide
-        private void removeSlideWithId() // 6.
+        private void removeSlideWithId()
         {
             if (presentationWindow.Dispatcher.CheckAccess())
             {
@@ -726,7 +726,7 @@ namespace Designer
         #endregion
 
         #region addNewSlide confirmation REQUESTED
-        private void addNewSlideAndId() // 7.
+        private void addNewSlideAndId()
         {
             if (presentationWindow.Dispatcher.CheckAccess())
             {
@@ -767,7 +767,7 @@ namespace Designer
         #endregion
 
         #region addNewSlidePresentation
-        private void addNewSlideWithNewPresentation() // X.
+        private void addNewSlideWithNewPresentation()
         {
             if (presentationWindow.Dispatcher.CheckAccess())
             {
@@ -800,11 +800,11 @@ namespace Designer
         #region addNewStroke
         /// <summary>
         /// Applies one received ink stroke. Fields: 2 layer hash id, 3 stylus tip code, 4 pen
-        /// width, 5 colour text, 6 stroke hash id; the points come from decimalList. Any missing or
+        /// width, 5 colour text, 6 stroke hash id; the points come from receivedStrokePoints. Any missing or
         /// unparsable field, a width of zero or less, or no points drops the message without
         /// marking it processed.
         /// </summary>
-        private void AddNewStroke() // 4.
+        private void AddNewStroke()
         {
             if (presentationWindow.Dispatcher.CheckAccess())
             {
@@ -814,7 +814,7 @@ namespace Designer
                     || !tryGetReceivedInt(4, out strokeWidth)
                     || !tryGetReceivedInt(6, out strokeHashId)
                     || strokeWidth <= 0
-                    || decimalList == null || decimalList.Count == 0)
+                    || receivedStrokePoints == null || receivedStrokePoints.Count == 0)
                 {
                     return;
                 }
@@ -835,8 +835,8 @@ namespace Designer
                     return;
                 }
 
-                Stroke tmpStroke = new Stroke(getPointCollection(decimalList));
-                tmpStroke.DrawingAttributes.StylusTip = setStylusTip(parsedReceivedData[3]);
+                Stroke tmpStroke = new Stroke(getPointCollection(receivedStrokePoints));
+                tmpStroke.DrawingAttributes.StylusTip = parseStylusTip(parsedReceivedData[3]);
                 tmpStroke.DrawingAttributes.Width = strokeWidth;
                 tmpStroke.DrawingAttributes.Height = strokeWidth;
                 tmpStroke.DrawingAttributes.Color = (System.Windows.Media.Color)strokeColor;
@@ -883,7 +883,7 @@ namespace Designer
                 && int.TryParse(parsedReceivedData[index], out value);
         }
 
-        private Slide getSlideByHashId(int hashId) // R
+        private Slide getSlideByHashId(int hashId)
         {
             if (presentationWindow != null) {
                 if (presentationWindow.Presentation == null)
@@ -902,7 +902,7 @@ namespace Designer
             return null;
         }
 
-        private Layer getLayerByHashId(int layerHashId) // X 
+        private Layer getLayerByHashId(int layerHashId)
         {
             if (presentationWindow != null)
             {
@@ -926,7 +926,7 @@ namespace Designer
             return null;
         }
 
-        private Slide getSlideByLayerHashId(int layerHashId) // 7.
+        private Slide getSlideByLayerHashId(int layerHashId)
         {
             if (presentationWindow != null)
             {
@@ -1008,7 +1008,7 @@ namespace Designer
             return "1";
         }
 
-        private StylusTip setStylusTip(String id)
+        private StylusTip parseStylusTip(String id)
         {
             switch (id)
             {
@@ -1033,7 +1033,7 @@ namespace Designer
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btn_chat_Click(object sender, EventArgs e) // 999
+        private void btn_chat_Click(object sender, EventArgs e)
         {
             if(chatWindow != null && !chatWindow.IsDisposed)
                 chatWindow.Show();
@@ -1047,7 +1047,7 @@ namespace Designer
             this.myPollCreate.ShowDialog();
         }
 
-        private void toolStripButton1_Click_1(object sender, EventArgs e)
+        private void btnAnswer_Click(object sender, EventArgs e)
         {
             //open poll window
             this.myPollAnswer = new PollAnswer(this.s);
@@ -1077,7 +1077,7 @@ namespace Designer
 
         }
 
-        private void toolStripButton2_Click_2(object sender, EventArgs e)
+        private void btnResults_Click(object sender, EventArgs e)
         {
             if (Main.pollList.Count != 0)
             {

@@ -216,7 +216,7 @@ namespace Designer
             btnTransparencyDown.Enabled = presentationWindow.Presentation.SelectedSlide.SelectedLayer.CreatedLocally;
             btnTransparencyUp.Enabled = presentationWindow.Presentation.SelectedSlide.SelectedLayer.CreatedLocally;
             btnBringToFront.Enabled = presentationWindow.Presentation.SelectedSlide.SelectedLayer.CreatedLocally;
-            btnSentToBack.Enabled = presentationWindow.Presentation.SelectedSlide.SelectedLayer.CreatedLocally;
+            btnSendToBack.Enabled = presentationWindow.Presentation.SelectedSlide.SelectedLayer.CreatedLocally;
             btnDualView.Enabled = presentationWindow.Presentation.SelectedSlide.SelectedLayer.CreatedLocally;
             btnVisibility.Enabled = presentationWindow.Presentation.SelectedSlide.SelectedLayer.CreatedLocally;
             // For locally created layers the three lock buttons are shown checked whatever the
@@ -303,22 +303,22 @@ namespace Designer
         {
             // TextAlign values 0 to 3 map to left, center, right and justify. Any other value
             // leaves the four buttons as the previous layer had them.
-            if ((presentationWindow.Presentation.SelectedSlide.SelectedLayer as TextLayer).TextAlign == 0)
+            if ((presentationWindow.Presentation.SelectedSlide.SelectedLayer as TextLayer).TextAlign == TextLayer.TextAlignmentOptions.Left)
             {
                 btnAlignLeft.Checked = true;
                 btnAlignCenter.Checked = btnAlignRight.Checked = btnAlignJustify.Checked = false;
             }
-            else if ((presentationWindow.Presentation.SelectedSlide.SelectedLayer as TextLayer).TextAlign == 1)
+            else if ((presentationWindow.Presentation.SelectedSlide.SelectedLayer as TextLayer).TextAlign == TextLayer.TextAlignmentOptions.Center)
             {
                 btnAlignCenter.Checked = true;
                 btnAlignLeft.Checked = btnAlignRight.Checked = btnAlignJustify.Checked = false;
             }
-            else if ((presentationWindow.Presentation.SelectedSlide.SelectedLayer as TextLayer).TextAlign == 2)
+            else if ((presentationWindow.Presentation.SelectedSlide.SelectedLayer as TextLayer).TextAlign == TextLayer.TextAlignmentOptions.Right)
             {
                 btnAlignRight.Checked = true;
                 btnAlignLeft.Checked = btnAlignCenter.Checked = btnAlignJustify.Checked = false;
             }
-            else if ((presentationWindow.Presentation.SelectedSlide.SelectedLayer as TextLayer).TextAlign == 3)
+            else if ((presentationWindow.Presentation.SelectedSlide.SelectedLayer as TextLayer).TextAlign == TextLayer.TextAlignmentOptions.Justify)
             {
                 btnAlignJustify.Checked = true;
                 btnAlignLeft.Checked = btnAlignCenter.Checked = btnAlignRight.Checked = false;
@@ -530,10 +530,10 @@ namespace Designer
         /// Opens the window for asking for a resend again once per interval by setting
         /// canRequestResend back to true.
         /// </summary>
-        private void _lastRequestedResend_Elapsed(object sender, ElapsedEventArgs e)
+        private void _resendRequestTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            _lastRequestedResend.Stop();
-            _lastRequestedResend.Start();
+            _resendRequestTimer.Stop();
+            _resendRequestTimer.Start();
             canRequestResend = true;
         }
 
@@ -726,7 +726,7 @@ namespace Designer
                 if ((s != null) && (s.AppMode == "Presenter"))
                 {
                     s.ResendAllowed = false;
-                    s.send("3|5|" + presentationWindow.Presentation.getPresentationId().ToString() + "|" + presentationWindow.Presentation.SelectedSlide.SlideHashId.ToString() + "|" + presentationWindow.Presentation.SelectedSlide.SelectedLayer.getLayerId().ToString() + "|" + cmbFont.SelectedFont.ToString() + "|" + rand.Next(1000));
+                    s.send("3|5|" + presentationWindow.Presentation.getPresentationId().ToString() + "|" + presentationWindow.Presentation.SelectedSlide.SlideHashId.ToString() + "|" + presentationWindow.Presentation.SelectedSlide.SelectedLayer.getLayerId().ToString() + "|" + cmbFont.SelectedFont + "|" + rand.Next(1000));
                     s.ResendAllowed = true;
                 }
             }
@@ -741,19 +741,19 @@ namespace Designer
             if ((s != null) && (s.AppMode == "Presenter"))
             {
                 s.ResendAllowed = false;
-                s.send("8|0|" + presentationWindow.Presentation.getPresentationId().ToString() + "|" + presentationWindow.Presentation.SelectedSlide.SlideHashId.ToString() + "|" + presentationWindow.Presentation.SelectedSlide.SelectedLayer.getLayerId().ToString() + "|" + txtLayerName.Text.ToString() + "|" + rand.Next(1000));
+                s.send("8|0|" + presentationWindow.Presentation.getPresentationId().ToString() + "|" + presentationWindow.Presentation.SelectedSlide.SlideHashId.ToString() + "|" + presentationWindow.Presentation.SelectedSlide.SelectedLayer.getLayerId().ToString() + "|" + txtLayerName.Text + "|" + rand.Next(1000));
                 s.ResendAllowed = true;
             }
         }
 
         private void escKeyHandler(object sender, KeyEventArgs e)
         {
-            // Only in full screen (btnFullScreen_Click leaves panel1 0 high), so it is undone once.
-            if (e.KeyData == Keys.Escape && panel1.Height == 0)
+            // Only in full screen (btnFullScreen_Click leaves panMenu 0 high), so it is undone once.
+            if (e.KeyData == Keys.Escape && panMenu.Height == 0)
             {
                 panPlaceholderRight.Width = 186;
                 panPlaceholderLeft.Width = 306;
-                panel1.Height = 109;
+                panMenu.Height = 109;
                 // The panels return to 186, 306 and 109 pixels and the presentation window gives
                 // up that space. A 1400 by 900 window becomes 908 by 791 with its left edge at
                 // 306. Left is set absolutely, but Top is moved by 109.

@@ -75,7 +75,7 @@ namespace Designer
             }
         }
 
-        private void toolStripButton10_Click(object sender, EventArgs e)
+        private void btnVolumeUp_Click(object sender, EventArgs e)
         {
             if (presentationWindow.Presentation.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
             {
@@ -186,7 +186,7 @@ namespace Designer
             presentationWindow.Presentation.PreviousSlide();
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void btnSaveAs_Click(object sender, EventArgs e)
         {
             var myDialog = new SaveFileDialog
             {
@@ -256,8 +256,8 @@ namespace Designer
             panPlaceholderRight.Width = 0;
             panPlaceholderLeft.Width = 0;
 
-            int panelHeight = panel1.Height;
-            panel1.Height = 0;
+            int panelHeight = panMenu.Height;
+            panMenu.Height = 0;
 
             presentationWindow.Width = presentationWindow.Width + rightWidth + leftWidth;
             presentationWindow.Height = presentationWindow.Height + panelHeight;
@@ -296,9 +296,9 @@ namespace Designer
             }
         }
 
-        private void rbt_presenter_CheckedChanged(object sender, EventArgs e)
+        private void cb_mode_TextChanged(object sender, EventArgs e)
         {
-            if ((string)cb_mode.Text == "Presenter")
+            if (cb_mode.Text == "Presenter")
             {
 
                 this.sender = true;
@@ -374,10 +374,10 @@ namespace Designer
                 this.btnView.Enabled = false;
 
                 // resend
-                _lastRequestedResend = new Timer(500);
-                _lastRequestedResend.Elapsed += _lastRequestedResend_Elapsed;
-                _lastRequestedResend.Enabled = true;
-                _lastRequestedResend.Start();
+                _resendRequestTimer = new Timer(500);
+                _resendRequestTimer.Elapsed += _resendRequestTimer_Elapsed;
+                _resendRequestTimer.Enabled = true;
+                _resendRequestTimer.Start();
             }
             else
                 if (cb_mode.Text == "Presenter")
@@ -440,8 +440,8 @@ namespace Designer
             // The timers of this run end with it; btn_start_Click makes new ones.
             if (_searchForServersTimer != null)
                 _searchForServersTimer.Dispose();
-            if (_lastRequestedResend != null)
-                _lastRequestedResend.Dispose();
+            if (_resendRequestTimer != null)
+                _resendRequestTimer.Dispose();
             if (_resendLastTimer != null)
                 _resendLastTimer.Dispose();
             s.setLastSent(0);
@@ -508,7 +508,7 @@ namespace Designer
                                 // clear all parsed lists
                                 parsedReceivedData.Clear();
                                 parsedReceivedData = r.getDataInfo(str);
-                                decimalList.Clear();
+                                receivedStrokePoints.Clear();
 
                                 if (s.AppMode == "Listener" && !r.isBoundToAddress())
                                 {
@@ -616,13 +616,13 @@ namespace Designer
                                                     tmpDecimal[0] = Convert.ToDecimal(parsedReceivedData[i], CultureInfo.InvariantCulture.NumberFormat);
                                                     tmpDecimal[1] = Convert.ToDecimal(parsedReceivedData[i + 1], CultureInfo.InvariantCulture.NumberFormat);
                                                     // vlozenie vytransformovanych dat do listu
-                                                    decimalList.Add(tmpDecimal);
+                                                    receivedStrokePoints.Add(tmpDecimal);
                                                 }
                                                 catch (Exception excep)
                                                 {
                                                 }
                                             }
-                                            if (decimalList.Count > 0)
+                                            if (receivedStrokePoints.Count > 0)
                                             {
                                                 AddNewStroke();
                                                 r.addProcessedData(_receivedData);
@@ -746,7 +746,7 @@ namespace Designer
         {
             Poll poll = new Poll();
             Answer answer = new Answer();
-            answer.ID = (String)parsed[1];
+            answer.ID = parsed[1];
             int pID = Int32.Parse(parsed[2]);
             foreach (Poll p in pollList)
             {

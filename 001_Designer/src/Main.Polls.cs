@@ -14,7 +14,7 @@ namespace Designer
         /// single choice with one correct option, 3 multiple choice. The last line of each block
         /// creates a fresh Answer that the next block fills first.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnSamplePolls_Click(object sender, EventArgs e)
         {
             Poll poll1 = new Poll();
             Answer ans1=new Answer();
@@ -333,7 +333,7 @@ namespace Designer
                 MessageBox.Show("No created slides");
         }
 
-        private void bPosl_Click(object sender, EventArgs e)
+        private void btnSlideNumber_Click(object sender, EventArgs e)
         {
             MessageBox.Show((presentationWindow.Presentation.SelectedSlide.SlideId + 1).ToString());
         }
@@ -400,7 +400,7 @@ namespace Designer
             }       
         }
 
-        private void toolStripButton1_Click_2(object sender, EventArgs e)
+        private void btnView_Click(object sender, EventArgs e)
         {
             try
             {
@@ -419,7 +419,7 @@ namespace Designer
         }
 
 
-        private void toolStripButton2_Click_3(object sender, EventArgs e)
+        private void btnImportPptx_Click(object sender, EventArgs e)
         {
             // Resend state is reset before the new presentation replaces the old one.
             if (s != null) s.restartResendTimerAndData();
@@ -451,7 +451,7 @@ namespace Designer
         /// inserting at 2 gives A,B,A',C, and removing index 0 gives B,A',C. The insert index is +2
         /// because the original still holds its place when the copy is added.
         /// </summary>
-        private void toolStripButton1_Click_4(object sender, EventArgs e)
+        private void btnMoveSlideDown_Click(object sender, EventArgs e)
         {
             int index = presentationWindow.Presentation.indexOfSlide(presentationWindow.Presentation.SelectedSlide);
             // The last slide has nothing below it, so it is left in place.
@@ -465,7 +465,7 @@ namespace Designer
 
         }
 
-        private void toolStripButton2_Click_4(object sender, EventArgs e)
+        private void btnMoveSlideUp_Click(object sender, EventArgs e)
         {
             int index = presentationWindow.Presentation.indexOfSlide(presentationWindow.Presentation.SelectedSlide);
             // The move up mirrors the move down: the first slide stays, the copy goes in at
@@ -478,7 +478,7 @@ namespace Designer
             slidePanel1.SelectItem(index - 1);
         }
 
-        private void toolStripButton3_Click(object sender, EventArgs e)
+        private void btnOpen_Click(object sender, EventArgs e)
         {
             this.btnOpenPresentation_Click(sender, e);
         }

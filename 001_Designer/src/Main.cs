@@ -34,7 +34,7 @@ namespace Designer
         private System.Timers.Timer _transformationTabTimer;
         private System.Timers.Timer _searchForServersTimer;
         private System.Timers.Timer _resendLastTimer;
-        private System.Timers.Timer _lastRequestedResend;
+        private System.Timers.Timer _resendRequestTimer;
         private Sender s = null;
         private Receiver r = null;
 
@@ -49,7 +49,7 @@ namespace Designer
 
         static ThreadStart i;
 
-        List<decimal[]> decimalList;
+        List<decimal[]> receivedStrokePoints;
 
         private NetworkingCore.Chat chatWindow;
         private NetworkingCore.JoinForm joinForm;
@@ -70,7 +70,7 @@ namespace Designer
         private NetworkingCore.NetworkSettings netSettingsWindow;
 
         /// <summary>
-        /// Stop, Stopping, SetStopped and Stoped all lock on stopLock, so each read or write of
+        /// Stop, Stopping, SetStopped and Stopped all lock on stopLock, so each read or write of
         /// these two flags is done under the same lock from any thread.
         /// </summary>
         private void Stop()
@@ -100,7 +100,7 @@ namespace Designer
             }
         }
 
-        private Boolean Stoped
+        private Boolean Stopped
         {
             get
             {
@@ -151,7 +151,7 @@ namespace Designer
         public int pollID = 0;
         private System.ComponentModel.IContainer components = null;
 
-        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panMenu;
         private System.Windows.Forms.Panel panPlaceholderLeft;
         private System.Windows.Forms.Panel panLayers;
         private LayerPanel layerPanel1;
@@ -188,7 +188,7 @@ namespace Designer
         private System.Windows.Forms.ToolStripButton btnTransparencyUp;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator12;
         private System.Windows.Forms.ToolStripLabel toolStripLabel20;
-        private System.Windows.Forms.ToolStripButton btnSentToBack;
+        private System.Windows.Forms.ToolStripButton btnSendToBack;
         private System.Windows.Forms.ToolStripButton btnBringToFront;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator13;
         private System.Windows.Forms.ToolStripLabel toolStripLabel21;
@@ -333,11 +333,11 @@ namespace Designer
         private System.Windows.Forms.ToolStripButton btn_chat;
         private System.Windows.Forms.ToolStripButton btnAnswer;
         private System.Windows.Forms.ToolStripButton btnResults;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnSamplePolls;
         private System.Windows.Forms.ToolStripDropDownButton bPollManagement;
         private System.Windows.Forms.ToolStripMenuItem savePollsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem loadPollsToolStripMenuItem;
-        private System.Windows.Forms.Button bPosl;
+        private System.Windows.Forms.Button btnSlideNumber;
         private System.Windows.Forms.ToolStripMenuItem deletePollsToolStripMenuItem;
         private System.Windows.Forms.Button bSlides;
         private System.Windows.Forms.CheckBox cbMultAns;
@@ -345,10 +345,10 @@ namespace Designer
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator26;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator27;
         private System.Windows.Forms.ToolStripButton btnView;
-        internal System.Windows.Forms.ToolStripButton LoadButton;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
-        private System.Windows.Forms.ToolStripButton toolStripButton2;
-        internal System.Windows.Forms.ToolStripButton toolStripButton3;
+        internal System.Windows.Forms.ToolStripButton btnImportPptx;
+        private System.Windows.Forms.ToolStripButton btnMoveSlideDown;
+        private System.Windows.Forms.ToolStripButton btnMoveSlideUp;
+        internal System.Windows.Forms.ToolStripButton btnOpen;
 
         private void LayerContent_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
         {
@@ -387,7 +387,7 @@ namespace Designer
             this.strokeIndexNumber = 0;
             presentationWindow = new PresentationWindow();
             netSettingsWindow = new NetworkingCore.NetworkSettings();
-            decimalList = new List<decimal[]>();
+            receivedStrokePoints = new List<decimal[]>();
         }
 
         private Hashtable collectionOfStrokes = null;
@@ -496,7 +496,7 @@ namespace Designer
             presentationWindow.Presentation.LoadProgessChanged += new PresenterCore.LoadProgressChangedEventHandler(Presentation_LoadProgessChanged);
             presentationWindow.Presentation.StylusSystemGesture += new StylusSystemGestureEventHandler(this.Presentation_StylusSystemGesture);
             presentationWindow.Presentation.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(this.Presentation_LayerDeltaManipulation);
-            presentationWindow.Presentation.MyEvent += new EventHandler(this.MyEventHandler);
+            presentationWindow.Presentation.MyEvent += new EventHandler(this.TranslationTouch);
             presentationWindow.Presentation.rotationTouch += new EventHandler(this.RotationTouch);
             presentationWindow.Presentation.scaleTouch += new EventHandler(this.ScaleTouch);
             presentationWindow.Presentation.SlideThumbnailUpdated += new SlideThumbnailUpdatedEventHandler(Presentation_SlideThumbnailUpdated);
@@ -598,7 +598,7 @@ namespace Designer
             }
             else if (e.FlickDirection == FlickDirection.Down)
             {
-                btnSentToBack.PerformClick();
+                btnSendToBack.PerformClick();
             }
             else if (e.FlickDirection == FlickDirection.Left)
             {
@@ -652,7 +652,7 @@ namespace Designer
             }
         }
 
-        private void MyEventHandler(object sender, EventArgs e)
+        private void TranslationTouch(object sender, EventArgs e)
         {
             System.Windows.Point pt = presentationWindow.Presentation.SelectedSlide.SelectedLayer.Translation;
             if (s != null && s.AppMode == "Presenter")

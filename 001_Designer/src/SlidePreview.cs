@@ -147,15 +147,15 @@ namespace Designer
             }
             else if (state == ControlState.MouseEnter)
             {
-                renderer.DrawSelectedEffect(pevent.Graphics, clientRect);
+                renderer.DrawHoverEffect(pevent.Graphics, clientRect);
             }
             else if (state == ControlState.MouseDown)
             {
-                renderer.DrawSelectedEffect(pevent.Graphics, clientRect);
+                renderer.DrawHoverEffect(pevent.Graphics, clientRect);
             }
             else if (state == ControlState.MouseUp)
             {
-                renderer.DrawSelectedEffect(pevent.Graphics, clientRect);
+                renderer.DrawHoverEffect(pevent.Graphics, clientRect);
             }
 
             // One-digit numbers start at x = 5 and longer ones at x = 1, to fit the 15-pixel

@@ -33,7 +33,7 @@ namespace Designer
         /// <summary>
         /// The light highlight of a slide under the mouse or being pressed.
         /// </summary>
-        public void DrawSelectedEffect(Graphics g, Rectangle rect)
+        public void DrawHoverEffect(Graphics g, Rectangle rect)
         {
             DrawEffect(g, rect, _hoverTop, _hoverBottom, _hoverBorder);
         }

@@ -44,7 +44,7 @@ namespace Designer.Windows
             this.rlb6 = new System.Windows.Forms.Label();
             this.rlb5 = new System.Windows.Forms.Label();
             this.bNextAnswer = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.bPreviousAnswer = new System.Windows.Forms.Button();
             this.pOpen = new System.Windows.Forms.Panel();
             this.pYN = new System.Windows.Forms.Panel();
             this.pMC = new System.Windows.Forms.Panel();
@@ -212,19 +212,19 @@ namespace Designer.Windows
             this.bNextAnswer.UseVisualStyleBackColor = true;
             this.bNextAnswer.Click += new System.EventHandler(this.bNextAnswer_Click);
             // 
-            // button1
+            // bPreviousAnswer
             // 
-            this.button1.Location = new System.Drawing.Point(15, 158);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(96, 24);
-            this.button1.TabIndex = 2;
-            this.button1.Text = "Previous Answer";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.bPreviousAnswer.Location = new System.Drawing.Point(15, 158);
+            this.bPreviousAnswer.Name = "bPreviousAnswer";
+            this.bPreviousAnswer.Size = new System.Drawing.Size(96, 24);
+            this.bPreviousAnswer.TabIndex = 2;
+            this.bPreviousAnswer.Text = "Previous Answer";
+            this.bPreviousAnswer.UseVisualStyleBackColor = true;
+            this.bPreviousAnswer.Click += new System.EventHandler(this.bPreviousAnswer_Click);
             // 
             // pOpen
             // 
-            this.pOpen.Controls.Add(this.button1);
+            this.pOpen.Controls.Add(this.bPreviousAnswer);
             this.pOpen.Controls.Add(this.tbAnswer);
             this.pOpen.Controls.Add(this.bNextAnswer);
             this.pOpen.Location = new System.Drawing.Point(27, 117);
@@ -419,7 +419,7 @@ namespace Designer.Windows
         private System.Windows.Forms.Label rlb5;
         private System.Windows.Forms.Label rlb4;
         private System.Windows.Forms.Label rlb3;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button bPreviousAnswer;
         private System.Windows.Forms.Button bNextAnswer;
         private System.Windows.Forms.Panel pOpen;
         private System.Windows.Forms.Panel pYN;

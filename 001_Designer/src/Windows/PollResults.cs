@@ -19,10 +19,10 @@ namespace Designer.Windows
         private List<Label> lbLabelList = new List<Label>();
 
         /// <summary>
-        /// index points into Main.pollList; a_index points into the current poll's answers.
+        /// index points into Main.pollList; answerIndex points into the current poll's answers.
         /// </summary>
         private int index;
-        private int a_index;
+        private int answerIndex;
 
         private NetworkingCore.Poll p;
 
@@ -30,7 +30,7 @@ namespace Designer.Windows
         {
             InitializeComponent();
             index = 0;
-            a_index = 0;
+            answerIndex = 0;
             lbList.Add(this.rlb1);
             lbList.Add(this.rlb2);
             lbList.Add(this.rlb3);
@@ -120,9 +120,9 @@ namespace Designer.Windows
             }
             else if (p.type == 1)
             {
-                // Restarts at the first answer so a_index is never carried over from another
+                // Restarts at the first answer so answerIndex is never carried over from another
                 // question.
-                a_index = 0;
+                answerIndex = 0;
                 changeAnswer();
             }
             else if (p.type == 2 || p.type == 3)
@@ -170,8 +170,8 @@ namespace Designer.Windows
         public void changeAnswer()
         {
             // When there are no answers, the text box is emptied.
-            if (a_index < p.answer.Count)
-                tbAnswer.Text = p.answer[a_index].text;
+            if (answerIndex < p.answer.Count)
+                tbAnswer.Text = p.answer[answerIndex].text;
             else
                 tbAnswer.Text = "";
             
@@ -201,20 +201,20 @@ namespace Designer.Windows
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void bPreviousAnswer_Click(object sender, EventArgs e)
         {
-            if (a_index > 0)
+            if (answerIndex > 0)
             {
-                a_index--;
+                answerIndex--;
                 changeAnswer();
             }
         }
 
         private void bNextAnswer_Click(object sender, EventArgs e)
         {
-            if (a_index + 1 < p.answer.Count)
+            if (answerIndex + 1 < p.answer.Count)
             {
-                a_index++;
+                answerIndex++;
                 changeAnswer();
             }
         }
