@@ -7,7 +7,7 @@ namespace Designer.Tests
     // Only the WinForms controls that hold no WPF type load under Mono; Main and LayerPanel's rows do not.
     public class DesignerTests
     {
-        static SlidePanel Panel(int slides, out int[] changes)
+        static SlidePanel NewSlidePanel(int slides, out int[] changes)
         {
             SlidePanel panel = new SlidePanel();
             for (int i = 0; i < slides; i++) panel.AddSlide(100 + i);
@@ -20,7 +20,7 @@ namespace Designer.Tests
         public void SlidePanelSelectsAndStepsThroughSlides()
         {
             int[] changes;
-            SlidePanel panel = Panel(3, out changes);
+            SlidePanel panel = NewSlidePanel(3, out changes);
             Assert.Equal(new[] { 0, 1, 2 }, new[] { panel.Items[0].ID, panel.Items[1].ID, panel.Items[2].ID });
             Assert.True(panel.Items[2].Top > panel.Items[1].Top);
             Assert.False(panel.Previous());
@@ -46,7 +46,7 @@ namespace Designer.Tests
         public void SlidePanelSelectsByHashWithoutEvent()
         {
             int[] changes;
-            SlidePanel panel = Panel(3, out changes);
+            SlidePanel panel = NewSlidePanel(3, out changes);
             panel.SelectItemUsingSlideHashId(102);
             Assert.Equal(2, panel.SelectedIndex);
             panel.SelectItem(0);
@@ -61,7 +61,7 @@ namespace Designer.Tests
         public void SlidePanelRemovesSelectedSlideAndSelectsTheOneBefore()
         {
             int[] changes;
-            SlidePanel panel = Panel(3, out changes);
+            SlidePanel panel = NewSlidePanel(3, out changes);
             Assert.False(panel.Remove());
 
             panel.SelectedIndex = 1;
@@ -86,7 +86,7 @@ namespace Designer.Tests
         public void SlidePanelRemovesSlideBeforeTheSelectedOne()
         {
             int[] changes;
-            SlidePanel panel = Panel(4, out changes);
+            SlidePanel panel = NewSlidePanel(4, out changes);
             panel.SelectedIndex = 3;
             Assert.True(panel.Remove(panel.Items[0]));
             Assert.Equal(0, panel.SelectedIndex);
