@@ -493,10 +493,10 @@ namespace Designer
             presentationWindow.Presentation.SlideAdded += new EventHandler(this.Presentation_SlideAdded);
             presentationWindow.Presentation.SelectionChanged += new EventHandler(this.Presentation_SelectionChanged);
             presentationWindow.Presentation.LayerAdded += new LayerAddedEventHandler(this.Presentation_LayerAdded);
-            presentationWindow.Presentation.LoadProgessChanged += new PresenterCore.LoadProgressChangedEventHandler(Presentation_LoadProgessChanged);
+            presentationWindow.Presentation.LoadProgressChanged += new PresenterCore.LoadProgressChangedEventHandler(Presentation_LoadProgressChanged);
             presentationWindow.Presentation.StylusSystemGesture += new StylusSystemGestureEventHandler(this.Presentation_StylusSystemGesture);
             presentationWindow.Presentation.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(this.Presentation_LayerDeltaManipulation);
-            presentationWindow.Presentation.MyEvent += new EventHandler(this.TranslationTouch);
+            presentationWindow.Presentation.translationTouch += new EventHandler(this.TranslationTouch);
             presentationWindow.Presentation.rotationTouch += new EventHandler(this.RotationTouch);
             presentationWindow.Presentation.scaleTouch += new EventHandler(this.ScaleTouch);
             presentationWindow.Presentation.SlideThumbnailUpdated += new SlideThumbnailUpdatedEventHandler(Presentation_SlideThumbnailUpdated);
@@ -557,7 +557,7 @@ namespace Designer
             presentationWindow.Presentation.SlideAdded += new EventHandler(this.Presentation_SlideAdded);
             presentationWindow.Presentation.SelectionChanged += new EventHandler(this.Presentation_SelectionChanged);
             presentationWindow.Presentation.LayerAdded += new LayerAddedEventHandler(this.Presentation_LayerAdded);
-            presentationWindow.Presentation.LoadProgessChanged += new PresenterCore.LoadProgressChangedEventHandler(Presentation_LoadProgessChanged);
+            presentationWindow.Presentation.LoadProgressChanged += new PresenterCore.LoadProgressChangedEventHandler(Presentation_LoadProgressChanged);
             presentationWindow.Presentation.StylusSystemGesture += new StylusSystemGestureEventHandler(this.Presentation_StylusSystemGesture);
             presentationWindow.Presentation.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(this.Presentation_LayerDeltaManipulation);
             presentationWindow.Presentation.SlideThumbnailUpdated += new SlideThumbnailUpdatedEventHandler(Presentation_SlideThumbnailUpdated);
@@ -707,7 +707,7 @@ namespace Designer
                     break;
                 case ".tpr":
                     // NewPresentation must run before Load. Load fills the new window's
-                    // Presentation, and the LayerAdded and LoadProgessChanged handlers are
+                    // Presentation, and the LayerAdded and LoadProgressChanged handlers are
                     // attached only in NewPresentation.
                     this.NewPresentation();
                     presentationWindow.Presentation.Load(fi.FullName);
@@ -722,7 +722,7 @@ namespace Designer
             if(!_isLoadInProgress) this.layerPanel1.Add(e.Layer, true);
         }
 
-        private void Presentation_LoadProgessChanged(object sender, PresenterCore.ProgressChangedEventArgs e)
+        private void Presentation_LoadProgressChanged(object sender, PresenterCore.ProgressChangedEventArgs e)
         {
             // Any progress other than exactly 100 counts as loading. While loading, added layers
             // are not pushed to the layer panel one at a time.

@@ -56,7 +56,7 @@ namespace PresenterCore
 
 
 
-        #region functionNeeded
+        #region Constructors
         /// <summary>
         /// Each parameterless layer gets a fresh GUID as its stroke id key.
         /// </summary>
@@ -158,7 +158,7 @@ namespace PresenterCore
             this.ForceCursor = true;
         }
 
-        #region functions 
+        #region Ink editing
         public InkCanvas LayerContent
         {
             get { return base.LayerContent as InkCanvas; }

@@ -82,8 +82,7 @@ namespace PresenterCore
                     this.Visibility = Visibility.Visible;
                 else
                     this.Visibility = Visibility.Collapsed;
-                RoutedEventArgs args = new RoutedEventArgs(Presentation.LayerVisibilityChangedEvent);
-                RaiseEvent(args);
+                RaiseEvent(new RoutedEventArgs(Presentation.LayerVisibilityChangedEvent));
 				if (this.Parent != null) this.Parent.UpdateThumbnail();
 			}
 		}
@@ -98,8 +97,7 @@ namespace PresenterCore
                 // Unlike IsVisible, this raises the event on every set, even when the value does
                 // not change.
                 _isVisibleInDualView = value;
-                RoutedEventArgs args = new RoutedEventArgs(Presentation.LayerDualScreenVisibilityChangedEvent);
-                RaiseEvent(args);
+                RaiseEvent(new RoutedEventArgs(Presentation.LayerDualScreenVisibilityChangedEvent));
             }
 		}
 
@@ -271,7 +269,7 @@ namespace PresenterCore
             set { _actionInProgress = value; }
         }
 
-        #region Rotation&Translation4_PointAry
+        #region Rotation, translation and scale
 
         private double _currentRotation = 0;
 

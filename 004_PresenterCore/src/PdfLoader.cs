@@ -8,11 +8,11 @@ namespace PresenterCore
 	class PdfLoader
 	{
 
-		public void LoadAsync(Uri xpsFilePath, Presentation presentation)
+		public void Load(Uri pdfFilePath, Presentation presentation)
 		{
 			// The document is disposed when the block ends, so the pages are only usable inside
 			// it.
-			using (PdfDocument doc = PdfReader.Open(xpsFilePath.LocalPath))
+			using (PdfDocument doc = PdfReader.Open(pdfFilePath.LocalPath))
 			{
 				int pageNumber = 0;
 				foreach (PdfPage page in doc.Pages)

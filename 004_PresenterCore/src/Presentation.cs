@@ -77,7 +77,7 @@ namespace PresenterCore
         /// <summary>
         /// A touch manipulation has moved the selected layer.
         /// </summary>
-        public event EventHandler MyEvent;
+        public event EventHandler translationTouch;
 
         /// <summary>
         /// A touch manipulation has turned the selected layer.
@@ -89,7 +89,7 @@ namespace PresenterCore
         /// </summary>
         public event EventHandler scaleTouch;
 
-        public event LoadProgressChangedEventHandler LoadProgessChanged
+        public event LoadProgressChangedEventHandler LoadProgressChanged
         {
             add { AddHandler(ProgressChangedEvent, value); }
             remove { RemoveHandler(ProgressChangedEvent, value); }
@@ -421,7 +421,7 @@ namespace PresenterCore
             if (delta.Translation.X != 0 || delta.Translation.Y != 0)
             {
                 layer.Translate(delta.Translation.X, delta.Translation.Y);
-                if (MyEvent != null) MyEvent(this, EventArgs.Empty);
+                if (translationTouch != null) translationTouch(this, EventArgs.Empty);
             }
             if (delta.Rotation != 0)
             {
@@ -489,7 +489,7 @@ namespace PresenterCore
                     break;
                 case ".pdf":
                     BeginLoad(presentation);
-                    new PdfLoader().LoadAsync(new Uri(Path.GetFullPath(path)), presentation);
+                    new PdfLoader().Load(new Uri(Path.GetFullPath(path)), presentation);
                     // PdfLoader reports each page; a file without pages still ends the load.
                     if (presentation.Slides.Count == 0)
                         presentation.ReportProgress(100);

@@ -219,8 +219,7 @@ namespace PresenterCore
             SelectedLayer = layer;
 
             // vyvolame event, ze vrstva bola spridana
-            RoutedEventArgs args = new RoutedEventArgs(ThumbnailUpdateRequiredEvent, layer);
-            RaiseEvent(args);
+            RaiseEvent(new RoutedEventArgs(ThumbnailUpdateRequiredEvent, layer));
             UpdateThumbnail();
 
             return layer;
@@ -274,21 +273,21 @@ namespace PresenterCore
                 // The removed layer's z-value is kept so that the layer just below it becomes
                 // selected and every layer above it moves down one step. For example, removing z 2
                 // from 0..4 selects z 1 and renumbers 3 and 4 to 2 and 3.
-                int tmp = layer.ZIndex;
+                int zIndex = layer.ZIndex;
                 Children.Remove(layer);
 
                 //nastavenie aktualnej vrtvy
-                SelectedUid = Children.FindByZIndex(tmp - 1).LayerUid;
+                SelectedUid = Children.FindByZIndex(zIndex - 1).LayerUid;
                 RoutedEventArgs args = new RoutedEventArgs(ThumbnailUpdateRequiredEvent, null);
 
 
-                tmp++;
-                while ((layer = Children.FindByZIndex(tmp)) != null)
+                zIndex++;
+                while ((layer = Children.FindByZIndex(zIndex)) != null)
                 {
                     // Each decrement raises its own thumbnail event. The slide-level event follows
                     // after renumbering.
                     layer.ZIndex--;
-                    tmp++;
+                    zIndex++;
                 }
                 RaiseEvent(args);
                 UpdateThumbnail();
@@ -301,8 +300,7 @@ namespace PresenterCore
         [Description("Prida novu textovu vrstvu")]
         public Layer AddTextLayer(string name, string text)
         {
-            TextLayer l = new TextLayer(name, text);
-            return AddLayer(l);
+            return AddLayer(new TextLayer(name, text));
         }
 
         /// <summary>
@@ -327,8 +325,7 @@ namespace PresenterCore
         [Description("Prida na slajd novu obrazkovu vrstvu")]
         public Layer AddImageLayer(string name, BitmapSource image)
         {
-            ImageLayer l = new ImageLayer(name, image);
-            return AddLayer(l);
+            return AddLayer(new ImageLayer(name, image));
         }
 
         /// <summary>
@@ -346,15 +343,13 @@ namespace PresenterCore
         /// </summary>
         public Layer AddMediaLayer(string name, Uri path)
         {
-            MediaLayer l = new MediaLayer(name, path);
-            return AddLayer(l);
+            return AddLayer(new MediaLayer(name, path));
         }
 
         [Description("Prida na slajd novy vrstvy vytvorenu z xps suboru")]
         public Layer AddXpsLayer(string name, DocumentPage page)
         {
-            XpsLayer l = new XpsLayer(name, page);
-            return AddPageLayer(l);
+            return AddPageLayer(new XpsLayer(name, page));
         }
 
         /// <summary>
@@ -374,8 +369,7 @@ namespace PresenterCore
         [Description("Prida novu textovu vrstvu")]
         public Layer AddInkLayer(string name)
         {
-            InkLayer l = new InkLayer(name);
-            return AddLayer(l);
+            return AddLayer(new InkLayer(name));
         }
 
         /// <summary>
@@ -383,8 +377,7 @@ namespace PresenterCore
         /// </summary>
         public Layer AddInkLayer(string name, Guid strokeIdProperty)
         {
-            InkLayer l = new InkLayer(name, strokeIdProperty);
-            return AddLayer(l);
+            return AddLayer(new InkLayer(name, strokeIdProperty));
         }
 
         /// <summary>

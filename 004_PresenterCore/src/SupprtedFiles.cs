@@ -23,8 +23,7 @@ namespace PresenterCore
 				// Only the URI's path part is used, so a query string is not part of the
 				// extension.
 				FileInfo file = new FileInfo(path.AbsolutePath);
-				string extension = file.Extension.TrimStart('.');
-				return extension;
+				return file.Extension.TrimStart('.');
 			}
 			catch (Exception)
 			{

@@ -47,9 +47,9 @@ namespace PresenterCore
 
             //pridame text na textbox
             FlowDocument doc = new FlowDocument();
-            Paragraph parag = new Paragraph();
-            parag.Inlines.Add(new Run(text));
-            doc.Blocks.Add(parag);
+            Paragraph paragraph = new Paragraph();
+            paragraph.Inlines.Add(new Run(text));
+            doc.Blocks.Add(paragraph);
             _txt.Document = doc;
 
             // Ak neupravujeme dalej text po 800ms od poslednej klavesy, vyvola sa event
@@ -73,14 +73,14 @@ namespace PresenterCore
         private void _keyPressTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Volame delegat tak, aby sme sa spristupnili (ako) jedinemu vlaknu
-            System.Windows.Forms.MethodInvoker inv = delegate
+            System.Windows.Forms.MethodInvoker refreshThumbnail = delegate
             {
                 RaiseThumbnailUpdateEvent();
                 // AutoReset is on by default. Without this Stop, the timer would keep firing every
                 // 800 ms.
                 _keyPressTimer.Stop();
             };
-            Dispatcher.BeginInvoke(inv);
+            Dispatcher.BeginInvoke(refreshThumbnail);
         }
 
         [Description("Text zobrazeny na vrstve")]

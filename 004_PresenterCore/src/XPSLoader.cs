@@ -93,9 +93,9 @@ namespace PresenterCore
             _presentation.RaiseEvent(args); 
             
             // raise the GenerateThumbnailEvent
-            ThumbnailUpdatedEventArgs args2 = new ThumbnailUpdatedEventArgs(
+            ThumbnailUpdatedEventArgs thumbnailArgs = new ThumbnailUpdatedEventArgs(
                 Presentation.SlideThumbnailUpdatedEvent, _presentation[e.PageNumber].SlideId);
-            _presentation.RaiseEvent(args2); 
+            _presentation.RaiseEvent(thumbnailArgs); 
 
             _loadedPages++;
             if (_loadedPages == _totalPages)
