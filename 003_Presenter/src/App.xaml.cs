@@ -23,20 +23,17 @@ namespace Presenter
 			if (_presentationPath == null && Environment.GetCommandLineArgs().Length == 2)
 				return;
 
-            int h = Screens.PrimaryScreenWidth;
-            int c = Screens.Count;
-
             // One monitor gets the primary view alone. Two or more get MainWindow.
-            if (c == 1)
+            if (Screens.Count == 1)
             {
-                PrimaryScreen psc = new PrimaryScreen(_presentationPath, null);
-                psc.Show();
+                PrimaryScreen primaryScreen = new PrimaryScreen(_presentationPath, null);
+                primaryScreen.Show();
             }
 
             else
             {
-                MainWindow mw = new MainWindow(_presentationPath);
-                mw.Show();
+                MainWindow mainWindow = new MainWindow(_presentationPath);
+                mainWindow.Show();
             }
 
 

@@ -55,22 +55,22 @@ namespace Presenter
 		#region Methods
 		public void AddLayer(Layer layer, bool showButton)
 		{
-			LayerPanelItem lpi = new LayerPanelItem(layer);
+			LayerPanelItem item = new LayerPanelItem(layer);
 			// Every layer row is a fixed 40 high.
-			lpi.Height = 40;
-			spContent.Children.Add(lpi);
-			lpi.MouseDown += new MouseButtonEventHandler(item_MouseDown);
-            lpi.StylusDown += new StylusDownEventHandler(item_StylusDown);
-            lpi.TouchDown += new EventHandler<TouchEventArgs>(item_TouchDown);
+			item.Height = 40;
+			spContent.Children.Add(item);
+			item.MouseDown += new MouseButtonEventHandler(item_MouseDown);
+            item.StylusDown += new StylusDownEventHandler(item_StylusDown);
+            item.TouchDown += new EventHandler<TouchEventArgs>(item_TouchDown);
 
 			// Without the button, the click handler is never attached and the button is collapsed.
 			if (showButton)
 			{
-				lpi.VisibilityButtonClicked += new MouseButtonEventHandler(item_VisibilityButtonClicked);
+				item.VisibilityButtonClicked += new MouseButtonEventHandler(item_VisibilityButtonClicked);
 			}
 			else
 			{
-				lpi.ButtonVisibility = Visibility.Collapsed;
+				item.ButtonVisibility = Visibility.Collapsed;
 			}
 		}
 

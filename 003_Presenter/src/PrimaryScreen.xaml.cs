@@ -25,19 +25,19 @@ namespace Presenter
         /// change.
         /// </summary>
         int _selectedIndex = 0;
-        bool _isFreezed = false;
+        bool _isFrozen = false;
         bool _presentationChanged = false;
 
         public PrimaryScreen(string path, SecondaryScreen secondaryScreen)
         {
             InitializeComponent();
-            presentation1.FlickGestureDetected += new FlickGestureDetectedEventHandler(presentation1_FlickGestureDetected);
-            presentation1.SlideThumbnailUpdated += new SlideThumbnailUpdatedEventHandler(presentation1_SlideThumbnailUpdated);
-            presentation1.SlideAdded += new EventHandler(presentation1_SlideAdded);
-            presentation1.SelectionChanged += new EventHandler(presentation1_SelectionChanged);
-            presentation1.LayerDualScreenVisibilityChanged += new RoutedEventHandler(presentation1_LayerDualScreenVisibilityChanged);
-            presentation1.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(presentation1_LayerDeltaManipulation);
-            layerPanel1.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(layerPanel1_SelectionChanged);
+            presentation.FlickGestureDetected += new FlickGestureDetectedEventHandler(presentation1_FlickGestureDetected);
+            presentation.SlideThumbnailUpdated += new SlideThumbnailUpdatedEventHandler(presentation1_SlideThumbnailUpdated);
+            presentation.SlideAdded += new EventHandler(presentation1_SlideAdded);
+            presentation.SelectionChanged += new EventHandler(presentation1_SelectionChanged);
+            presentation.LayerDualScreenVisibilityChanged += new RoutedEventHandler(presentation1_LayerDualScreenVisibilityChanged);
+            presentation.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(presentation1_LayerDeltaManipulation);
+            layerPanel.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(layerPanel1_SelectionChanged);
             this.Loaded += new RoutedEventHandler(PrimaryScreen_Loaded);
             // Without an audience screen, freezing has no meaning, and _secondaryScreen stays
             // null. Every mirrored call checks for this.
@@ -52,13 +52,13 @@ namespace Presenter
 
             // If loading fails, the pen label, layer panel, audience screen and strip selection
             // are all left uninitialised.
-            if (presentation1.Load(path))
+            if (presentation.Load(path))
             {
                 // The pen size label starts from the first slide's top ink layer.
-                lblPenSize.Content = FindTopLayer(presentation1[_selectedIndex]).StylusSize + " px";
-                UpdateNUI();
-                ShowOnSecondaryScreen(presentation1.SelectedSlide);
-                strip1.SelectedItem = strip1[0];
+                lblPenSize.Content = FindTopLayer(presentation[_selectedIndex]).StylusSize + " px";
+                RefreshLayerPanel();
+                ShowOnSecondaryScreen(presentation.SelectedSlide);
+                thumbnailStrip.SelectedItem = thumbnailStrip[0];
             }
 
             
@@ -69,18 +69,18 @@ namespace Presenter
         {
             // This assumes the new slide is the last one in Slides. It gets an ink layer whose
             // stroke events are hooked, so ink drawn on it reaches the audience screen.
-            Slide newSlide = presentation1.Slides[presentation1.Slides.Count - 1];
+            Slide newSlide = presentation.Slides[presentation.Slides.Count - 1];
             InkLayer newLayer = (InkLayer)newSlide.AddInkLayer("PresentationCanvas", Guid.NewGuid());
             newLayer.LayerContent.StrokeCollected += new InkCanvasStrokeCollectedEventHandler(LayerContent_StrokeCollected);
             newLayer.LayerContent.StrokeErasing += new InkCanvasStrokeErasingEventHandler(LayerContent_StrokeErasing);
-            strip1.AddThumbnail(newSlide.SlideId, newSlide.Thumbnail);
+            thumbnailStrip.AddThumbnail(newSlide.SlideId, newSlide.Thumbnail);
         }
 
         void presentation1_LayerDualScreenVisibilityChanged(object sender, RoutedEventArgs e)
         {
             // Mirroring goes through IsUpdateNecessary, so nothing is sent when there is no
             // audience screen or it is frozen. The change is still recorded for the save prompt.
-            if (IsUpdateNecessary()) _secondaryScreen.SetVisibility(presentation1.SelectedSlide.SelectedLayer.LayerUid, presentation1.SelectedSlide.SelectedLayer.IsVisibleInDualView);
+            if (IsUpdateNecessary()) _secondaryScreen.SetVisibility(presentation.SelectedSlide.SelectedLayer.LayerUid, presentation.SelectedSlide.SelectedLayer.IsVisibleInDualView);
             _presentationChanged = true;
         }
         void PrimaryScreen_Loaded(object sender, RoutedEventArgs e)
@@ -96,7 +96,7 @@ namespace Presenter
         {
             if(_secondaryScreen == null)
                 return false;
-            if(_isFreezed)
+            if(_isFrozen)
                 return false;
             return true;
             
@@ -104,31 +104,31 @@ namespace Presenter
 
         void presentation1_LayerDeltaManipulation(object sender, System.Windows.Input.ManipulationDeltaEventArgs e)
         {
-            if (IsUpdateNecessary()) _secondaryScreen.SetTransformation(presentation1.SelectedSlide.SelectedLayer.LayerUid, presentation1.SelectedSlide.SelectedLayer.LayerContent.RenderTransform);
+            if (IsUpdateNecessary()) _secondaryScreen.SetTransformation(presentation.SelectedSlide.SelectedLayer.LayerUid, presentation.SelectedSlide.SelectedLayer.LayerContent.RenderTransform);
         }
 
         void layerPanel1_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            presentation1.SelectedSlide.SelectedLayer = layerPanel1.SelectedItem.Layer;
-            if(layerPanel1.SelectedItem.Layer.LayerType == LayerType.Drawing)
+            presentation.SelectedSlide.SelectedLayer = layerPanel.SelectedItem.Layer;
+            if(layerPanel.SelectedItem.Layer.LayerType == LayerType.Drawing)
             {
                 // A drawing layer takes over the pen of the slide's top ink layer, so the tool
                 // does not change when switching layers.
-                CopyInkSettings(FindTopLayer(presentation1.SelectedSlide), layerPanel1.SelectedItem.Layer as InkLayer);
+                CopyInkSettings(FindTopLayer(presentation.SelectedSlide), layerPanel.SelectedItem.Layer as InkLayer);
                 if (!grDrawing.IsVisible)
                 {
                     grDrawing.Visibility = System.Windows.Visibility.Visible;
                     grMedia.Visibility = System.Windows.Visibility.Collapsed;
-                    Grid.SetRowSpan(layerPanel1, 1);
+                    Grid.SetRowSpan(layerPanel, 1);
                 }
             }
-            else if(layerPanel1.SelectedItem.Layer.LayerType == LayerType.Media)
+            else if(layerPanel.SelectedItem.Layer.LayerType == LayerType.Media)
             {
                 if(!grMedia.IsVisible)
                 {
                     grMedia.Visibility = System.Windows.Visibility.Visible;
                     grDrawing.Visibility = System.Windows.Visibility.Collapsed;
-                    Grid.SetRowSpan(layerPanel1, 1);
+                    Grid.SetRowSpan(layerPanel, 1);
                 }
 
             }
@@ -137,7 +137,7 @@ namespace Presenter
                 grDrawing.Visibility = System.Windows.Visibility.Collapsed;
                 grMedia.Visibility = System.Windows.Visibility.Collapsed;
                 // With neither toolbar shown, the layer panel spans the toolbar row as well.
-                Grid.SetRowSpan(layerPanel1, 2);
+                Grid.SetRowSpan(layerPanel, 2);
             }
             
             
@@ -150,39 +150,39 @@ namespace Presenter
         {
             // The stroke goes to the audience layer whose uid matches the layer selected in the
             // panel.
-            if (IsUpdateNecessary()) _secondaryScreen.RemoveStrokes(layerPanel1.SelectedItem.Layer.LayerUid, e.Stroke);
+            if (IsUpdateNecessary()) _secondaryScreen.RemoveStrokes(layerPanel.SelectedItem.Layer.LayerUid, e.Stroke);
         }
 
         void LayerContent_StrokeCollected(object sender, InkCanvasStrokeCollectedEventArgs e)
         {
-            if (IsUpdateNecessary()) _secondaryScreen.AddStrokes(layerPanel1.SelectedItem.Layer.LayerUid, e.Stroke);
+            if (IsUpdateNecessary()) _secondaryScreen.AddStrokes(layerPanel.SelectedItem.Layer.LayerUid, e.Stroke);
         }
 
         private void ShowOnSecondaryScreen(Slide slide)
         {
             if(_secondaryScreen == null)
                 return;
-            if(!_isFreezed)
+            if(!_isFrozen)
                 _secondaryScreen.ShowSlide(slide);
         }
 
         void presentation1_SelectionChanged(object sender, EventArgs e)
         {
-            strip1.SelectedItem = strip1.FindById(presentation1.SelectedSlide.SlideId);
+            thumbnailStrip.SelectedItem = thumbnailStrip.FindById(presentation.SelectedSlide.SlideId);
             // Ink settings are copied from the previously selected slide's top layer to the new
             // slide's top layer. This must run before _selectedIndex is updated on the next line,
             // because _selectedIndex still points at the old slide here.
-            CopyInkSettings(FindTopLayer(presentation1.Slides[_selectedIndex]), FindTopLayer(presentation1.SelectedSlide));
-            _selectedIndex = presentation1.Slides.IndexOf(presentation1.SelectedSlide);
-            ShowOnSecondaryScreen(presentation1.SelectedSlide);
-            UpdateNUI();
+            CopyInkSettings(FindTopLayer(presentation.Slides[_selectedIndex]), FindTopLayer(presentation.SelectedSlide));
+            _selectedIndex = presentation.Slides.IndexOf(presentation.SelectedSlide);
+            ShowOnSecondaryScreen(presentation.SelectedSlide);
+            RefreshLayerPanel();
         }
 
-        void UpdateNUI()
+        void RefreshLayerPanel()
         {
-            layerPanel1.Clear();
-            List<Layer> orderedLayers = new List<Layer>(presentation1.SelectedSlide.Layers.Count);
-            foreach (Layer layer in presentation1.SelectedSlide.Layers)
+            layerPanel.Clear();
+            List<Layer> orderedLayers = new List<Layer>(presentation.SelectedSlide.Layers.Count);
+            foreach (Layer layer in presentation.SelectedSlide.Layers)
             {
                 try
                 {
@@ -201,12 +201,12 @@ namespace Presenter
             // The list is walked backwards, so the panel shows the highest ZIndex first.
             for (int i = orderedLayers.Count; i > 0; i--)
             {
-                layerPanel1.AddLayer(orderedLayers[i - 1], hasSecondaryScreen);
+                layerPanel.AddLayer(orderedLayers[i - 1], hasSecondaryScreen);
             }
             // Selection is reset to the first layer on every slide change. The panel selects its
             // last item, which holds the lowest ZIndex.
-            presentation1.SelectedSlide.SelectedLayer = presentation1.SelectedSlide.Layers[0] as Layer;
-            layerPanel1.SelectedItem = layerPanel1.Children[layerPanel1.Children.Count - 1] as LayerPanelItem;
+            presentation.SelectedSlide.SelectedLayer = presentation.SelectedSlide.Layers[0] as Layer;
+            layerPanel.SelectedItem = layerPanel.Children[layerPanel.Children.Count - 1] as LayerPanelItem;
         }
 
         void CopyInkSettings(InkLayer from, InkLayer to)
@@ -223,9 +223,9 @@ namespace Presenter
         {
             // Updates can arrive for slides that no longer exist; these are ignored. Any thumbnail
             // update counts as a change for the save prompt.
-            if (!presentation1.Slides.Exist(e.SlideId))
+            if (!presentation.Slides.Exist(e.SlideId))
                 return;
-            strip1.FindById(e.SlideId).ThumbnailImage = presentation1.Slides[e.SlideId].Thumbnail;
+            thumbnailStrip.FindById(e.SlideId).ThumbnailImage = presentation.Slides[e.SlideId].Thumbnail;
             _presentationChanged = true;
         }
 
@@ -237,15 +237,15 @@ namespace Presenter
         protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
         {
             // Fixes the presentation at its rendered size, so the Viewbox scales it as a whole.
-            presentation1.Width = presentation1.ActualWidth;
-            presentation1.Height = presentation1.ActualHeight;
+            presentation.Width = presentation.ActualWidth;
+            presentation.Height = presentation.ActualHeight;
             base.OnRenderSizeChanged(sizeInfo);
         }
 
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            presentation1.OwnerWindow = this;
+            presentation.OwnerWindow = this;
         }
 
         void presentation1_FlickGestureDetected(object sender, FlickGestureEventArgs e)
@@ -254,11 +254,11 @@ namespace Presenter
             // ignored.
             if(e.FlickDirection == FlickDirection.Down)
             {
-                presentation1.NextSlide();
+                presentation.NextSlide();
             }
             else if(e.FlickDirection == FlickDirection.Right)
             {
-                presentation1.PreviousSlide();
+                presentation.PreviousSlide();
             }
         }
 
@@ -266,24 +266,24 @@ namespace Presenter
         {
             // Uniform keeps the slide's aspect ratio with bars, while Fill stretches to the window
             // and can distort it.
-            if(viewbox1.Stretch==System.Windows.Media.Stretch.Uniform)
+            if(slideViewbox.Stretch==System.Windows.Media.Stretch.Uniform)
             {
-                viewbox1.Stretch = System.Windows.Media.Stretch.Fill;
+                slideViewbox.Stretch = System.Windows.Media.Stretch.Fill;
             }
             else
             {
-                viewbox1.Stretch = System.Windows.Media.Stretch.Uniform;
+                slideViewbox.Stretch = System.Windows.Media.Stretch.Uniform;
             }
         }
         private void strip1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            presentation1.SelectSlide(strip1.SelectedItem.ID);
+            presentation.SelectSlide(thumbnailStrip.SelectedItem.ID);
             // Same order as in presentation1_SelectionChanged: copy the pen from the old slide at
             // _selectedIndex first, then move _selectedIndex to the new slide.
-            CopyInkSettings(FindTopLayer(presentation1.Slides[_selectedIndex]), FindTopLayer(presentation1.SelectedSlide));
-            _selectedIndex = presentation1.Slides.IndexOf(presentation1.SelectedSlide);
-            ShowOnSecondaryScreen(presentation1.SelectedSlide);
-            UpdateNUI();
+            CopyInkSettings(FindTopLayer(presentation.Slides[_selectedIndex]), FindTopLayer(presentation.SelectedSlide));
+            _selectedIndex = presentation.Slides.IndexOf(presentation.SelectedSlide);
+            ShowOnSecondaryScreen(presentation.SelectedSlide);
+            RefreshLayerPanel();
         }
 
         private void imgNext_MouseDown(object sender, MouseButtonEventArgs e)
@@ -297,23 +297,23 @@ namespace Presenter
 
         void GoToNextSlide()
         {
-            presentation1.NextSlide();
+            presentation.NextSlide();
         }
 
         void GoToPreviousSlide()
         {
-            presentation1.PreviousSlide();
+            presentation.PreviousSlide();
         }
 
         private void btnStretch_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (viewbox1.Stretch == System.Windows.Media.Stretch.Uniform)
+            if (slideViewbox.Stretch == System.Windows.Media.Stretch.Uniform)
             {
-                viewbox1.Stretch = System.Windows.Media.Stretch.Fill;
+                slideViewbox.Stretch = System.Windows.Media.Stretch.Fill;
             }
             else
             {
-                viewbox1.Stretch = System.Windows.Media.Stretch.Uniform;
+                slideViewbox.Stretch = System.Windows.Media.Stretch.Uniform;
             }
         }
 
@@ -343,51 +343,51 @@ namespace Presenter
 
         private void btnWhite_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(layerPanel1.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = Colors.White;
+            if(layerPanel.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = Colors.White;
         }
 
         private void btnBlack_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(layerPanel1.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = Colors.Black;
+            if(layerPanel.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = Colors.Black;
         }
 
         private void btnYellow_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(layerPanel1.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = Colors.Yellow;
+            if(layerPanel.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = Colors.Yellow;
         }
 
         private void btnGreen_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(layerPanel1.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = Colors.Green;
+            if(layerPanel.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = Colors.Green;
         }
 
         private void btnBlue_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(layerPanel1.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = Colors.Blue;
+            if(layerPanel.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = Colors.Blue;
         }
 
         private void btnRed_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = Colors.Red;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = Colors.Red;
         }
 
         public InkLayer FindTopLayer(Slide slide)
         {
             // The last entry in Layers is taken as the top layer. Because of the "as" cast, the
             // result is null when that layer is not an InkLayer.
-            return presentation1[presentation1.Slides.IndexOf(slide)].Layers[slide.Layers.Count - 1] as InkLayer;
+            return presentation[presentation.Slides.IndexOf(slide)].Layers[slide.Layers.Count - 1] as InkLayer;
         }
 
         private void btnSizeDown_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(layerPanel1.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
-            InkLayer layer = layerPanel1.SelectedItem.Layer as InkLayer;
+            if(layerPanel.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
+            InkLayer layer = layerPanel.SelectedItem.Layer as InkLayer;
             // The pen size never drops below 1 px through this button.
             if(layer.StylusSize > 1)
             {
@@ -398,18 +398,18 @@ namespace Presenter
 
         private void btnSizeUp_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(layerPanel1.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).StylusSize += 1;
-            lblPenSize.Content = (layerPanel1.SelectedItem.Layer as InkLayer).StylusSize + " px";
+            if(layerPanel.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).StylusSize += 1;
+            lblPenSize.Content = (layerPanel.SelectedItem.Layer as InkLayer).StylusSize + " px";
         }
 
         private void btnPen_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
             // The other tool buttons are unchecked so only one tool shows as active.
             btnEraseByStroke.IsChecked = false;
             btnHighlighter.IsChecked = false;
-            InkLayer layer = layerPanel1.SelectedItem.Layer as InkLayer;
+            InkLayer layer = layerPanel.SelectedItem.Layer as InkLayer;
             layer.EditingMode = InkCanvasEditingMode.Ink;
             layer.IsHighlighter = false;
             layer.StylusOpacity = 1;
@@ -417,18 +417,18 @@ namespace Presenter
 
         private void btnEraseByStroke_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(layerPanel1.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
+            if(layerPanel.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
             btnPen.IsChecked = false;
             btnHighlighter.IsChecked = false;
-            (layerPanel1.SelectedItem.Layer as InkLayer).EditingMode = InkCanvasEditingMode.EraseByStroke;
+            (layerPanel.SelectedItem.Layer as InkLayer).EditingMode = InkCanvasEditingMode.EraseByStroke;
         }
 
         private void btnHighlighter_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(layerPanel1.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
+            if(layerPanel.SelectedItem.Layer.LayerType != LayerType.Drawing) return;
             btnPen.IsChecked = false;
             btnEraseByStroke.IsChecked = false;
-            InkLayer layer = layerPanel1.SelectedItem.Layer as InkLayer;
+            InkLayer layer = layerPanel.SelectedItem.Layer as InkLayer;
             layer.EditingMode = InkCanvasEditingMode.Ink;
             layer.IsHighlighter = true;
             // The highlighter draws ink at half opacity, while the pen uses full opacity. Both
@@ -440,22 +440,22 @@ namespace Presenter
         {
             // Freezing does not queue anything. On unfreeze the current slide is sent again so the
             // audience screen catches up with what happened meanwhile.
-            _isFreezed = !_isFreezed;
-            if(!_isFreezed)
+            _isFrozen = !_isFrozen;
+            if(!_isFrozen)
             {
-                ShowOnSecondaryScreen(presentation1.SelectedSlide);
+                ShowOnSecondaryScreen(presentation.SelectedSlide);
             }
         }
 
         private void btnShowLayers_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(layerPanel1.Visibility == System.Windows.Visibility.Collapsed)
+            if(layerPanel.Visibility == System.Windows.Visibility.Collapsed)
             {
-                layerPanel1.Visibility = System.Windows.Visibility.Visible;
+                layerPanel.Visibility = System.Windows.Visibility.Visible;
             }
             else
             {
-                layerPanel1.Visibility = System.Windows.Visibility.Collapsed;
+                layerPanel.Visibility = System.Windows.Visibility.Collapsed;
             }
         }
 
@@ -482,7 +482,7 @@ namespace Presenter
                     // layer visibility changed.
                     string[] args = Environment.GetCommandLineArgs();
                     // An opened .xps keeps its content: the .tpr goes beside it under its name.
-                    presentation1.SaveAsTpr(System.IO.Path.ChangeExtension(args[1], ".tpr"),null,null);
+                    presentation.SaveAsTpr(System.IO.Path.ChangeExtension(args[1], ".tpr"),null,null);
                 }
             }
             base.OnClosing(e);
@@ -491,44 +491,44 @@ namespace Presenter
 
         private void btnPlayMedia_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(presentation1.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
+            if(presentation.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
             {
                 
                 // The audience screen is told first, then the local media layer acts. Both are
                 // skipped unless the selected layer is a media layer.
-                if (IsUpdateNecessary()) _secondaryScreen.PlayMedia(presentation1.SelectedSlide.SelectedLayer.LayerUid);
-                (presentation1.SelectedSlide.SelectedLayer as MediaLayer).Play();
+                if (IsUpdateNecessary()) _secondaryScreen.PlayMedia(presentation.SelectedSlide.SelectedLayer.LayerUid);
+                (presentation.SelectedSlide.SelectedLayer as MediaLayer).Play();
             }
         }
 
         private void btnPauseMedia_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(presentation1.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
+            if(presentation.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
             {
-                if (IsUpdateNecessary()) _secondaryScreen.PauseMedia(presentation1.SelectedSlide.SelectedLayer.LayerUid);
-                (presentation1.SelectedSlide.SelectedLayer as MediaLayer).Pause();
+                if (IsUpdateNecessary()) _secondaryScreen.PauseMedia(presentation.SelectedSlide.SelectedLayer.LayerUid);
+                (presentation.SelectedSlide.SelectedLayer as MediaLayer).Pause();
             }
         }
 
         private void btnStopMedia_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(presentation1.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
+            if(presentation.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
             {
-                if (IsUpdateNecessary()) _secondaryScreen.StopMedia(presentation1.SelectedSlide.SelectedLayer.LayerUid);
-                (presentation1.SelectedSlide.SelectedLayer as MediaLayer).Stop();
+                if (IsUpdateNecessary()) _secondaryScreen.StopMedia(presentation.SelectedSlide.SelectedLayer.LayerUid);
+                (presentation.SelectedSlide.SelectedLayer as MediaLayer).Stop();
             }
         }
 
         private void presentation1_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // Clicking the slide toggles the whole overlay of controls drawn above the Viewbox.
-            if(grGUI.Visibility == System.Windows.Visibility.Collapsed)
+            if(grControls.Visibility == System.Windows.Visibility.Collapsed)
             {
-                grGUI.Visibility = System.Windows.Visibility.Visible;
+                grControls.Visibility = System.Windows.Visibility.Visible;
             }
             else
             {
-                grGUI.Visibility = System.Windows.Visibility.Collapsed;
+                grControls.Visibility = System.Windows.Visibility.Collapsed;
             }
         }
 

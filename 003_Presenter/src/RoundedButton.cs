@@ -12,9 +12,9 @@ namespace Presenter
 		/// Alpha 0 is fully transparent when idle. Hover is white at alpha 150, and press or
 		/// checked is opaque white.
 		/// </summary>
-		private Brush _stylusLeaveBrush = new SolidColorBrush(Color.FromArgb(0, 0, 0, 0));
-		private Brush _stylusOverBrush = new SolidColorBrush(Color.FromArgb(150, 255, 255, 255));
-		private Brush _stylusDownBrush = new SolidColorBrush(Color.FromArgb(255, 255, 255, 255));
+		private Brush _mouseLeaveBrush = new SolidColorBrush(Color.FromArgb(0, 0, 0, 0));
+		private Brush _mouseOverBrush = new SolidColorBrush(Color.FromArgb(150, 255, 255, 255));
+		private Brush _mouseDownBrush = new SolidColorBrush(Color.FromArgb(255, 255, 255, 255));
 		private Brush _uncheckedBorderBrush = new SolidColorBrush(System.Windows.Media.Colors.Gray);
 		/// <summary>
 		/// Both border brushes are gray, so check state shows only through the background.
@@ -75,12 +75,12 @@ namespace Presenter
 				if (value)
 				{
 					BorderBrush = _checkedBorderBrush;
-					this.Background = _stylusDownBrush;
+					this.Background = _mouseDownBrush;
 				}
 				else
                 {
                     BorderBrush = _uncheckedBorderBrush;
-					this.Background = _stylusLeaveBrush;
+					this.Background = _mouseLeaveBrush;
                 }
 			}
 		}
@@ -99,7 +99,7 @@ namespace Presenter
 			this.CornerRadius = new CornerRadius(5);
 			this.BorderThickness = new Thickness(1);
 			BorderBrush = _uncheckedBorderBrush;
-			Background = _stylusLeaveBrush;
+			Background = _mouseLeaveBrush;
 		}
 
 		protected override void OnMouseLeave(MouseEventArgs e)
@@ -107,7 +107,7 @@ namespace Presenter
 			base.OnMouseLeave(e);
 
 			if (!_isChecked)
-				Background = _stylusLeaveBrush;
+				Background = _mouseLeaveBrush;
 		}
 
 		protected override void OnMouseDown(MouseButtonEventArgs e)
@@ -115,7 +115,7 @@ namespace Presenter
 			base.OnMouseDown(e);
 			// The pressed brush applies on every press. The check state toggles only when
 			// CheckOnClick is set.
-			Background = _stylusDownBrush;
+			Background = _mouseDownBrush;
             if (_isChecked && _checkOnClick)
             {
                 BorderBrush = _uncheckedBorderBrush;
@@ -133,14 +133,14 @@ namespace Presenter
 			base.OnMouseUp(e);
 			// A checked button keeps the pressed background after release and on leave.
 			if (!_isChecked)
-				Background = _stylusOverBrush;
+				Background = _mouseOverBrush;
 		}
 
 		protected override void OnMouseEnter(MouseEventArgs e)
 		{
 			base.OnMouseEnter(e);
 			if (!_isChecked)
-				Background = _stylusOverBrush;
+				Background = _mouseOverBrush;
 		}
 		#endregion
 	}

@@ -9,7 +9,7 @@ public class Screens
     /// <summary>
     /// Index 80 asks GetSystemMetrics for the count of visible display monitors.
     /// </summary>
-    private const int SMC_MONITORS = 80;
+    private const int SM_CMONITORS = 80;
     /// <summary>
     /// Index 16 gives the client-area width of a full-screen window on the primary monitor.
     /// </summary>
@@ -25,7 +25,7 @@ public class Screens
 
     public static int Count
     {
-        get { return GetSystemMetrics(SMC_MONITORS); }
+        get { return GetSystemMetrics(SM_CMONITORS); }
     }
 
     /// <summary>

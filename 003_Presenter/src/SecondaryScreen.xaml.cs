@@ -12,7 +12,7 @@ namespace Presenter
     /// </summary>
     public partial class SecondaryScreen : Window
     {
-        Slide _selecteditem;
+        Slide _shownSlide;
         public SecondaryScreen()
         {
             this.InitializeComponent();
@@ -25,16 +25,16 @@ namespace Presenter
         }
 
         /// <summary>
-        /// Must run before any other method here, since they all use _selecteditem, which stays
+        /// Must run before any other method here, since they all use _shownSlide, which stays
         /// null until then.
         /// </summary>
         public void ShowSlide(Slide slide)
         {
             // load the slide into the viewbox
-            Slide viewslide = new Slide(slide.SlideId,slide.PresentationHashId);
+            Slide slideCopy = new Slide(slide.SlideId,slide.PresentationHashId);
             // The copies below include the source's background; the new slide's own one goes,
             // so that uid 0 finds the copy.
-            viewslide.Layers.Clear();
+            slideCopy.Layers.Clear();
             
             foreach (Layer l in slide.Layers)
             {
@@ -47,15 +47,15 @@ namespace Presenter
                 // The new layer is last in the list, so the next line gives it the source layer's
                 // uid; the other methods look layers up by that uid and would not find the copy
                 // without it.
-                viewslide.AddLayer(lo);
-                (viewslide.Layers[viewslide.Layers.Count - 1] as Layer).LayerUid = l.LayerUid;
+                slideCopy.AddLayer(lo);
+                (slideCopy.Layers[slideCopy.Layers.Count - 1] as Layer).LayerUid = l.LayerUid;
             }
 
-            viewslide.Background = slide.Background;
-            viewslide.Width = slide.Width;
-            viewslide.Height = slide.Height;
-            viewbox1.Child = viewslide;
-            _selecteditem = viewslide;
+            slideCopy.Background = slide.Background;
+            slideCopy.Width = slide.Width;
+            slideCopy.Height = slide.Height;
+            slideViewbox.Child = slideCopy;
+            _shownSlide = slideCopy;
         }
 
         /// <summary>
@@ -64,21 +64,21 @@ namespace Presenter
         public void AddStrokes(int uid, Stroke stroke)
         {
             
-            (_selecteditem.Layers.Find(uid) as InkLayer).LayerContent.Strokes.Add(stroke);
+            (_shownSlide.Layers.Find(uid) as InkLayer).LayerContent.Strokes.Add(stroke);
         }
         public void RemoveStrokes(int uid, Stroke stroke)
         {
-            (_selecteditem.Layers.Find(uid) as InkLayer).LayerContent.Strokes.Remove(stroke);
+            (_shownSlide.Layers.Find(uid) as InkLayer).LayerContent.Strokes.Remove(stroke);
         }
 
         public void SetVisibility(int uid, bool value)
         {
-            _selecteditem.Layers.Find(uid).IsVisible = value;
+            _shownSlide.Layers.Find(uid).IsVisible = value;
         }
 
         public void SetTransformation(int uid, Transform transform)
         {            
-            _selecteditem.Layers.Find(uid).LayerContent.RenderTransform = transform;
+            _shownSlide.Layers.Find(uid).LayerContent.RenderTransform = transform;
         }
 
         /// <summary>
@@ -86,19 +86,19 @@ namespace Presenter
         /// </summary>
         public void PlayMedia(int uid)
         {
-            (_selecteditem.Layers.Find(uid) as MediaLayer).IsMuted = true;
+            (_shownSlide.Layers.Find(uid) as MediaLayer).IsMuted = true;
 
-            (_selecteditem.Layers.Find(uid) as MediaLayer).Play();            
+            (_shownSlide.Layers.Find(uid) as MediaLayer).Play();            
         }
 
         public void StopMedia(int uid)
         {
-            (_selecteditem.Layers.Find(uid) as MediaLayer).Stop();
+            (_shownSlide.Layers.Find(uid) as MediaLayer).Stop();
         }
 
         public void PauseMedia(int uid)
         {
-            (_selecteditem.Layers.Find(uid) as MediaLayer).Pause();
+            (_shownSlide.Layers.Find(uid) as MediaLayer).Pause();
         }
 
     }

@@ -19,7 +19,7 @@ namespace Presenter
 		/// Holds the underlying mouse event. The strip raises its click for every button, not only
 		/// the left one.
 		/// </summary>
-		public MouseButtonEventArgs StylusButtonEventArgs
+		public MouseButtonEventArgs MouseButtonArgs
 		{
 			get
 			{
