@@ -31,12 +31,12 @@ namespace Presenter
         public PrimaryScreen(string path, SecondaryScreen secondaryScreen)
         {
             InitializeComponent();
-            presentation.FlickGestureDetected += new FlickGestureDetectedEventHandler(presentation1_FlickGestureDetected);
-            presentation.SlideThumbnailUpdated += new SlideThumbnailUpdatedEventHandler(presentation1_SlideThumbnailUpdated);
-            presentation.SlideAdded += new EventHandler(presentation1_SlideAdded);
-            presentation.SelectionChanged += new EventHandler(presentation1_SelectionChanged);
-            presentation.LayerDualScreenVisibilityChanged += new RoutedEventHandler(presentation1_LayerDualScreenVisibilityChanged);
-            presentation.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(presentation1_LayerDeltaManipulation);
+            presentation.FlickGestureDetected += new FlickGestureDetectedEventHandler(presentation_FlickGestureDetected);
+            presentation.SlideThumbnailUpdated += new SlideThumbnailUpdatedEventHandler(presentation_SlideThumbnailUpdated);
+            presentation.SlideAdded += new EventHandler(presentation_SlideAdded);
+            presentation.SelectionChanged += new EventHandler(presentation_SelectionChanged);
+            presentation.LayerDualScreenVisibilityChanged += new RoutedEventHandler(presentation_LayerDualScreenVisibilityChanged);
+            presentation.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(presentation_LayerDeltaManipulation);
             layerPanel.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(layerPanel1_SelectionChanged);
             this.Loaded += new RoutedEventHandler(PrimaryScreen_Loaded);
             // Without an audience screen, freezing has no meaning, and _secondaryScreen stays
@@ -65,7 +65,7 @@ namespace Presenter
             
         }
 
-        void presentation1_SlideAdded(object sender, EventArgs e)
+        void presentation_SlideAdded(object sender, EventArgs e)
         {
             // This assumes the new slide is the last one in Slides. It gets an ink layer whose
             // stroke events are hooked, so ink drawn on it reaches the audience screen.
@@ -76,7 +76,7 @@ namespace Presenter
             thumbnailStrip.AddThumbnail(newSlide.SlideId, newSlide.Thumbnail);
         }
 
-        void presentation1_LayerDualScreenVisibilityChanged(object sender, RoutedEventArgs e)
+        void presentation_LayerDualScreenVisibilityChanged(object sender, RoutedEventArgs e)
         {
             // Mirroring goes through IsUpdateNecessary, so nothing is sent when there is no
             // audience screen or it is frozen. The change is still recorded for the save prompt.
@@ -102,7 +102,7 @@ namespace Presenter
             
         }
 
-        void presentation1_LayerDeltaManipulation(object sender, System.Windows.Input.ManipulationDeltaEventArgs e)
+        void presentation_LayerDeltaManipulation(object sender, System.Windows.Input.ManipulationDeltaEventArgs e)
         {
             if (IsUpdateNecessary()) _secondaryScreen.SetTransformation(presentation.SelectedSlide.SelectedLayer.LayerUid, presentation.SelectedSlide.SelectedLayer.LayerContent.RenderTransform);
         }
@@ -166,7 +166,7 @@ namespace Presenter
                 _secondaryScreen.ShowSlide(slide);
         }
 
-        void presentation1_SelectionChanged(object sender, EventArgs e)
+        void presentation_SelectionChanged(object sender, EventArgs e)
         {
             thumbnailStrip.SelectedItem = thumbnailStrip.FindById(presentation.SelectedSlide.SlideId);
             // Ink settings are copied from the previously selected slide's top layer to the new
@@ -219,7 +219,7 @@ namespace Presenter
             to.StylusOpacity = from.StylusOpacity;
         }
 
-        void presentation1_SlideThumbnailUpdated(object sender, ThumbnailUpdatedEventArgs e)
+        void presentation_SlideThumbnailUpdated(object sender, ThumbnailUpdatedEventArgs e)
         {
             // Updates can arrive for slides that no longer exist; these are ignored. Any thumbnail
             // update counts as a change for the save prompt.
@@ -248,7 +248,7 @@ namespace Presenter
             presentation.OwnerWindow = this;
         }
 
-        void presentation1_FlickGestureDetected(object sender, FlickGestureEventArgs e)
+        void presentation_FlickGestureDetected(object sender, FlickGestureEventArgs e)
         {
             // A downward flick advances and a flick to the right goes back. Other directions are
             // ignored.
@@ -275,10 +275,10 @@ namespace Presenter
                 slideViewbox.Stretch = System.Windows.Media.Stretch.Uniform;
             }
         }
-        private void strip1_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void thumbnailStrip_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             presentation.SelectSlide(thumbnailStrip.SelectedItem.ID);
-            // Same order as in presentation1_SelectionChanged: copy the pen from the old slide at
+            // Same order as in presentation_SelectionChanged: copy the pen from the old slide at
             // _selectedIndex first, then move _selectedIndex to the new slide.
             CopyInkSettings(FindTopLayer(presentation.Slides[_selectedIndex]), FindTopLayer(presentation.SelectedSlide));
             _selectedIndex = presentation.Slides.IndexOf(presentation.SelectedSlide);
@@ -466,7 +466,7 @@ namespace Presenter
             settings.ShowDialog();
         }
 
-        private void viewbox1_MouseDown(object sender, MouseButtonEventArgs e)
+        private void slideViewbox_MouseDown(object sender, MouseButtonEventArgs e)
         {
         }
 
@@ -519,7 +519,7 @@ namespace Presenter
             }
         }
 
-        private void presentation1_MouseDown(object sender, MouseButtonEventArgs e)
+        private void presentation_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // Clicking the slide toggles the whole overlay of controls drawn above the Viewbox.
             if(grControls.Visibility == System.Windows.Visibility.Collapsed)
@@ -532,7 +532,7 @@ namespace Presenter
             }
         }
 
-        private void presentation1_TouchDown(object sender, TouchEventArgs e)
+        private void presentation_TouchDown(object sender, TouchEventArgs e)
         {
             
         }

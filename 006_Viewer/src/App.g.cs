@@ -15,9 +15,7 @@ namespace Viewer {
             ParseCommandLineArguments();
             // Without a supported file, shutdown has already been asked for: no window is built.
             if (_presentationPath == null) return;
-            var x = Screens.PrimaryScreenWidth;
-            var nbScreens = Screens.Count;
-            if (nbScreens == 1) {
+            if (Screens.Count == 1) {
 
                 var screen = new PrimaryScreen(_presentationPath,null);
                 screen.Show();
@@ -32,9 +30,9 @@ namespace Viewer {
                 var args = System.Environment.GetCommandLineArgs();
             if (args.Length == 2) {
                        
-              var performanceFile = new System.IO.FileInfo(args[1]);
-              if (performanceFile.Exists && PresenterCore.SupprtedFiles.IsSupportedPresentationFile(new System.Uri(performanceFile.FullName))) {
-                 _presentationPath = performanceFile.FullName;
+              var presentationFile = new System.IO.FileInfo(args[1]);
+              if (presentationFile.Exists && PresenterCore.SupprtedFiles.IsSupportedPresentationFile(new System.Uri(presentationFile.FullName))) {
+                 _presentationPath = presentationFile.FullName;
                  return;
               } else {
                  System.Windows.Application.Current.Shutdown();

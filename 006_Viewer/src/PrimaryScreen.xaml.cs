@@ -27,7 +27,7 @@ namespace Viewer
         /// <summary>
         /// While true, nothing is sent to the secondary screen.
         /// </summary>
-        bool _isFreezed;
+        bool _isFrozen;
         private SecondaryScreen _secondaryScreen;
         /// <summary>
         /// Set by layer visibility changes and thumbnail updates. Read in OnClosing to decide
@@ -55,30 +55,30 @@ namespace Viewer
             _secondaryScreen = secondaryScreen;
 
             // If Load fails, no handlers are attached and the thumbnail strip stays empty.
-            if (this.presentation1.Load(path))
+            if (this.presentation.Load(path))
             {
-                foreach (var slide in this.presentation1.Slides)
+                foreach (var slide in this.presentation.Slides)
                 {
                     // Every slide gets an extra ink layer whose strokes are mirrored to the
                     // secondary screen.
                     PresenterCore.InkLayer pen = slide.AddInkLayer("PresentationCanvas") as PresenterCore.InkLayer;
                     pen.LayerContent.StrokeCollected += new InkCanvasStrokeCollectedEventHandler(LayerContent_StrokeCollected);
                     pen.LayerContent.StrokeErasing += new InkCanvasStrokeErasingEventHandler(LayerContent_StrokeErasing);
-                    this.strip1.AddThumbnail(slide.SlideId, slide.Thumbnail);                    
+                    this.thumbnailStrip.AddThumbnail(slide.SlideId, slide.Thumbnail);                    
                 }
 
-                this.strip1.SelectedItem = this.strip1[0];
+                this.thumbnailStrip.SelectedItem = this.thumbnailStrip[0];
 
-                this.presentation1.FlickGestureDetected += new FlickGestureDetectedEventHandler(presentation1_FlickGestureDetected);
-                this.presentation1.SlideThumbnailUpdated += new SlideThumbnailUpdatedEventHandler(presentation1_SlideThumbnailUpdated);
-                this.presentation1.SelectionChanged += new EventHandler(presentation1_SelectionChanged);
-                this.presentation1.LayerDualScreenVisibilityChanged += new RoutedEventHandler(presentation1_LayerDualScreenVisibilityChanged);
-                this.presentation1.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(presentation1_LayerDeltaManipulation);
-                this.layerPanel1.SelectionChanged += new SelectionChangedEventHandler(layerPanel1_SelectionChanged);
+                this.presentation.FlickGestureDetected += new FlickGestureDetectedEventHandler(presentation_FlickGestureDetected);
+                this.presentation.SlideThumbnailUpdated += new SlideThumbnailUpdatedEventHandler(presentation_SlideThumbnailUpdated);
+                this.presentation.SelectionChanged += new EventHandler(presentation_SelectionChanged);
+                this.presentation.LayerDualScreenVisibilityChanged += new RoutedEventHandler(presentation_LayerDualScreenVisibilityChanged);
+                this.presentation.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(presentation_LayerDeltaManipulation);
+                this.layerPanel.SelectionChanged += new SelectionChangedEventHandler(layerPanel1_SelectionChanged);
 
-                lblPenSize.Content = FindTopLayer(presentation1[_selectedIndex]).StylusSize + " px";
-                UpdateNUI();
-                ShowOnSecondaryScreen(this.presentation1.SelectedSlide);
+                lblPenSize.Content = FindTopLayer(presentation[_selectedIndex]).StylusSize + " px";
+                RefreshLayerPanel();
+                ShowOnSecondaryScreen(this.presentation.SelectedSlide);
             }
         }
 
@@ -87,12 +87,12 @@ namespace Viewer
         /// The visibility flag is mirrored only when IsUpdateNecessary allows it, but the
         /// presentation is marked as changed either way.
         /// </summary>
-        void presentation1_LayerDualScreenVisibilityChanged(object sender, RoutedEventArgs e)
+        void presentation_LayerDualScreenVisibilityChanged(object sender, RoutedEventArgs e)
         {
             if (IsUpdateNecessary())
             {
-                _secondaryScreen.SetVisibility(this.presentation1.SelectedSlide.SelectedLayer.LayerUid,
-                                                this.presentation1.SelectedSlide.SelectedLayer.IsVisibleInDualView);
+                _secondaryScreen.SetVisibility(this.presentation.SelectedSlide.SelectedLayer.LayerUid,
+                                                this.presentation.SelectedSlide.SelectedLayer.IsVisibleInDualView);
             }
             _presentationChanged = true;
         }
@@ -110,18 +110,18 @@ namespace Viewer
         private bool IsUpdateNecessary()
         {
             if (_secondaryScreen == null) return false;
-            if (_isFreezed) return false;
+            if (_isFrozen) return false;
             return true;
         }
 
 
-        void presentation1_LayerDeltaManipulation(object sender, ManipulationDeltaEventArgs e)
+        void presentation_LayerDeltaManipulation(object sender, ManipulationDeltaEventArgs e)
         {
             if (IsUpdateNecessary())
             {
                 // Sends the layer's whole RenderTransform on each manipulation delta, not the
                 // delta itself.
-                _secondaryScreen.SetTransformation(this.presentation1.SelectedSlide.SelectedLayer.LayerUid, this.presentation1.SelectedSlide.SelectedLayer.LayerContent.RenderTransform);
+                _secondaryScreen.SetTransformation(this.presentation.SelectedSlide.SelectedLayer.LayerUid, this.presentation.SelectedSlide.SelectedLayer.LayerContent.RenderTransform);
             }
         }
 
@@ -130,32 +130,32 @@ namespace Viewer
             // The panel selection drives the slide's selected layer, and a pen layer takes over
             // the top layer's tool settings. Row 1 of the inner grid holds the drawing or media
             // tools. When neither set applies, the panel spans that row as well.
-            this.presentation1.SelectedSlide.SelectedLayer = layerPanel1.SelectedItem.Layer;
+            this.presentation.SelectedSlide.SelectedLayer = layerPanel.SelectedItem.Layer;
 
-            if (layerPanel1.SelectedItem.Layer.LayerType == LayerType.Pen)
+            if (layerPanel.SelectedItem.Layer.LayerType == LayerType.Pen)
             {
-                this.CopyInkSettings(this.FindTopLayer(this.presentation1.SelectedSlide), (layerPanel1.SelectedItem.Layer as InkLayer));
+                this.CopyInkSettings(this.FindTopLayer(this.presentation.SelectedSlide), (layerPanel.SelectedItem.Layer as InkLayer));
                 if (!grDrawing.IsVisible)
                 {
                     grDrawing.Visibility = Visibility.Visible;
                     grMedia.Visibility = Visibility.Collapsed;
-                    Grid.SetRowSpan(layerPanel1, 1);
+                    Grid.SetRowSpan(layerPanel, 1);
                 }
             }
-            else if (layerPanel1.SelectedItem.Layer.LayerType == LayerType.Media)
+            else if (layerPanel.SelectedItem.Layer.LayerType == LayerType.Media)
             {
                 if (!grMedia.IsVisible)
                 {
                     grMedia.Visibility = Visibility.Visible;
                     grDrawing.Visibility = Visibility.Collapsed;
-                    Grid.SetRowSpan(layerPanel1, 1);
+                    Grid.SetRowSpan(layerPanel, 1);
                 }
             }
             else
             {
                 grDrawing.Visibility = Visibility.Collapsed;
                 grMedia.Visibility = Visibility.Collapsed;
-                Grid.SetRowSpan(layerPanel1, 2);
+                Grid.SetRowSpan(layerPanel, 2);
             }
         }
 
@@ -164,13 +164,13 @@ namespace Viewer
             // Strokes are mirrored to the layer selected in the panel, not to a layer looked up
             // from the sender canvas.
             if (IsUpdateNecessary())
-                _secondaryScreen.RemoveStrokes(this.layerPanel1.SelectedItem.Layer.LayerUid, e.Stroke);
+                _secondaryScreen.RemoveStrokes(this.layerPanel.SelectedItem.Layer.LayerUid, e.Stroke);
         }
 
         void LayerContent_StrokeCollected(object sender, InkCanvasStrokeCollectedEventArgs e)
         {
             if (IsUpdateNecessary())
-                _secondaryScreen.AddStrokes(this.layerPanel1.SelectedItem.Layer.LayerUid, e.Stroke);
+                _secondaryScreen.AddStrokes(this.layerPanel.SelectedItem.Layer.LayerUid, e.Stroke);
         }
 
         void ShowOnSecondaryScreen(Slide slide)
@@ -178,29 +178,29 @@ namespace Viewer
             if (this._secondaryScreen == null)
                 return;
 
-            if (!this._isFreezed)
+            if (!this._isFrozen)
                 this._secondaryScreen.ShowSlide(slide);
         }
 
-        void presentation1_SelectionChanged(object sender, EventArgs e)
+        void presentation_SelectionChanged(object sender, EventArgs e)
         {
-            this.strip1.SelectedItem = this.strip1.FindById(presentation1.SelectedSlide.SlideId);
+            this.thumbnailStrip.SelectedItem = this.thumbnailStrip.FindById(presentation.SelectedSlide.SlideId);
 
             // Copies the tool settings from the previous slide's top layer before _selectedIndex
             // moves to the new slide. If these lines were swapped, the new slide would be copied
             // onto itself.
-            this.CopyInkSettings(this.FindTopLayer(this.presentation1.Slides[_selectedIndex]), this.FindTopLayer(this.presentation1.SelectedSlide));
+            this.CopyInkSettings(this.FindTopLayer(this.presentation.Slides[_selectedIndex]), this.FindTopLayer(this.presentation.SelectedSlide));
 
-            _selectedIndex = this.presentation1.Slides.IndexOf(this.presentation1.SelectedSlide);
-            ShowOnSecondaryScreen(presentation1.SelectedSlide);
-            UpdateNUI();
+            _selectedIndex = this.presentation.Slides.IndexOf(this.presentation.SelectedSlide);
+            ShowOnSecondaryScreen(presentation.SelectedSlide);
+            RefreshLayerPanel();
         }
 
-        private void UpdateNUI()
+        private void RefreshLayerPanel()
         {
-            layerPanel1.Clear();
-            List<Layer> layers = new List<Layer>(presentation1.SelectedSlide.Layers.Count);
-            foreach (Layer layer in presentation1.SelectedSlide.Layers)
+            layerPanel.Clear();
+            List<Layer> layers = new List<Layer>(presentation.SelectedSlide.Layers.Count);
+            foreach (Layer layer in presentation.SelectedSlide.Layers)
             {
                 // Orders the layers by ZIndex: each goes before the first one with a higher
                 // ZIndex. Without one the index is -1, Insert throws, and the layer is then
@@ -214,14 +214,14 @@ namespace Viewer
                 // and the lowest is the last.
                 for (int i = layers.Count; i > 0; i--)
                 {
-                    layerPanel1.AddLayer(layers[i - 1]);
+                    layerPanel.AddLayer(layers[i - 1]);
                 }
 
                 // Layers[0] and the last row must exist, so a slide with no layers throws here.
                 // Selecting the last row raises SelectionChanged, and layerPanel1_SelectionChanged
                 // then sets SelectedLayer to that row's layer.
-                this.presentation1.SelectedSlide.SelectedLayer = this.presentation1.SelectedSlide.Layers[0] as Layer;
-                layerPanel1.SelectedItem = layerPanel1.Children[layerPanel1.Children.Count - 1] as LayerPanelItem;
+                this.presentation.SelectedSlide.SelectedLayer = this.presentation.SelectedSlide.Layers[0] as Layer;
+                layerPanel.SelectedItem = layerPanel.Children[layerPanel.Children.Count - 1] as LayerPanelItem;
             }
         }
 
@@ -239,12 +239,12 @@ namespace Viewer
             to.StylusOpacity = from.StylusOpacity;
         }
 
-        void presentation1_SlideThumbnailUpdated(object sender, ThumbnailUpdatedEventArgs e)
+        void presentation_SlideThumbnailUpdated(object sender, ThumbnailUpdatedEventArgs e)
         {
             // e.SlideID is used both as an ID for the strip and as an index into Slides, so this
             // relies on slide IDs matching their positions.
-            this.strip1.FindById(e.SlideId).ThumbnailImage = 
-                this.presentation1.Slides[e.SlideId].Thumbnail;
+            this.thumbnailStrip.FindById(e.SlideId).ThumbnailImage = 
+                this.presentation.Slides[e.SlideId].Thumbnail;
             _presentationChanged = true;
         }
 
@@ -254,52 +254,52 @@ namespace Viewer
         }
 
         /// <summary>
-        /// Pins presentation1 to its current rendered size on every window resize. The Viewbox then
+        /// Pins presentation to its current rendered size on every window resize. The Viewbox then
         /// scales it.
         /// </summary>
         protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
         {
-            presentation1.Width = presentation1.ActualWidth;
-            presentation1.Height = presentation1.ActualHeight;
+            presentation.Width = presentation.ActualWidth;
+            presentation.Height = presentation.ActualHeight;
             base.OnRenderSizeChanged(sizeInfo);
 
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            presentation1.OwnerWindow = this;
+            presentation.OwnerWindow = this;
         }
 
-        void presentation1_FlickGestureDetected(object sender, FlickGestureEventArgs e)
+        void presentation_FlickGestureDetected(object sender, FlickGestureEventArgs e)
         {
             // A right flick moves to the next slide and a left flick goes back.
             if (e.FlickDirection == FlickDirection.Right)
-                presentation1.NextSlide();
+                presentation.NextSlide();
             if (e.FlickDirection == FlickDirection.Left)
-                presentation1.PreviousSlide();
+                presentation.PreviousSlide();
         }
 
         void btnFitToScreen_Click(object sender, RoutedEventArgs e)
         {
-            if (viewbox1.Stretch == Stretch.Uniform)
+            if (slideViewbox.Stretch == Stretch.Uniform)
             {
-                viewbox1.Stretch = Stretch.Fill;
+                slideViewbox.Stretch = Stretch.Fill;
             }
             else
             {
-                viewbox1.Stretch = Stretch.Uniform;
+                slideViewbox.Stretch = Stretch.Uniform;
             }
         }
 
-        void strip1_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        void thumbnailStrip_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            presentation1.SelectSlide(this.strip1.SelectedItem.ID);
+            presentation.SelectSlide(this.thumbnailStrip.SelectedItem.ID);
 
-            this.CopyInkSettings(this.FindTopLayer(this.presentation1.Slides[_selectedIndex]), this.FindTopLayer(this.presentation1.SelectedSlide));
-            _selectedIndex = this.presentation1.Slides.IndexOf(this.presentation1.SelectedSlide);
-            ShowOnSecondaryScreen(presentation1.SelectedSlide);
+            this.CopyInkSettings(this.FindTopLayer(this.presentation.Slides[_selectedIndex]), this.FindTopLayer(this.presentation.SelectedSlide));
+            _selectedIndex = this.presentation.Slides.IndexOf(this.presentation.SelectedSlide);
+            ShowOnSecondaryScreen(presentation.SelectedSlide);
 
-            UpdateNUI();
+            RefreshLayerPanel();
         }
 
         private void imgNext_MouseDown(object sender, MouseButtonEventArgs e)
@@ -314,24 +314,24 @@ namespace Viewer
 
         private void GoToNextSlide()
         {
-            presentation1.NextSlide();
+            presentation.NextSlide();
         }
 
         private void GoToPreviousSlide()
         {
-            presentation1.PreviousSlide();
+            presentation.PreviousSlide();
         }
 
         private void btnStretch_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (viewbox1.Stretch == Stretch.Uniform)
+            if (slideViewbox.Stretch == Stretch.Uniform)
             {
-                viewbox1.Stretch = Stretch.Fill;
+                slideViewbox.Stretch = Stretch.Fill;
 
             }
             else
             {
-                viewbox1.Stretch = Stretch.Uniform;
+                slideViewbox.Stretch = Stretch.Uniform;
             }
         }
 
@@ -354,55 +354,55 @@ namespace Viewer
         private void btnWhite_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // The colour buttons apply only to pen layers.
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Pen) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.White;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Pen) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.White;
         }
 
         private void btnBlack_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Pen) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.Black;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Pen) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.Black;
         }
 
         private void btnYellow_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Pen) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.Yellow;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Pen) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.Yellow;
         }
 
         private void btnGreen_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Pen) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.Green;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Pen) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.Green;
         }
 
         private void btnBlue_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Pen) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.Blue;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Pen) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.Blue;
         }
 
         private void btnRed_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Pen) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.Red;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Pen) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).InkColor = System.Windows.Media.Colors.Red;
         }
 
         /// <summary>
         /// Returns the last entry of the slide's Layers cast to InkLayer, or null if it is of
-        /// another type. The slide must belong to presentation1.Slides.
+        /// another type. The slide must belong to presentation.Slides.
         /// </summary>
         public InkLayer FindTopLayer(Slide slide)
         {
-            return presentation1[presentation1.Slides.IndexOf(slide)].Layers[slide.Layers.Count - 1] as InkLayer;
+            return presentation[presentation.Slides.IndexOf(slide)].Layers[slide.Layers.Count - 1] as InkLayer;
         }
 
 
 
         private void btnSizeDown_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Pen) return;
-            InkLayer layer = layerPanel1.SelectedItem.Layer as InkLayer;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Pen) return;
+            InkLayer layer = layerPanel.SelectedItem.Layer as InkLayer;
             // The size never drops below 1. btnSizeUp has no upper bound.
             if (layer.StylusSize > 1)
             {
@@ -413,20 +413,20 @@ namespace Viewer
 
         private void btnSizeUp_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Pen) return;
-            (layerPanel1.SelectedItem.Layer as InkLayer).StylusSize += 1;
-            lblPenSize.Content = (layerPanel1.SelectedItem.Layer as InkLayer).StylusSize + " px";
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Pen) return;
+            (layerPanel.SelectedItem.Layer as InkLayer).StylusSize += 1;
+            lblPenSize.Content = (layerPanel.SelectedItem.Layer as InkLayer).StylusSize + " px";
         }
 
         private void btnPen_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Pen) return;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Pen) return;
 
             // Each tool button unchecks the other two.
             btnEraseByStroke.IsChecked = false;
             btnHighlighter.IsChecked = false;
 
-            InkLayer layer = layerPanel1.SelectedItem.Layer as InkLayer;
+            InkLayer layer = layerPanel.SelectedItem.Layer as InkLayer;
             layer.EditingMode = InkCanvasEditingMode.Ink;
             layer.IsHighlighter = false;
             layer.StylusOpacity = 1d;
@@ -434,23 +434,23 @@ namespace Viewer
 
         private void btnEraseByStroke_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Pen) return;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Pen) return;
 
             btnPen.IsChecked = false;
             btnHighlighter.IsChecked = false;
 
-            InkLayer layer = layerPanel1.SelectedItem.Layer as InkLayer;
+            InkLayer layer = layerPanel.SelectedItem.Layer as InkLayer;
             layer.EditingMode = InkCanvasEditingMode.EraseByStroke;
         }
 
         private void btnHighlighter_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.SelectedItem.Layer.LayerType != LayerType.Pen) return;
+            if (layerPanel.SelectedItem.Layer.LayerType != LayerType.Pen) return;
 
             btnPen.IsChecked = false;
             btnEraseByStroke.IsChecked = false;
 
-            InkLayer layer = layerPanel1.SelectedItem.Layer as InkLayer;
+            InkLayer layer = layerPanel.SelectedItem.Layer as InkLayer;
             layer.EditingMode = InkCanvasEditingMode.Ink;
             layer.IsHighlighter = true;
             // The highlighter draws in Ink mode with an opacity of 0.5, and btnPen sets the
@@ -462,20 +462,20 @@ namespace Viewer
         {
             // Changes made while frozen were not mirrored, so unfreezing sends the current slide
             // again.
-            _isFreezed = !this._isFreezed;
-            if (!_isFreezed)
-                this.ShowOnSecondaryScreen(this.presentation1.SelectedSlide);
+            _isFrozen = !this._isFrozen;
+            if (!_isFrozen)
+                this.ShowOnSecondaryScreen(this.presentation.SelectedSlide);
         }
 
         private void btnShowLayers_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (layerPanel1.Visibility == Visibility.Collapsed)
-                layerPanel1.Visibility = Visibility.Visible;
+            if (layerPanel.Visibility == Visibility.Collapsed)
+                layerPanel.Visibility = Visibility.Visible;
             else
-                layerPanel1.Visibility = Visibility.Collapsed;
+                layerPanel.Visibility = Visibility.Collapsed;
         }
 
-        private void viewbox1_MouseDown(object sender, MouseButtonEventArgs e)
+        private void slideViewbox_MouseDown(object sender, MouseButtonEventArgs e)
         {
 
         }
@@ -491,7 +491,7 @@ namespace Viewer
                 {
                     String[] argv = Environment.GetCommandLineArgs();
                     // An opened .xps or .pdf keeps its content: the .tpr goes beside it under its name.
-                    presentation1.SaveAsTpr(System.IO.Path.ChangeExtension(argv[1], ".tpr"));
+                    presentation.SaveAsTpr(System.IO.Path.ChangeExtension(argv[1], ".tpr"));
                 }
             }
             base.OnClosing(e);
@@ -501,31 +501,31 @@ namespace Viewer
         {
             // The secondary screen is told before the local layer plays. Pause and stop follow the
             // same order.
-            if (presentation1.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
+            if (presentation.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
             {
                 if (IsUpdateNecessary())
-                    _secondaryScreen.PlayMedia(this.presentation1.SelectedSlide.SelectedLayer.LayerUid);
-                (presentation1.SelectedSlide.SelectedLayer as MediaLayer).Play();
+                    _secondaryScreen.PlayMedia(this.presentation.SelectedSlide.SelectedLayer.LayerUid);
+                (presentation.SelectedSlide.SelectedLayer as MediaLayer).Play();
             }
         }
 
         private void btnPauseMedia_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (presentation1.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
+            if (presentation.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
             {
                 if (IsUpdateNecessary())
-                    _secondaryScreen.PauseMedia(this.presentation1.SelectedSlide.SelectedLayer.LayerUid);
-                (presentation1.SelectedSlide.SelectedLayer as MediaLayer).Pause();
+                    _secondaryScreen.PauseMedia(this.presentation.SelectedSlide.SelectedLayer.LayerUid);
+                (presentation.SelectedSlide.SelectedLayer as MediaLayer).Pause();
             }
         }
 
         private void btnStopMedia_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (presentation1.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
+            if (presentation.SelectedSlide.SelectedLayer.LayerType == LayerType.Media)
             {
                 if (IsUpdateNecessary())
-                    _secondaryScreen.StopMedia(this.presentation1.SelectedSlide.SelectedLayer.LayerUid);
-                (presentation1.SelectedSlide.SelectedLayer as MediaLayer).Stop();
+                    _secondaryScreen.StopMedia(this.presentation.SelectedSlide.SelectedLayer.LayerUid);
+                (presentation.SelectedSlide.SelectedLayer as MediaLayer).Stop();
             }
         }
     }
