@@ -204,10 +204,10 @@ namespace Designer
             this.bSlides = new System.Windows.Forms.Button();
             this.cbMultAns = new System.Windows.Forms.CheckBox();
             this.panPlaceholderLeft = new System.Windows.Forms.Panel();
-            this.slidePanel1 = new Designer.SlidePanel();
+            this.slidePanel = new Designer.SlidePanel();
             this.panPlaceholderRight = new System.Windows.Forms.Panel();
             this.panLayers = new System.Windows.Forms.Panel();
-            this.layerPanel1 = new Designer.LayerPanel();
+            this.layerPanel = new Designer.LayerPanel();
             this.panMenu.SuspendLayout();
             this.tcMenu.SuspendLayout();
             this.tabFile.SuspendLayout();
@@ -1660,20 +1660,20 @@ namespace Designer
             // 
             // panPlaceholderLeft
             // 
-            this.panPlaceholderLeft.Controls.Add(this.slidePanel1);
+            this.panPlaceholderLeft.Controls.Add(this.slidePanel);
             this.panPlaceholderLeft.Dock = System.Windows.Forms.DockStyle.Left;
             this.panPlaceholderLeft.Location = new System.Drawing.Point(0, 109);
             this.panPlaceholderLeft.Name = "panPlaceholderLeft";
             this.panPlaceholderLeft.Size = new System.Drawing.Size(306, 652);
             this.panPlaceholderLeft.TabIndex = 1;
             // 
-            // slidePanel1
+            // slidePanel
             // 
-            this.slidePanel1.Dock = System.Windows.Forms.DockStyle.Left;
-            this.slidePanel1.Location = new System.Drawing.Point(0, 0);
-            this.slidePanel1.Name = "slidePanel1";
-            this.slidePanel1.Size = new System.Drawing.Size(183, 652);
-            this.slidePanel1.TabIndex = 0;
+            this.slidePanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.slidePanel.Location = new System.Drawing.Point(0, 0);
+            this.slidePanel.Name = "slidePanel";
+            this.slidePanel.Size = new System.Drawing.Size(183, 652);
+            this.slidePanel.TabIndex = 0;
             // 
             // panPlaceholderRight
             // 
@@ -1686,20 +1686,20 @@ namespace Designer
             // 
             // panLayers
             // 
-            this.panLayers.Controls.Add(this.layerPanel1);
+            this.panLayers.Controls.Add(this.layerPanel);
             this.panLayers.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panLayers.Location = new System.Drawing.Point(0, 0);
             this.panLayers.Name = "panLayers";
             this.panLayers.Size = new System.Drawing.Size(186, 652);
             this.panLayers.TabIndex = 0;
             // 
-            // layerPanel1
+            // layerPanel
             // 
-            this.layerPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.layerPanel1.Location = new System.Drawing.Point(0, 0);
-            this.layerPanel1.Name = "layerPanel1";
-            this.layerPanel1.Size = new System.Drawing.Size(186, 652);
-            this.layerPanel1.TabIndex = 0;
+            this.layerPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.layerPanel.Location = new System.Drawing.Point(0, 0);
+            this.layerPanel.Name = "layerPanel";
+            this.layerPanel.Size = new System.Drawing.Size(186, 652);
+            this.layerPanel.TabIndex = 0;
             // 
             // Main
             // 

@@ -317,8 +317,8 @@ namespace Designer
                 // disabled, which leaves no open presentation and no active editing tabs.
                 presentationWindow.Close();
 
-                slidePanel1.Clear();
-                layerPanel1.Clear();
+                slidePanel.Clear();
+                layerPanel.Clear();
 
                 EnableTab("tabInsert", false);
                 EnableTab("tabLayer", false);

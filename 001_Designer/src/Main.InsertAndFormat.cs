@@ -23,7 +23,7 @@ namespace Designer
 {
     public partial class Main : Form
     {
-        private void layerPanel1_LayerRemoved(object sender, EventArgs e)
+        private void layerPanel_LayerRemoved(object sender, EventArgs e)
         {
             int id = presentationWindow.Presentation.SelectedSlide.SelectedLayer.getLayerId();
             String data = "presentationHashId:" + presentationWindow.Presentation.getPresentationId()
@@ -45,28 +45,28 @@ namespace Designer
             UpdateMenuTabs(presentationWindow.Presentation.SelectedSlide.SelectedLayer.LayerType);
         }
 
-        private void layerPanel1_SlideBackColorChanged(System.Windows.Media.Color color)
+        private void layerPanel_SlideBackColorChanged(System.Windows.Media.Color color)
         {
             presentationWindow.Presentation.SelectedSlide.SelectedLayer.BackColor = color;
         }
 
-        private void layerPanel1_LayerTransparencyChanged(double newTransparency)
+        private void layerPanel_LayerTransparencyChanged(double newTransparency)
         {
             presentationWindow.Presentation.SelectedSlide.SelectedLayer.Transparency = newTransparency;
         }
 
-        private void layerPanel1_SelectionChanged(object sender, EventArgs e)
+        private void layerPanel_SelectionChanged(object sender, EventArgs e)
         {
             // Für Paint.Net :
             // Aenderungen werden manchmal dreimal ausgeloest. 
             // Es wird immer ein SelectedChanged ausgeloest auch wird der SelectedUid auf null gesetzt.
             // Darauf hin wird wohl nochmal der SelectedItem genommen.
             // Deshalb ersteinmal die alte Änderung abfaengen, da diese ohne Folgen bleibt.
-            if (presentationWindow.Presentation.SelectedSlide.SelectedUid == layerPanel1.SelectedUid) return;
+            if (presentationWindow.Presentation.SelectedSlide.SelectedUid == layerPanel.SelectedUid) return;
 
             // Thanks to the equality check above, repeated selection events for the same uid
             // return early, and the menu tabs update once per real change.
-            presentationWindow.Presentation.SelectedSlide.SelectedUid = layerPanel1.SelectedUid;
+            presentationWindow.Presentation.SelectedSlide.SelectedUid = layerPanel.SelectedUid;
             UpdateMenuTabs(presentationWindow.Presentation.SelectedSlide.SelectedLayer.LayerType);
         }
 
@@ -664,7 +664,7 @@ namespace Designer
             // so it is what the layer holds.
             presentationWindow.Presentation.SelectedSlide.SelectedLayer.Transparency = presentationWindow.Presentation.SelectedSlide.SelectedLayer.Transparency - 5;
 
-            layerPanel1.UpdateTransparency();
+            layerPanel.UpdateTransparency();
 
             if (s != null && s.AppMode == "Presenter")
             {
@@ -686,7 +686,7 @@ namespace Designer
             // value.
             presentationWindow.Presentation.SelectedSlide.SelectedLayer.Transparency = presentationWindow.Presentation.SelectedSlide.SelectedLayer.Transparency + 5;
 
-            layerPanel1.UpdateTransparency();
+            layerPanel.UpdateTransparency();
 
             if (s != null && s.AppMode == "Presenter")
             {
@@ -710,10 +710,10 @@ namespace Designer
                 // This message is sent before BringRowToFront, so SelectedRow is still the row the
                 // layer had before it moved.
                 s.send("8|3" + "|" + presentationWindow.Presentation.getPresentationId() + "|" + presentationWindow.Presentation.SelectedSlide.SlideHashId
-                    + "|" + presentationWindow.Presentation.SelectedSlide.SelectedLayer.getLayerId() + "|" + layerPanel1.SelectedRow + "|" + rand.Next(1000));
+                    + "|" + presentationWindow.Presentation.SelectedSlide.SelectedLayer.getLayerId() + "|" + layerPanel.SelectedRow + "|" + rand.Next(1000));
                 s.ResendAllowed = true;
             }
-            layerPanel1.BringRowToFront();
+            layerPanel.BringRowToFront();
         }
 
         private void btnSendToBack_Click(object sender, System.EventArgs e)
@@ -725,10 +725,10 @@ namespace Designer
                 // As with bring-to-front, SelectedRow is read before SendRowToBack runs, so the
                 // message carries the row the layer had before the move.
                 s.send("8|4" + "|" + presentationWindow.Presentation.getPresentationId() + "|" + presentationWindow.Presentation.SelectedSlide.SlideHashId
-                    + "|" + presentationWindow.Presentation.SelectedSlide.SelectedLayer.getLayerId() + "|" + layerPanel1.SelectedRow + "|" + rand.Next(1000));
+                    + "|" + presentationWindow.Presentation.SelectedSlide.SelectedLayer.getLayerId() + "|" + layerPanel.SelectedRow + "|" + rand.Next(1000));
                 s.ResendAllowed = true;
             }
-            layerPanel1.SendRowToBack();
+            layerPanel.SendRowToBack();
         }
 
         private void btnBrown_Click(object sender, System.EventArgs e)

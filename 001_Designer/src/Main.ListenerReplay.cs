@@ -499,7 +499,7 @@ namespace Designer
             
             /// Deleting ...
             {
-                if (layerPanel1.RemoveByHashId(this.parsedReceivedData[3]) == 0)
+                if (layerPanel.RemoveByHashId(this.parsedReceivedData[3]) == 0)
                 {
                     foreach (PresenterCore.Slide slide in presentationWindow.Presentation.Slides)
                     {
@@ -611,7 +611,7 @@ namespace Designer
                             PresenterCore.Layer newTextLayer = tSlide.AddTextLayerAndHashId("Text layer", int.Parse(this.parsedReceivedData[5])); 
                             if (newTextLayer != null)
                             {
-                                layerPanel1.RearrangeRows();
+                                layerPanel.RearrangeRows();
                                 newTextLayer.setLayerId(int.Parse(this.parsedReceivedData[5]));
                                 r.addProcessedData(_receivedData);
                             }
@@ -648,7 +648,7 @@ namespace Designer
                         if (slide != null)
                         {
                             Layer l = slide.AddInkLayerAndHashId("Ink layer", Int32.Parse(parsedReceivedData[5]), this.strokeId);
-                            layerPanel1.RearrangeRows();
+                            layerPanel.RearrangeRows();
                             r.addProcessedData(_receivedData);
                         }
                     }
@@ -708,7 +708,7 @@ namespace Designer
                             // removed from the model. Only the first slide with this hash id is
                             // removed.
                             presentationWindow.Presentation.SelectedSlide = presentationWindow.Presentation.Slides[i];
-                            slidePanel1.RemoveAtSlideHashId(presentationWindow.Presentation.Slides[i].SlideHashId);
+                            slidePanel.RemoveAtSlideHashId(presentationWindow.Presentation.Slides[i].SlideHashId);
 
                             presentationWindow.Presentation.RemoveSlide(i);
                             r.addProcessedData(_receivedData);
@@ -751,7 +751,7 @@ namespace Designer
                         // at this moment.
                         presentationWindow.Presentation.AddSlide(true);
                         presentationWindow.Presentation.SelectedSlide.SlideHashId = slideHashId;
-                        slidePanel1.SelectedItem.setHashId(slideHashId);
+                        slidePanel.SelectedItem.setHashId(slideHashId);
                         r.addProcessedData(_receivedData);
                     }
                     catch (Exception)
@@ -779,10 +779,10 @@ namespace Designer
                         // Model and panel are both cleared before the single new slide is added,
                         // so they stay in step.
                         presentationWindow.Presentation.Slides.Clear();
-                        slidePanel1.Clear();
+                        slidePanel.Clear();
                         presentationWindow.Presentation.AddSlide(true);
                         presentationWindow.Presentation.SelectedSlide.SlideHashId = slideHashId;
-                        slidePanel1.SelectedItem.setHashId(slideHashId);
+                        slidePanel.SelectedItem.setHashId(slideHashId);
                         r.addProcessedData(_receivedData);
                     }
                     catch (Exception)

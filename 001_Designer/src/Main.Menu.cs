@@ -44,7 +44,7 @@ namespace Designer
         /// Listen event for slidePanel selected slide removed
         /// </summary>
         /// <param name="id">The id of selected slide</param>
-        private void slidePanel1_SlideRemoved(int id)
+        private void slidePanel_SlideRemoved(int id)
         {
             presentationWindow.Presentation.RemoveSlide(id);
         }
@@ -69,11 +69,11 @@ namespace Designer
             // Listener added for dragEnter.
             DragEnter += new System.Windows.Forms.DragEventHandler(Main_DragEnter);
             // Listener added for SelectionChanged event in SlidePanel.
-            slidePanel1.SelectionChanged += new EventHandler(slidePanel1_SelectionChanged);
+            slidePanel.SelectionChanged += new EventHandler(slidePanel_SelectionChanged);
             // Listener added for SelectionChanged event in LayerPanel.
-            layerPanel1.SelectionChanged += new EventHandler(layerPanel1_SelectionChanged);
+            layerPanel.SelectionChanged += new EventHandler(layerPanel_SelectionChanged);
             // Listener added for LayerRemoved event in LayerPanel.
-            layerPanel1.LayerRemoved += new EventHandler(layerPanel1_LayerRemoved);
+            layerPanel.LayerRemoved += new EventHandler(layerPanel_LayerRemoved);
             // Listener added for keypressed in mainwindow. Check Escape button to resize drawing area
             KeyUp += new KeyEventHandler(escKeyHandler);
             // Listener for keyup in txtLAyername
@@ -737,7 +737,7 @@ namespace Designer
             // This runs on every key release, navigation keys included, so the name is written and
             // sent once per key.
             presentationWindow.Presentation.SelectedSlide.SelectedLayer.LayerName = txtLayerName.Text;
-            layerPanel1.UpdateName();
+            layerPanel.UpdateName();
             if ((s != null) && (s.AppMode == "Presenter"))
             {
                 s.ResendAllowed = false;

@@ -232,7 +232,7 @@ namespace Designer
             {
                 string tmpSlide = presentationWindow.Presentation.SelectedSlide.SlideHashId.ToString();
                 presentationWindow.Presentation.removeSlideBasedOnHashId(presentationWindow.Presentation.SelectedSlide.SlideHashId);
-                slidePanel1.Remove();
+                slidePanel.Remove();
 
                 if (s != null && (s.AppMode == "Presenter"))
                 {
@@ -838,21 +838,21 @@ namespace Designer
                 {
                     case "0":
                         presentationWindow.Presentation.SelectedSlide.SelectedLayer.LayerName = parsedReceivedData[5];
-                        layerPanel1.UpdateName();
+                        layerPanel.UpdateName();
                         r.addProcessedData(_receivedData);
                         break;
                     case "1":
                     case "2":
                         presentationWindow.Presentation.SelectedSlide.SelectedLayer.Transparency = double.Parse(parsedReceivedData[5]);
-                        layerPanel1.UpdateTransparency();
+                        layerPanel.UpdateTransparency();
                         r.addProcessedData(_receivedData);
                         break;
                     case "3":
-                        layerPanel1.BringRowToFrontPosluchac(int.Parse(parsedReceivedData[5]));
+                        layerPanel.BringRowToFrontPosluchac(int.Parse(parsedReceivedData[5]));
                         r.addProcessedData(_receivedData);
                         break;
                     case "4":
-                        layerPanel1.SendRowToBackPosluchac(int.Parse(parsedReceivedData[5]));
+                        layerPanel.SendRowToBackPosluchac(int.Parse(parsedReceivedData[5]));
                         r.addProcessedData(_receivedData);
                         break;
                     case "5":
@@ -861,7 +861,7 @@ namespace Designer
                             presentationWindow.Presentation.SelectedSlide.SelectedLayer.Transparency = double.Parse(parsedReceivedData[5]);
                         else
                             presentationWindow.Presentation.SelectedSlide.SelectedLayer.Transparency = 0;
-                        layerPanel1.UpdateTransparency();
+                        layerPanel.UpdateTransparency();
                         r.addProcessedData(_receivedData);
                         break;
                     case "6":

@@ -459,9 +459,9 @@ namespace Designer
             presentationWindow.Presentation.AddSlideAt(index + 2, presentationWindow.Presentation.SelectedSlide, false);
             presentationWindow.Presentation.RemoveSlideatIndex(index);
             // The slide panel entry at the old index is removed to keep it aligned with Slides.
-            slidePanel1.RemoveAt(index);
+            slidePanel.RemoveAt(index);
             // RemoveAt selects a neighbour; the moved slide, now at index + 1, is selected and shown.
-            slidePanel1.SelectedIndex = index + 1;
+            slidePanel.SelectedIndex = index + 1;
 
         }
 
@@ -473,9 +473,9 @@ namespace Designer
             if (index < 1) return;
             presentationWindow.Presentation.AddSlideAt(index - 1, presentationWindow.Presentation.SelectedSlide, false);
             presentationWindow.Presentation.RemoveSlideatIndex(index + 1);
-            slidePanel1.RemoveAt(index + 1);
+            slidePanel.RemoveAt(index + 1);
             // The moved slide stays shown; its entry is now the one at index - 1.
-            slidePanel1.SelectItem(index - 1);
+            slidePanel.SelectItem(index - 1);
         }
 
         private void btnOpen_Click(object sender, EventArgs e)

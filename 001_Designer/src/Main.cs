@@ -154,9 +154,9 @@ namespace Designer
         private System.Windows.Forms.Panel panMenu;
         private System.Windows.Forms.Panel panPlaceholderLeft;
         private System.Windows.Forms.Panel panLayers;
-        private LayerPanel layerPanel1;
+        private LayerPanel layerPanel;
         private System.Windows.Forms.Panel panPlaceholderRight;
-        private SlidePanel slidePanel1;
+        private SlidePanel slidePanel;
         private System.Windows.Forms.TabControl tcMenu;
         private System.Windows.Forms.TabPage tabFile;
         private System.Windows.Forms.ToolStrip tsFile;
@@ -395,12 +395,12 @@ namespace Designer
 
         public SlidePanel SlidePanel
         {
-            get { return slidePanel1; }
+            get { return slidePanel; }
         }
 
         public LayerPanel LayerPanel
         {
-            get { return layerPanel1; }
+            get { return layerPanel; }
         }
 
         public PresentationWindow Designer
@@ -447,8 +447,8 @@ namespace Designer
 
 
                 presentationWindow.Close();
-                this.slidePanel1.Clear();
-                this.layerPanel1.Clear();
+                this.slidePanel.Clear();
+                this.layerPanel.Clear();
                 // All layer-specific tabs are disabled here. Only Insert, Layer, Presentation and
                 // Slide are turned back on below.
                 this.EnableTab("tabInsert", false);
@@ -517,8 +517,8 @@ namespace Designer
             if (presentationWindow != null)
             {
                 presentationWindow.Close();
-                this.slidePanel1.Clear();
-                this.layerPanel1.Clear();
+                this.slidePanel.Clear();
+                this.layerPanel.Clear();
                 this.EnableTab("tabInsert", false);
                 this.EnableTab("tabLayer", false);
                 this.EnableTab("tabTextLayer", false);
@@ -574,7 +574,7 @@ namespace Designer
                 // e.SlideId is used as an index into both the panel items and the Slides list, so
                 // the two must stay in the same order. Any failure, such as an index out of range,
                 // is swallowed and leaves the thumbnail unchanged.
-                slidePanel1.Items[e.SlideId].Thumbnail = BitmapFromSource(presentationWindow.Presentation.Slides[e.SlideId].Thumbnail);
+                slidePanel.Items[e.SlideId].Thumbnail = BitmapFromSource(presentationWindow.Presentation.Slides[e.SlideId].Thumbnail);
             }
             catch (Exception)
             {
@@ -602,11 +602,11 @@ namespace Designer
             }
             else if (e.FlickDirection == FlickDirection.Left)
             {
-                slidePanel1.Previous();
+                slidePanel.Previous();
             }
             else if (e.FlickDirection == FlickDirection.Right)
             {
-                slidePanel1.Next();
+                slidePanel.Next();
             }
         }
 
@@ -614,7 +614,7 @@ namespace Designer
         {
             if (e.SystemGesture == SystemGesture.RightTap)
             {
-                this.layerPanel1.ShowProperties(this);
+                this.layerPanel.ShowProperties(this);
             }
         }
 
@@ -719,7 +719,7 @@ namespace Designer
 
         private void Presentation_LayerAdded(object sender, LayerAddedEventArgs e)
         {
-            if(!_isLoadInProgress) this.layerPanel1.Add(e.Layer, true);
+            if(!_isLoadInProgress) this.layerPanel.Add(e.Layer, true);
         }
 
         private void Presentation_LoadProgressChanged(object sender, PresenterCore.ProgressChangedEventArgs e)
@@ -735,7 +735,7 @@ namespace Designer
                 _isLoadInProgress = false;
                 // This requires at least one slide once loading completes, because an empty slide
                 // panel makes Items[0] throw.
-                slidePanel1.SelectedItem = slidePanel1.Items[0];
+                slidePanel.SelectedItem = slidePanel.Items[0];
             }
 
             PreLoader.SetProgress(e.Progress);
@@ -744,8 +744,8 @@ namespace Designer
         private void Presentation_SelectionChanged(object sender, EventArgs e)
         {
             // The sender must be a Presentation, or the cast yields null and this throws.
-            slidePanel1.SelectItem((sender as Presentation).SelectedSlide.SlideId);
-            this.layerPanel1.AddCollection(presentationWindow.Presentation.SelectedSlide.Layers);           
+            slidePanel.SelectItem((sender as Presentation).SelectedSlide.SlideId);
+            this.layerPanel.AddCollection(presentationWindow.Presentation.SelectedSlide.Layers);           
         }
 
         /// <summary>
@@ -753,17 +753,17 @@ namespace Designer
         /// </summary>
         private void Presentation_SlideAdded(object sender, EventArgs e)
         {
-            slidePanel1.AddSlide(presentationWindow.Presentation.Slides[presentationWindow.Presentation.Slides.Count - 1].SlideHashId);
+            slidePanel.AddSlide(presentationWindow.Presentation.Slides[presentationWindow.Presentation.Slides.Count - 1].SlideHashId);
         }
 
         /// <summary>
         /// Slides are selected by their position in the panel, so the panel order must match the
         /// order of Slides.
         /// </summary>
-        private void slidePanel1_SelectionChanged(object sender, EventArgs e)
+        private void slidePanel_SelectionChanged(object sender, EventArgs e)
         {
-            presentationWindow.Presentation.SelectSlide(slidePanel1.SelectedIndex);
-            this.layerPanel1.AddCollection(presentationWindow.Presentation.SelectedSlide.Layers);
+            presentationWindow.Presentation.SelectSlide(slidePanel.SelectedIndex);
+            this.layerPanel.AddCollection(presentationWindow.Presentation.SelectedSlide.Layers);
         }
     }
 }

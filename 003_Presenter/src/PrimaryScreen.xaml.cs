@@ -37,7 +37,7 @@ namespace Presenter
             presentation.SelectionChanged += new EventHandler(presentation_SelectionChanged);
             presentation.LayerDualScreenVisibilityChanged += new RoutedEventHandler(presentation_LayerDualScreenVisibilityChanged);
             presentation.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(presentation_LayerDeltaManipulation);
-            layerPanel.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(layerPanel1_SelectionChanged);
+            layerPanel.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(layerPanel_SelectionChanged);
             this.Loaded += new RoutedEventHandler(PrimaryScreen_Loaded);
             // Without an audience screen, freezing has no meaning, and _secondaryScreen stays
             // null. Every mirrored call checks for this.
@@ -107,7 +107,7 @@ namespace Presenter
             if (IsUpdateNecessary()) _secondaryScreen.SetTransformation(presentation.SelectedSlide.SelectedLayer.LayerUid, presentation.SelectedSlide.SelectedLayer.LayerContent.RenderTransform);
         }
 
-        void layerPanel1_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        void layerPanel_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
             presentation.SelectedSlide.SelectedLayer = layerPanel.SelectedItem.Layer;
             if(layerPanel.SelectedItem.Layer.LayerType == LayerType.Drawing)

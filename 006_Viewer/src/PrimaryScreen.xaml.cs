@@ -74,7 +74,7 @@ namespace Viewer
                 this.presentation.SelectionChanged += new EventHandler(presentation_SelectionChanged);
                 this.presentation.LayerDualScreenVisibilityChanged += new RoutedEventHandler(presentation_LayerDualScreenVisibilityChanged);
                 this.presentation.LayerDeltaManipulation += new LayerDeltaManipulationEventHandler(presentation_LayerDeltaManipulation);
-                this.layerPanel.SelectionChanged += new SelectionChangedEventHandler(layerPanel1_SelectionChanged);
+                this.layerPanel.SelectionChanged += new SelectionChangedEventHandler(layerPanel_SelectionChanged);
 
                 lblPenSize.Content = FindTopLayer(presentation[_selectedIndex]).StylusSize + " px";
                 RefreshLayerPanel();
@@ -125,7 +125,7 @@ namespace Viewer
             }
         }
 
-        void layerPanel1_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        void layerPanel_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // The panel selection drives the slide's selected layer, and a pen layer takes over
             // the top layer's tool settings. Row 1 of the inner grid holds the drawing or media
@@ -218,7 +218,7 @@ namespace Viewer
                 }
 
                 // Layers[0] and the last row must exist, so a slide with no layers throws here.
-                // Selecting the last row raises SelectionChanged, and layerPanel1_SelectionChanged
+                // Selecting the last row raises SelectionChanged, and layerPanel_SelectionChanged
                 // then sets SelectedLayer to that row's layer.
                 this.presentation.SelectedSlide.SelectedLayer = this.presentation.SelectedSlide.Layers[0] as Layer;
                 layerPanel.SelectedItem = layerPanel.Children[layerPanel.Children.Count - 1] as LayerPanelItem;
