@@ -64,7 +64,7 @@ namespace PresenterV2
             this.MaximizeBox = false;
             this.Name = "DesignerWindow";
             this.Text = "New presentation";
-            this.Load += new System.EventHandler(this.PresentationWindow_Load);
+            this.Load += new System.EventHandler(this.DesignerWindow_Load);
             this.slideOutline.ResumeLayout(false);
             this.ResumeLayout(false);
         }

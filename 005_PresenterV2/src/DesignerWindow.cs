@@ -59,7 +59,7 @@ namespace PresenterV2
         /// <summary>
         /// Margin above and below the slide outline; the width follows from the height.
         /// </summary>
-        int _border = 50;
+        int _verticalMargin = 50;
 
         public DesignerWindow()
         {
@@ -68,14 +68,14 @@ namespace PresenterV2
 
         private int _selectedSlide;
 
-        private void PresentationWindow_Load(object sender, EventArgs e)
+        private void DesignerWindow_Load(object sender, EventArgs e)
         {
         }
 
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            slideOutline.Height = ClientRectangle.Height - 2 * _border;
+            slideOutline.Height = ClientRectangle.Height - 2 * _verticalMargin;
             // Dividing before multiplying truncates, so the width is a multiple of 4 and can fall
             // slightly short of 4:3. With the default 347-pixel client height, the height is 247
             // and the width is 82 * 4 = 328.

@@ -40,8 +40,8 @@ namespace PresenterV2
             {
                 // If the resource is missing, the stream is null and the Cursor constructor throws
                 // ArgumentNullException. That is caught, so the default cursor stays.
-                Assembly _a = Assembly.GetExecutingAssembly();
-                Stream s = _a.GetManifestResourceStream("PresenterV2.Resources.pen.cur");
+                Assembly assembly = Assembly.GetExecutingAssembly();
+                Stream s = assembly.GetManifestResourceStream("PresenterV2.Resources.pen.cur");
                 // The cursor is read from the stream when built, so the stream is closed after it.
                 using (s)
                 {
