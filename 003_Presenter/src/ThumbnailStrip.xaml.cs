@@ -373,7 +373,7 @@ namespace Presenter
 
 		}
 
-		private void btnNext_Click(object sender, RoutedEventArgs e)
+		private void btnNext_MouseDown(object sender, RoutedEventArgs e)
 		{
 			if (this.spThumbnails.Children.Count == 0)
 				return;
@@ -398,7 +398,7 @@ namespace Presenter
 			}
 		}
 
-		private void btnPrev_Click(object sender, RoutedEventArgs e)
+		private void btnPrev_MouseDown(object sender, RoutedEventArgs e)
 		{
 			if (this.spThumbnails.Children.Count == 0)
 				return;
