@@ -617,7 +617,6 @@ namespace Designer
 
         private void btnMoveLeft_Click(object sender, EventArgs e)
         {
-            System.Windows.Point lastState = presentationWindow.Presentation.SelectedSlide.SelectedLayer.Translation;
             // Moves the layer 10 units left. Each arrow button sends its own code (1 to 4) and no
             // offsets, so a receiver must know the step for each code.
             presentationWindow.Presentation.SelectedSlide.SelectedLayer.Translate(-10, 0);
@@ -632,7 +631,6 @@ namespace Designer
 
         private void btnMoveRight_Click_1(object sender, EventArgs e)
         {
-            System.Windows.Point lastState = presentationWindow.Presentation.SelectedSlide.SelectedLayer.Translation;
             presentationWindow.Presentation.SelectedSlide.SelectedLayer.Translate(10, 0);
             if (this.s != null && this.s.AppMode == "Presenter")
             {
@@ -645,7 +643,6 @@ namespace Designer
 
         private void btnMoveUp_Click_1(object sender, EventArgs e)
         {
-            System.Windows.Point lastState = presentationWindow.Presentation.SelectedSlide.SelectedLayer.Translation;
             presentationWindow.Presentation.SelectedSlide.SelectedLayer.Translate(0, -10);
             if (this.s != null && this.s.AppMode == "Presenter")
             {
@@ -657,7 +654,6 @@ namespace Designer
 
         private void btnMoveDown_Click_1(object sender, EventArgs e)
         {
-            System.Windows.Point lastState = presentationWindow.Presentation.SelectedSlide.SelectedLayer.Translation;
             presentationWindow.Presentation.SelectedSlide.SelectedLayer.Translate(0, 10);
             if (this.s != null && this.s.AppMode == "Presenter")
             {

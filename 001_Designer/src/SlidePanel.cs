@@ -83,7 +83,6 @@ namespace Designer
                     _slides[_selectedIndex].Selected = false;
                 }
 
-                int oldSlideId = _selectedIndex;
                 _selectedIndex = value;
 
                 if (value != -1)
@@ -107,7 +106,6 @@ namespace Designer
                 _slides[_selectedIndex].Selected = false;
             }
 
-            int oldSlideId = _selectedIndex;
             _selectedIndex = id;
 
             if (id != -1)
@@ -133,7 +131,6 @@ namespace Designer
                 _slides[_selectedIndex].Selected = false;
             }
 
-            int oldSlideId = _selectedIndex;
             _selectedIndex = slideId;
 
             if (slideId != -1)
