@@ -93,8 +93,6 @@ namespace Presenter
 
 				// Value must be a thumbnail with an ID in this strip. Otherwise SelectedItem reads
 				// back null after this assignment.
-				int oldSelectedId = _selectedId;
-
 				_selectedId = value.ID;
 
 				// A zero border thickness would hide the selection brush, so the selected item
