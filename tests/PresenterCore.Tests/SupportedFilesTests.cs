@@ -7,7 +7,7 @@ namespace PresenterCore.Tests
     // SupportedFiles and SupprtedFiles touch no WPF type, so they run under Mono.
     public class SupportedFilesTests
     {
-        static Uri File(string name)
+        static Uri FileUri(string name)
         {
             return new Uri("file:///slides/" + name);
         }
@@ -15,18 +15,18 @@ namespace PresenterCore.Tests
         [Fact]
         public void PdfIsOpenedOnlyThroughSupprtedFiles()
         {
-            Assert.True(SupportedFiles.IsSupportedPresentationFile(File("talk.xps")));
-            Assert.False(SupportedFiles.IsSupportedPresentationFile(File("talk.pdf")));
-            Assert.True(SupprtedFiles.IsSupportedPresentationFile(File("talk.pdf")));
+            Assert.True(SupportedFiles.IsSupportedPresentationFile(FileUri("talk.xps")));
+            Assert.False(SupportedFiles.IsSupportedPresentationFile(FileUri("talk.pdf")));
+            Assert.True(SupprtedFiles.IsSupportedPresentationFile(FileUri("talk.pdf")));
         }
 
         [Fact]
         public void UpperCaseAndMissingExtensionsAreRejected()
         {
-            Assert.False(SupportedFiles.IsSupportedImageFile(File("photo.PNG")));
-            Assert.False(SupprtedFiles.IsSupportedImageFile(File("photo.PNG")));
-            Assert.False(SupportedFiles.IsSupportedMediaFile(File("README")));
-            Assert.False(SupprtedFiles.IsSupportedMediaFile(File("README")));
+            Assert.False(SupportedFiles.IsSupportedImageFile(FileUri("photo.PNG")));
+            Assert.False(SupprtedFiles.IsSupportedImageFile(FileUri("photo.PNG")));
+            Assert.False(SupportedFiles.IsSupportedMediaFile(FileUri("README")));
+            Assert.False(SupprtedFiles.IsSupportedMediaFile(FileUri("README")));
         }
 
         [Theory]
