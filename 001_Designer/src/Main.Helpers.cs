@@ -1,12 +1,7 @@
 using NetworkingCore;
-using PresenterCore;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.IO;
-using System.Linq;
-using System.Media;
 using System.Windows.Forms;
 
 namespace Designer
